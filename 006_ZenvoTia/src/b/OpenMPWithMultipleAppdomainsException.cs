@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace b
+{
+   [Serializable]
+   internal class OpenMPWithMultipleAppdomainsException : Exception
+   {
+      /// <summary>
+      /// Needed so the exception can be deserialized when it crosses an application domain
+      /// boundary.
+      /// </summary>
+      protected OpenMPWithMultipleAppdomainsException(SerializationInfo info, StreamingContext context) : base(info, context)
+      {
+      }
+
+      public OpenMPWithMultipleAppdomainsException()
+      {
+      }
+   }
+}

@@ -1,0 +1,35 @@
+/// <summary>
+/// PLUG_INS and CREATOR_PLUGIN share 13, as LIGHT_PLUGINS and LIGHT_PLUGIN share 24, so ToString
+/// and switch cannot distinguish them.
+/// </summary>
+internal enum TreeViewIconEnum
+{
+   INVISIBLE = 0,
+   VISIBLE = 1,
+   EMITTER_FILE = 2,
+   EMITTER_FILE_CHECKED_OUT = 3,
+   PARTICLE_GROUP = 4,
+   MODEL = 5,
+   PARTICLE = 6,
+   PLUG_IN = 7,
+   PRIVATE_BUFFER = 8,
+   PUBLIC_BUFFER = 9,
+   PUBLIC_BUFFER_CHECKED_OUT = 10,
+   MISSING_PRIVATE_BUFFER = 11,
+   MISSING_PUBLIC_BUFFER = 12,
+   PLUG_INS = 13,
+   CREATOR_PLUGIN = 13,
+   BUFFER_PLUGIN = 14,
+   SIZE_PLUGIN = 15,
+   PHYSICS_PLUGIN = 16,
+   ROTATION_PLUGIN = 17,
+   COLOR_PLUGIN = 18,
+   TEXTURE_PLUGIN = 19,
+   KILL_PLUGIN = 20,
+   TRANSLATE_PLUGIN = 21,
+   RENDER_PLUGIN = 22,
+   TIME_PLUGIN = 23,
+   LIGHT_PLUGINS = 24,
+   LIGHT_PLUGIN = 24,
+   CURVE = 25,
+}

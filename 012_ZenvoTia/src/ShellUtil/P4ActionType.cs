@@ -1,0 +1,20 @@
+namespace ShellUtil
+{
+    /// <summary>
+    /// P4AT_INVALID is -1, so the zero default is P4AT_ADD and not an invalid value.
+    /// </summary>
+    internal enum P4ActionType
+    {
+        P4AT_ARCHIVE = 9,
+        P4AT_PURGE = 8,
+        P4AT_IMPORT = 7,
+        P4AT_INTEGRATE = 6,
+        P4AT_MOVEDELETE = 5,
+        P4AT_MOVEADD = 4,
+        P4AT_BRANCH = 3,
+        P4AT_DELETE = 2,
+        P4AT_EDIT = 1,
+        P4AT_ADD = 0,
+        P4AT_INVALID = -1,
+    }
+}

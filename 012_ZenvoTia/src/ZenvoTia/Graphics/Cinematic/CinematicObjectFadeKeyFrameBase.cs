@@ -1,0 +1,26 @@
+using System;
+
+namespace ZenvoTia.Graphics.Cinematic
+{
+	public unsafe partial class CinematicObjectFadeKeyFrameBase : IDisposable
+	{
+		private bool m_allocated;
+		protected alCinematicCameraObjectFadeKeyFrame *m_nativeKeyFrame;
+		
+		/// <summary>
+		/// Wraps a keyframe that is owned elsewhere; m_allocated false marks it as not owned by
+		/// this wrapper.
+		/// </summary>
+		public CinematicObjectFadeKeyFrameBase (alCinematicCameraObjectFadeKeyFrame *native_keyframe)
+		{
+			m_nativeKeyFrame = native_keyframe;
+			m_allocated = false;
+		}
+		
+		public void Dispose ()
+		{
+			Dispose (true);
+			GC.SuppressFinalize (this);
+		}
+	}
+}
