@@ -103,6 +103,7 @@ namespace ChunkFileConverter
             this.UnitTestButton.TabIndex = 1;
             this.UnitTestButton.Text = "Run Unit Test";
             this.UnitTestButton.UseVisualStyleBackColor = true;
+            this.UnitTestButton.Click += new System.EventHandler(this.UnitTestButton_Click);
             // 
             // ConvertButton
             // 
@@ -452,6 +453,82 @@ namespace ChunkFileConverter
             BackupDir.Enabled = BackupInput.Checked;
         }
 
+        // Converts each listed file in place with the output options; a file that fails is reported
+        // and left as it was, and the others still convert.
+        private void ConvertButton_Click(object sender, EventArgs e)
+        {
+            ChunkFile.ChunkFileOptions options = Output_Options();
+            foreach (String file in FilesListBox.Items)
+            {
+                String converted = Path.GetTempFileName();
+                String check = Path.GetTempFileName();
+                try
+                {
+                    Convert_File(file, converted, options);
+                    // Verify: the converted file reads back and writes out the same bytes again.
+                    if (Verify.Checked)
+                    {
+                        Convert_File(converted, check, options);
+                        if (!Verify_Files(converted, check))
+                            throw new InvalidDataException("the converted file does not verify");
+                    }
+                    if (BackupInput.Checked)
+                    {
+                        String dir = Path.Combine(Path.GetDirectoryName(file), BackupDir.Text);
+                        Directory.CreateDirectory(dir);
+                        File.Copy(file, Path.Combine(dir, Path.GetFileName(file)), true);
+                    }
+                    File.WriteAllBytes(file, File.ReadAllBytes(converted));
+                    OutputText.AppendText(String.Format("Converted {0}\r\n", file));
+                }
+                catch (Exception ex)
+                {
+                    OutputText.AppendText(String.Format("FAILED {0}: {1}\r\n", file, ex.Message));
+                }
+                finally
+                {
+                    File.Delete(converted);
+                    File.Delete(check);
+                }
+            }
+        }
+
+        ChunkFile.ChunkFileOptions Output_Options()
+        {
+            ChunkFile.ChunkFileOptions options = new ChunkFile.ChunkFileOptions();
+            options.Validation = ValidationComboBox.Items.IndexOf(ValidationComboBox.Text) == 0;
+            options.BigEndian = EndianComboBox.Items.IndexOf(EndianComboBox.Text) == 1;
+            options.NonLinear = LayoutComboBox.Items.IndexOf(LayoutComboBox.Text) == 1;
+            options.Compression = (ChunkFile.ChunkCompression)CompressionComboBox.Items.IndexOf(CompressionComboBox.Text);
+            return options;
+        }
+
+        /// <summary>
+        /// Copies every chunk of source into target, written with options; returns the options
+        /// that source was written with.
+        /// </summary>
+        unsafe ChunkFile.ChunkFileOptions Convert_File(String source, String target, ChunkFile.ChunkFileOptions options)
+        {
+            ChunkFile.ChunkFileReaderClass reader = new ChunkFile.ChunkFileReaderClass();
+            ChunkFile.ChunkFileWriterClass writer = new ChunkFile.ChunkFileWriterClass();
+            sbyte* sourceName = To_CharPtr(source);
+            sbyte* targetName = To_CharPtr(target);
+            try
+            {
+                reader.open(sourceName, AllowOldFiles.Checked);
+                writer.create(targetName, options);
+                Convert_New_New(&reader, &writer);
+                writer.close();
+                return reader.file_options();
+            }
+            finally
+            {
+                reader.close();
+                Marshal.FreeHGlobal((IntPtr)sourceName);
+                Marshal.FreeHGlobal((IntPtr)targetName);
+            }
+        }
+
         /// <summary>
         /// The returned pointer refers to unmanaged memory from StringToHGlobalAnsi; the caller
         /// owns it and must release it with Marshal.FreeHGlobal. Characters with no ANSI equivalent
@@ -464,6 +541,42 @@ namespace ChunkFileConverter
         }
 
         #region UnitTest
+
+        // Converts each listed file to the output options and back to its own; passes when that
+        // gives the same bytes as the file rewritten straight in its own options.
+        private void UnitTestButton_Click(object sender, EventArgs e)
+        {
+            ChunkFile.ChunkFileOptions options = Output_Options();
+            int passed = 0, failed = 0;
+            foreach (String file in FilesListBox.Items)
+            {
+                String own = Path.GetTempFileName();
+                String converted = Path.GetTempFileName();
+                String back = Path.GetTempFileName();
+                try
+                {
+                    ChunkFile.ChunkFileOptions fileOptions = Convert_File(file, converted, options);
+                    Convert_File(converted, back, fileOptions);
+                    Convert_File(file, own, fileOptions);
+                    if (!Verify_Files(own, back))
+                        throw new InvalidDataException("the file differs after converting back");
+                    passed++;
+                    OutputText.AppendText(String.Format("PASSED {0}\r\n", file));
+                }
+                catch (Exception ex)
+                {
+                    failed++;
+                    OutputText.AppendText(String.Format("FAILED {0}: {1}\r\n", file, ex.Message));
+                }
+                finally
+                {
+                    File.Delete(own);
+                    File.Delete(converted);
+                    File.Delete(back);
+                }
+            }
+            OutputText.AppendText(String.Format("Unit Test: {0} passed, {1} failed\r\n", passed, failed));
+        }
 
         /// <summary>
         /// Reads both files whole into memory and compares them byte for byte. A length mismatch
