@@ -547,6 +547,10 @@ namespace Soldalio.Tools
             foreach (LanguageInfo lang in localize)
             {
 				var outFile = LocalizeFilename(outputFile, lang);
+				// LocalizeFilename upper-cases the folder too; on a case-sensitive file system the
+				// caller's folder is kept where only its case changed.
+				if (Path.GetDirectoryName(outFile) == Path.GetDirectoryName(outputFile).ToUpper())
+					outFile = Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileName(outFile));
 				// Languages that are not in the registry produce no file.
 				int idx = Array.IndexOf(Languages, lang);
 

@@ -3,9 +3,8 @@ using System.Windows.Forms;
 
 namespace Soldalio.Tools
 {
-    public delegate void MultiSelectTreeViewEventHandler(object sender, MultiSelectTreeViewEventArgs e);
-    public delegate void NodeContainerEventHandler(TreeNode node);
-    public delegate void NodeContainerClearedEventHandler(List<TreeNode> nodes);
+    // The delegates MultiSelectTreeViewEventHandler, NodeContainerEventHandler and
+    // NodeContainerClearedEventHandler are declared once, in MultiSelectTreeView.cs.
     /// <summary>
     /// Single and multiple node changes are separate values, so handlers must check both.
     /// </summary>
