@@ -1,6 +1,7 @@
 using Xunit;
 namespace Tests
 {
+    [Collection("WinForms")]
     public class SFXEventXMLEditorTests
     {
         [Fact]

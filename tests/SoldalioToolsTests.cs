@@ -17,6 +17,9 @@ using ZedGraph;
 
 namespace Tests
 {
+    // libgdiplus draws text through pango, which crashes when two threads lay out text at once:
+    // every test class that shows forms joins the one "WinForms" collection, so they run one by one.
+    [Collection("WinForms")]
     public class SoldalioToolsTests
     {
         private static string NewDir()
@@ -28,6 +31,14 @@ namespace Tests
 
         /// <summary>Writes an .xlsx (zip of XML parts) with one sheet per entry; cells as inline strings or numbers.</summary>
         internal static string MakeXlsx(string path, params KeyValuePair<string, object[][]>[] sheets)
+        {
+            return MakeXlsx(path, null, sheets);
+        }
+
+        /// <summary>A cell value with the number of its cell format in the styles part.</summary>
+        internal class Styled { public object Value; public int Style; }
+
+        internal static string MakeXlsx(string path, string styles, params KeyValuePair<string, object[][]>[] sheets)
         {
             using (var zip = ZipFile.Open(path, ZipArchiveMode.Create))
             {
@@ -55,6 +66,7 @@ namespace Tests
                         {
                             string cell = ((char)('A' + c)).ToString() + (r + 1);
                             object v = rows[r][c];
+                            if (v is Styled) { cell += "\" s=\"" + ((Styled)v).Style; v = ((Styled)v).Value; }
                             if (v is string)
                                 data.AppendFormat("<c r=\"{0}\" t=\"inlineStr\"><is><t>{1}</t></is></c>", cell, System.Security.SecurityElement.Escape((string)v));
                             else if (v != null)
@@ -67,6 +79,11 @@ namespace Tests
                 add("[Content_Types].xml", types.Append("</Types>").ToString());
                 add("_rels/.rels", "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
                 add("xl/workbook.xml", book.Append("</sheets></workbook>").ToString());
+                if (styles != null)
+                {
+                    rels.Append("<Relationship Id=\"rIdS\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles\" Target=\"styles.xml\"/>");
+                    add("xl/styles.xml", "<?xml version=\"1.0\"?><styleSheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\">" + styles + "</styleSheet>");
+                }
                 add("xl/_rels/workbook.xml.rels", rels.Append("</Relationships>").ToString());
             }
             return path;
@@ -96,10 +113,29 @@ namespace Tests
             return timer;
         }
 
+        /// <summary>
+        /// This thread's own message loop for callbacks that a BackgroundWorker posts back (Mono's
+        /// WindowsFormsSynchronizationContext posts to the thread of whichever test came first).
+        /// </summary>
+        private class LoopContext : System.Threading.SynchronizationContext
+        {
+            public readonly System.Collections.Concurrent.ConcurrentQueue<Action> Posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { Posted.Enqueue(() => d(state)); }
+        }
+
+        private static LoopContext Loop;
+
         private static void Pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
+            LoopContext loop = Loop;
+            Action callback;
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                while (loop != null && loop.Posted.TryDequeue(out callback)) callback();
+                System.Threading.Thread.Sleep(5);
+            }
         }
 
         /// <summary>Holds a modifier key down the way Mono's X11 keyboard records a key press.</summary>
@@ -232,8 +268,11 @@ namespace Tests
         public void ExcelParserReadsUsedCellsRangesAndFonts()
         {
             string xlsx = MakeXlsx(Path.Combine(NewDir(), "grid.xlsx"),
+                "<fonts count=\"2\"><font><sz val=\"11\"/><name val=\"Calibri\"/></font><font><b/><i/><vertAlign val=\"superscript\"/>"
+                + "<sz val=\"14\"/><color rgb=\"FFFF0000\"/><name val=\"Arial\"/></font></fonts><cellXfs count=\"2\"><xf fontId=\"0\"/>"
+                + "<xf fontId=\"1\" applyAlignment=\"1\"><alignment horizontal=\"center\" vertical=\"center\" textRotation=\"90\"/></xf></cellXfs>",
                 Sheet("First", new object[] { "a" }),
-                Sheet("Grid", new object[0], new object[] { null, "name", "size" },
+                Sheet("Grid", new object[0], new object[] { null, "name", new Styled { Value = "size", Style = 1 } },
                     new object[] { null, "box", 2.5 }, new object[] { null, "cup", null }));
 
             using (var parser = new ExcelParser(xlsx))
@@ -248,10 +287,20 @@ namespace Tests
                 string[,] range = parser.GetRange(2, "C3", "B4");
                 Assert.Equal(new[] { "box", "2.5", "cup", null }, range.Cast<string>());
 
-                ExcelFont[,] fonts = parser.GetAllUsedCellFonts(1);
+                ExcelFont[,] fonts = parser.GetAllUsedCellFonts("Grid");
                 Assert.Equal(11f, fonts[0, 0].Font.Size);
+                Assert.Equal(FontStyle.Regular, fonts[0, 0].Font.Style);
                 Assert.Equal(StringAlignment.Near, fonts[0, 0].Format.Alignment);
+                Assert.Equal(StringAlignment.Far, fonts[0, 0].Format.LineAlignment);
                 Assert.Equal(ExcelFont.CharOffsetType.NONE, fonts[0, 0].CharOffset);
+                ExcelFont styled = fonts[0, 1];
+                Assert.Equal(14f, styled.Font.Size);
+                Assert.Equal(FontStyle.Bold | FontStyle.Italic, styled.Font.Style);
+                Assert.Equal(Color.Red.ToArgb(), styled.Color.ToArgb());
+                Assert.Equal(ExcelFont.CharOffsetType.SUPERSCRIPT, styled.CharOffset);
+                Assert.Equal(90, styled.Orientation);
+                Assert.Equal(StringAlignment.Center, styled.Format.Alignment);
+                Assert.Equal(StringAlignment.Center, styled.Format.LineAlignment);
 
                 Exception e = Assert.ThrowsAny<Exception>(() => parser.GetAllUsedCells("Missing"));
                 Assert.Equal("Could not find sheet Missing", e.Message);
@@ -262,20 +311,20 @@ namespace Tests
         [Fact]
         public void UtilsRunsWorkerWithLoadingDialogAndExportsCsv()
         {
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             bool visibleDuringWork = false, completed = false;
             Func<bool> dialogVisible = () => Application.OpenForms.Cast<Form>().Any(f => f is LoadingDialog && f.Visible);
             var gate = new System.Threading.ManualResetEvent(false);
             BackgroundWorker worker = Utils.Create_Background_Worker(
                 (s, e) => { gate.WaitOne(); e.Result = 42; }, null,
                 (s, e) => { completed = (int)e.Result == 42; }, true);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(Loop = new LoopContext());
             worker.RunWorkerAsync();
             Pump(100);
             visibleDuringWork = dialogVisible();
             gate.Set();
             for (int i = 0; i < 200 && !completed; ++i) Pump(10);
-            Assert.True(visibleDuringWork);
-            Assert.True(completed);
+            Assert.True(visibleDuringWork, "dialog shown");
+            Assert.True(completed, "completed");
             Assert.False(dialogVisible());
 
             string csv = Path.Combine(NewDir(), "grid.csv");

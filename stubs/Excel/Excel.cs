@@ -1,14 +1,14 @@
 // Stand-in for Microsoft Excel's automation objects (namespace Excel), which ExcelParser drives.
 // Excel is not on these machines: Workbooks.Open reads the real .xls/.xlsx file through the
-// ExcelDataReader package (WorkbookData.cs). ExcelDataReader reads values, not formatting, so
-// every cell reports Excel's standard font (Calibri 11, black, regular) and general alignment.
+// ExcelDataReader package (WorkbookData.cs); fonts, alignment and orientation come from the
+// workbook's styles (XlsxFormats.cs; Excel's standard format where a file holds none).
 using System;
 using System.Collections.Generic;
 
 namespace Excel
 {
     // Values lie outside -90..90, so that they are never taken for a text angle in degrees.
-    public enum XlOrientation { xlHorizontal = -1000, xlUpward = -1001, xlDownward = -1002 }
+    public enum XlOrientation { xlHorizontal = -1000, xlUpward = -1001, xlDownward = -1002, xlVertical = -1003 }
     public enum XlHAlign { xlHAlignGeneral = -1000, xlHAlignCenter = -1001, xlHAlignRight = -1002 }
     public enum XlVAlign { xlVAlignBottom = -1000, xlVAlignCenter = -1001, xlVAlignTop = -1002 }
 
@@ -184,25 +184,42 @@ namespace Excel
             }
         }
 
-        public Font Font { get { return new Font(); } }
+        /// <summary>The format of the top left cell of the range.</summary>
+        private CellFormat Format { get { return sheet.Format(row1, col1); } }
 
-        public object PrefixCharacter { get { return ""; } }
+        public Font Font { get { return new Font(Format); } }
 
-        public object Orientation { get { return (int)XlOrientation.xlHorizontal; } }
+        public object PrefixCharacter { get { return Format.PrefixCharacter; } }
 
-        public object HorizontalAlignment { get { return (int)XlHAlign.xlHAlignGeneral; } }
+        public object Orientation { get { return Format.Orientation; } }
 
-        public object VerticalAlignment { get { return (int)XlVAlign.xlVAlignBottom; } }
+        public object HorizontalAlignment { get { return (int)Format.HorizontalAlignment; } }
+
+        public object VerticalAlignment { get { return (int)Format.VerticalAlignment; } }
     }
 
-    /// <summary>Excel's standard font: ExcelDataReader does not read cell formatting.</summary>
     public class Font
     {
-        public object FontStyle { get { return "Regular"; } }
-        public object Name { get { return "Calibri"; } }
-        public object Size { get { return 11.0; } }
-        public object Color { get { return 0.0; } }
-        public object Superscript { get { return false; } }
-        public object Subscript { get { return false; } }
+        private CellFormat format;
+
+        internal Font(CellFormat format)
+        {
+            this.format = format;
+        }
+
+        /// <summary>"Regular", "Bold", "Italic" or "Bold Italic".</summary>
+        public object FontStyle
+        {
+            get
+            {
+                if (format.Bold && format.Italic) return "Bold Italic";
+                return format.Bold ? "Bold" : (format.Italic ? "Italic" : "Regular");
+            }
+        }
+        public object Name { get { return format.FontName; } }
+        public object Size { get { return format.Size; } }
+        public object Color { get { return (double)format.Color; } }
+        public object Superscript { get { return format.Superscript; } }
+        public object Subscript { get { return format.Subscript; } }
     }
 }

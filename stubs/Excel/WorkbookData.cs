@@ -15,6 +15,19 @@ namespace Excel
         public List<object[]> Rows = new List<object[]>();
         /// <summary>The used range, 1-based and inclusive; LastRow is 0 for an empty sheet.</summary>
         public int FirstRow = 1, FirstCol = 1, LastRow = 0, LastCol = 0;
+        /// <summary>Formats of the cells that have one, by Key(row, col); see XlsxFormats.</summary>
+        public Dictionary<long, CellFormat> Formats = new Dictionary<long, CellFormat>();
+
+        public static long Key(int row, int col)
+        {
+            return ((long)row << 20) | (uint)col;
+        }
+
+        public CellFormat Format(int row, int col)
+        {
+            CellFormat format;
+            return Formats.TryGetValue(Key(row, col), out format) ? format : CellFormat.Standard;
+        }
 
         /// <summary>The value of a cell (1-based), null where the cell is empty.</summary>
         public object Cell(int row, int col)
@@ -52,6 +65,7 @@ namespace Excel
                     sheets.Add(sheet);
                 } while (reader.NextResult());
             }
+            if (Path.GetExtension(file).ToLowerInvariant() == ".xlsx") XlsxFormats.Read(file, sheets);
             return sheets;
         }
 
