@@ -345,7 +345,28 @@ namespace Tests
             Assert.Equal(new[] { "B2", "", "" }, rows[2]);
         }
 
-        // Job 6: Ctrl and Shift multi-selection with its events.
+        /// <summary>A left click on a node's label, as the button messages that reach the tree's WndProc.</summary>
+        private static void Click(MultiSelectTreeView tree, TreeNode node, Keys modifier)
+        {
+            Rectangle r = node.Bounds;
+            IntPtr at = (IntPtr)(((r.Y + r.Height / 2) << 16) | (r.X + r.Width / 2));
+            MethodInfo wndProc = typeof(MultiSelectTreeView).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (modifier != Keys.None) SetKeyDown(modifier, true);
+            try
+            {
+                foreach (int msg in new[] { 0x201, 0x202 })
+                {
+                    var args = new object[] { Message.Create(tree.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) };
+                    wndProc.Invoke(tree, args);
+                }
+            }
+            finally
+            {
+                if (modifier != Keys.None) SetKeyDown(modifier, false);
+            }
+        }
+
+        // Job 6: Ctrl and Shift multi-selection with the mouse, and its events.
         [Fact]
         public void MultiSelectTreeViewSelectsWithCtrlAndShift()
         {
@@ -363,32 +384,24 @@ namespace Tests
                 tree.BeforeMultiSelect += (s, e) => { if (e.Nodes.Contains(b) && e.TreeViewAction == MultiSelectActions.VerifySelect) e.Cancel = true; };
                 try
                 {
-                    tree.SelectedNode = a;
-                    SetKeyDown(Keys.Control, true);
-                    tree.SelectedNode = c;
-                    SetKeyDown(Keys.Control, false);
+                    Click(tree, a, Keys.None);
+                    Click(tree, c, Keys.Control);
                     Assert.Equal(new[] { a, c }, tree.SelectedNodes);
                     Assert.True(tree.MultiSelected);
 
-                    SetKeyDown(Keys.Control, true);
-                    tree.SelectedNode = a;
-                    SetKeyDown(Keys.Control, false);
+                    Click(tree, a, Keys.Control);
                     Assert.Equal(new[] { c }, tree.SelectedNodes);
                     Assert.NotEqual(SystemColors.Highlight, a.BackColor);
 
-                    SetKeyDown(Keys.Control, true);
-                    tree.SelectedNode = b;
-                    SetKeyDown(Keys.Control, false);
-                    SetKeyDown(Keys.Shift, true);
-                    tree.SelectedNode = d;
-                    SetKeyDown(Keys.Shift, false);
+                    Click(tree, b, Keys.Control);
+                    Click(tree, d, Keys.Shift);
                     Assert.Equal(new[] { b, c, d }, tree.SelectedNodes);
                     Assert.Equal(MultiSelectActions.MultipleNodesAdded, after.Last());
 
-                    tree.SelectedNode = b;
+                    Click(tree, b, Keys.None);
                     Assert.Equal(3, tree.SelectedNodes.Count);
 
-                    tree.SelectedNode = c;
+                    Click(tree, c, Keys.None);
                     Assert.Equal(new[] { c }, tree.SelectedNodes);
                     Assert.NotEqual(SystemColors.Highlight, d.BackColor);
                 }

@@ -20,6 +20,7 @@ namespace Soldalio.Tools
       public MultiSelectTreeView()
       {
          InitializeComponent();
+         DetachBaseMouseSelection();
          this.SelectedNodesList = new NodeList( this );
 
          this.SelectedNodesList.NodeAdded += new NodeContainerEventHandler( this.Node_Added );
@@ -32,6 +33,7 @@ namespace Soldalio.Tools
          // The control is added to the container before initialization.
          container.Add( this );
          InitializeComponent();
+         DetachBaseMouseSelection();
 
          this.SelectedNodesList = new NodeList( this );
          this.SelectedNodesList.NodeAdded += new NodeContainerEventHandler( this.Node_Added );
@@ -897,6 +899,24 @@ namespace Soldalio.Tools
 
       #endregion
 
+
+      /// <summary>
+      /// WndProc keeps button messages from the native control, which would otherwise select on
+      /// its own. Mono's TreeView selects in handlers of its own MouseDown and MouseUp events,
+      /// which WndProc raises; those handlers are taken off so that selection is done here only.
+      /// </summary>
+      private void DetachBaseMouseSelection()
+      {
+         System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+         System.Reflection.MethodInfo down = typeof( TreeView ).GetMethod( "MouseDownHandler" , flags );
+         System.Reflection.MethodInfo up = typeof( TreeView ).GetMethod( "MouseUpHandler" , flags );
+
+         if ( ( down != null ) && ( up != null ) )
+         {
+            this.MouseDown -= (MouseEventHandler)Delegate.CreateDelegate( typeof( MouseEventHandler ) , this , down );
+            this.MouseUp -= (MouseEventHandler)Delegate.CreateDelegate( typeof( MouseEventHandler ) , this , up );
+         }
+      }
 
       private void InitializeComponent()
       {
