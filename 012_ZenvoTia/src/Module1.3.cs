@@ -497,9 +497,9 @@ internal partial class Module1
     internal unsafe static RoadPreset* AssignRoadPreset(RoadPreset* a, RoadPreset* other)
     {
         ibr(((NameTable_V2.NameTableRef*)(a)), ((NameTable_V2.NameTableRef*)(other)));
-        AssignRoadData((&(*a).RoadData), (&other->RoadData));
-        RoadPreset.IntersectionData* _tmp26 = (&other->IntersectionData);
-        RoadPreset.IntersectionData* _tmp25 = (&(*a).IntersectionData);
+        AssignRoadData((&(*a).RoadData_), (&other->RoadData_));
+        RoadPreset.IntersectionData* _tmp26 = (&other->IntersectionData_);
+        RoadPreset.IntersectionData* _tmp25 = (&(*a).IntersectionData_);
         ibr(((NameTable_V2.NameTableRef*)(_tmp25)), ((NameTable_V2.NameTableRef*)(_tmp26)));
         ibr((&_tmp25->MeshExt), (&_tmp26->MeshExt));
         ibr((&_tmp25->ScraperIn), (&_tmp26->ScraperIn));

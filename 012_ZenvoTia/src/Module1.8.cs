@@ -538,7 +538,7 @@ internal partial class Module1
 
     internal static unsafe ConstructTarget* Dereference(PointerHolder* this_)
     {
-        return &(*(((PointerHolder*)this_)->_Ptr)._Myval.second);
+        return &((((PointerHolder*)this_)->_Ptr)->_Myval.second);
     }
 
     internal static unsafe bool NotEqual(std.bck* this_, std.bck* _Right)

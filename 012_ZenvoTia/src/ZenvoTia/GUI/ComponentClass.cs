@@ -23,7 +23,7 @@ namespace ZenvoTia.GUI
         /// Native component this wrapper holds one reference on. It is null after release, and
         /// every member below dereferences it without a check.
         /// </summary>
-        protected GUIGenericComponentClass* Component;
+        protected internal GUIGenericComponentClass* Component;
         protected bool ComponentReleased;
         protected Dictionary<string, object> KeyFrameDataCache;
 
@@ -53,6 +53,10 @@ namespace ZenvoTia.GUI
                 ef.Width = this.Component->Bounds.Width;
                 ef.Height = this.Component->Bounds.Height;
                 return ef;
+            }
+            set
+            {
+                Module1.GUIGenericComponentClass_Set_Bounds(this.Component, value.X, value.Y, value.Width, value.Height);
             }
         }
 

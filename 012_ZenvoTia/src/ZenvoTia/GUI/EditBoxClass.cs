@@ -4,7 +4,7 @@ namespace ZenvoTia.GUI
 {
     [Serializable]
     [EditorDrawn("Edit Box", "icon_edit")]
-    public class EditBoxClass : ComponentClass
+    public partial class EditBoxClass : ComponentClass
     {
         public unsafe TextClass.JustifyType Justification
         {

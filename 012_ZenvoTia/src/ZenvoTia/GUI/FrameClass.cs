@@ -61,6 +61,11 @@ namespace ZenvoTia.GUI
             {
                 return (*(byte*)((long)Get_Frame_Ptr() + 588L) >> 3 & 1) > 0;
             }
+            set
+            {
+                byte* flags = (byte*)((long)Get_Frame_Ptr() + 588L);
+                *flags = (byte)(value ? *flags | 8 : *flags & ~8);
+            }
         }
 
         public unsafe bool UsePartialTilesInterior
@@ -68,6 +73,11 @@ namespace ZenvoTia.GUI
             get
             {
                 return (*(byte*)((long)Get_Frame_Ptr() + 588L) >> 4 & 1) > 0;
+            }
+            set
+            {
+                byte* flags = (byte*)((long)Get_Frame_Ptr() + 588L);
+                *flags = (byte)(value ? *flags | 16 : *flags & ~16);
             }
         }
 

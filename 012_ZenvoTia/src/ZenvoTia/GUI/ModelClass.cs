@@ -16,7 +16,7 @@ namespace ZenvoTia.GUI
 	/// </summary>
 	[Serializable]
 	[EditorDrawn("Model", "icon_model")]
-	public class ModelClass
+	public partial class ModelClass
 		: ComponentClass
 	{
 		#region PROPERTIES

@@ -7,6 +7,7 @@ using ZenvoTia.Graphics;
 
 namespace ZenvoTia.GUI
 {
+    using Math = System.Math;
     /// <summary>
     /// Managed wrapper for a textured quad whose texture data is embedded in its native renderable.
     /// </summary>

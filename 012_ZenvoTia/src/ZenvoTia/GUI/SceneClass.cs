@@ -15,6 +15,7 @@ using ZenvoTia.Resources;
 
 namespace ZenvoTia.GUI
 {
+    using Math = System.Math;
     /// <summary>
     /// Wraps a native scene component; every member reads or writes the native scene through
     /// Get_Scene_Ptr, so the wrapper holds no copy of the size, pivot or flag values.
@@ -22,6 +23,10 @@ namespace ZenvoTia.GUI
     public class SceneClass : ComponentClass
     {
         public unsafe SceneClass(GUIGenericComponentClass* component) : base(component)
+        {
+        }
+
+        public SceneClass(GUIComponentType type) : base(type)
         {
         }
 

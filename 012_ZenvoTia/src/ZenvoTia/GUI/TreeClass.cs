@@ -22,7 +22,7 @@ namespace ZenvoTia.GUI
 				// The texture set choices come from the tree's child frame, so a temporary
 				// FrameClass is wrapped around that frame just to ask it.
 				GUIFrameClass *child_frame = ((GUIFrameClass *)Get_Tree_Ptr()->frame);
-				return new FrameClass (child_frame).AvailableTextureSets;
+				return new FrameClass ((GUIGenericComponentClass *)child_frame).AvailableTextureSets;
 			}
 		}
 		

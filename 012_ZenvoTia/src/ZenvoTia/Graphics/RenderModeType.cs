@@ -13,5 +13,6 @@ namespace ZenvoTia.Graphics
         Screen = 9,
         Modulate = 3,
         Additive = 1,
+        RENDER_WRAP = Alpha,
     }
 }

@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+
+namespace ZenvoTia.Graphics
+{
+	public partial class Utilities
+	{
+		[MethodImpl(MethodImplOptions.Unmanaged)]
+		private static extern void _Setup_Skycube_Rendering(int resolution);
+
+		private unsafe static void _PreRender(alScene* scene, alCamera* camera, uint render_options, Box3Class* bounds)
+		{
+			Module1.RenderSceneBounds(scene, camera, render_options, bounds);
+		}
+
+		private unsafe static void _Setup_Camera(alCamera* camera, Box3Class* bounds, Vector3* pullback)
+		{
+			Module1.CameraFitToBox(camera, bounds, pullback);
+		}
+	}
+}
