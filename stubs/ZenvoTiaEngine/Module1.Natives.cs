@@ -196,9 +196,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ResetCarouselArrows(GUICarouselClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ResetRgba(RGBAClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ResetSampleArray(CurveEvaluator* p0, float* p1, int p2);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RotateMat3DX(Mat3DClass* p0, float p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RotateMat3DY(Mat3DClass* p0, float p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RotateMat3DZ(Mat3DClass* p0, float p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SecondExitCleanup2();
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetButtonCheckState(GUIButtonBase* p0, ButtonCheckState p1, bool p2, bool p3);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetButtonIsRadioButton(GUIButtonBase* p0, bool p1);
@@ -229,7 +226,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern std.ApxPointer* UninitializedCopyTagged(std.ApxPointer* p0, std.ApxPointer* p1, std.ApxPointer* p2, std.AxtAllocator* p3, void* p4, std._Nonscalar_ptr_iterator_tag p5);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void UninitializedFillTagged(std.ApxPointer* p0, uint p1, std.ApxPointer* p2, std.AxtAllocator* p3, void* p4, std._Nonscalar_ptr_iterator_tag p5);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void UpdateEditBoxDisplay(GUIEditBoxClass* p0, bool p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern float Vector3Length(Vector3SIMD* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void _atexit_m(delegate*<void> p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hyp(uint p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ibr(void* p0, void* p1);

@@ -76,7 +76,6 @@ public unsafe partial struct D3DXFLOAT16
 }
 public unsafe partial struct DdHandle { }
 public unsafe partial struct EditBoxHandle { }
-public unsafe partial struct EditorDrawn { }
 public unsafe partial struct EffectHandle { }
 public unsafe partial struct Element { }
 public unsafe partial struct EngineInterfaceRef { }
@@ -561,13 +560,6 @@ public unsafe partial struct QuaternionClass { }
 public unsafe partial struct QxBase { }
 public unsafe partial struct QzBase { }
 public unsafe partial struct RGBAClass { }
-public unsafe partial struct RGBAWrapperClass
-{
-	public int a;
-	public int b;
-	public int g;
-	public int r;
-}
 public unsafe partial struct Rect
 {
 	public float w;
@@ -614,7 +606,6 @@ public unsafe partial struct RoadPreset
 }
 public unsafe partial struct RunTimeTypeClass { }
 public unsafe partial struct RuntimeContext { }
-public unsafe partial struct SceneClass { }
 public unsafe partial struct SceneHandle { }
 public unsafe partial struct ScheduledTaskClass { }
 public unsafe partial struct ShaderHandle { }
@@ -658,39 +649,16 @@ public unsafe partial struct UInt64Allocator { }
 public unsafe partial struct UInt64Vector { }
 public unsafe partial struct UInt64VectorValue { }
 public unsafe partial struct UintAllocator2 { }
-public unsafe partial struct UndoableMethod { }
 public unsafe partial struct Vector2
 {
 	public float X;
 	public float Y;
 }
 public unsafe partial struct Vector2i { }
-public unsafe partial struct Vector3
-{
-	public int X;
-	public int Y;
-	public int Z;
-	public int x;
-	public int y;
-	public int z;
-}
-public unsafe partial struct Vector3SIMD
-{
-	public int X;
-	public int Y;
-	public int Z;
-	public int x;
-	public int y;
-	public int z;
-}
+public unsafe partial struct Vector3 { }
+public unsafe partial struct Vector3SIMD { }
 public unsafe partial struct Vector3i { }
-public unsafe partial struct Vector4
-{
-	public float W;
-	public float X;
-	public float Y;
-	public float Z;
-}
+public unsafe partial struct Vector4 { }
 public unsafe partial struct Vector4Legacy { }
 public unsafe partial struct Vector4i { }
 public unsafe partial struct VectorIterator { }
@@ -953,11 +921,7 @@ public unsafe partial struct nRefCount
 {
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void REF_PTR_RELEASE(RefCountClass* p0);
 }
-public unsafe partial struct nVector
-{
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern Vector4* Allocate(int p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void Free(void* p0);
-}
+public unsafe partial struct nVector { }
 public unsafe partial struct nr { }
 public unsafe partial struct pc { }
 public unsafe partial struct qv { }
