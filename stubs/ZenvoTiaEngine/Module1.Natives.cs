@@ -363,13 +363,13 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void nzh(GUISceneReferenceClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int nzl(int p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void nzq(GUIMovieQuadClass* p0, alPrimRenderMode p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ZenvoTia.Graphics.RenderModeType nzr(GUIMovieQuadClass* p0);
+	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alPrimRenderMode nzr(GUIMovieQuadClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void nzs(GUIMovieQuadClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void nzy(GUISliderBarClass* p0, bool p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool nzz(GUISliderBarClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oai(alRenderableThreadWrapper* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oaw(GUICarouselClass* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ZenvoTia.Graphics.RenderModeType obc(GUIClockProgressClass* p0);
+	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alPrimRenderMode obc(GUIClockProgressClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void obd(GUIClockProgressClass* p0, alPrimRenderMode p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void obe(GUIClockProgressClass* p0, float p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void obf(GUIClockProgressClass* p0, bool p1);
@@ -411,7 +411,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool odf(GUITextBlockClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool odg(GUITextBlockClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void odh(GUITextBlockClass* p0, GUITextureDataClass.OrientationType p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ZenvoTia.GUI.TextClass.TextureRotation odi(GUITextBlockClass* p0);
+	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern GUITextureDataClass.OrientationType odi(GUITextBlockClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oec(GUIProgressBarClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern double oef(GUIProgressBarClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oeg(GUIProgressBarClass* p0, uint p1);
@@ -432,15 +432,15 @@ namespace ZenvoTia.GUI
 	{
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void Add_Tree_Depth_Level(GUITreeClass* p0);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void Flush_Component_Data_To_Table(int p0);
-		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern ZenvoTia.GUI.TextClass.JustifyType GUIComboBox_Get_Justification(GUIComboBoxClass* p0);
+		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern GUIFontClass.JustifyType GUIComboBox_Get_Justification(GUIComboBoxClass* p0);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void GUIComboBox_Set_Justification(GUIComboBoxClass* p0, GUIFontClass.JustifyType p1);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void GUIEditBox_Enable_Multiline_Support(GUIEditBoxClass* p0, bool p1);
-		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern ZenvoTia.GUI.TextClass.JustifyType GUIEditBox_Get_Justification(GUIEditBoxClass* p0);
+		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern GUIFontClass.JustifyType GUIEditBox_Get_Justification(GUIEditBoxClass* p0);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void GUIEditBox_Set_Editable(GUIEditBoxClass* p0, bool p1);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void GUIEditBox_Set_Justification(GUIEditBoxClass* p0, GUIFontClass.JustifyType p1);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void GUIEditBox_Update_Display_Text(GUIEditBoxClass* p0, bool p1);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern bool GUIFrame_Frame_Can_Be_A_Drag_Frame(GUIFrameClass* p0);
-		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern ZenvoTia.GUI.TextureRotation GUIFrame_Get_Texture_Rotation_Mode(GUIFrameClass* p0);
+		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern GUITextureDataClass.OrientationType GUIFrame_Get_Texture_Rotation_Mode(GUIFrameClass* p0);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void GUIFrame_Set_Texture_Rotation_Mode(GUIFrameClass* p0, GUITextureDataClass.OrientationType p1);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern int GUIListBox_Get_Scroll_Index(GUIListBoxClass* p0);
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern int GUIListBox_Get_Scroll_Steps(GUIListBoxClass* p0);

@@ -4,14 +4,17 @@
 // Generated from the build's error list; layouts, enums and working bodies are in the other files.
 using System.Runtime.CompilerServices;
 
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct AllocatorHolder { }
 public unsafe partial struct AllocatorVp { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 public unsafe partial struct AltStringBuffer { }
 public unsafe partial struct AnimHandle { }
 public unsafe partial struct AnimationHandle
 {
 	public uint ptr;
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct ArrayAllocator { }
 public unsafe partial struct AszList
 {
@@ -62,6 +65,7 @@ public unsafe partial struct CircleClass
 }
 public unsafe partial struct ComponentIterator { }
 public unsafe partial struct ComponentPointerVector { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct ComponentVector { }
 public unsafe partial struct ComponentVectorConstIterator { }
 public unsafe partial struct ComponentVectorIterator { }
@@ -69,6 +73,7 @@ public unsafe partial struct CullObjectClass
 {
 	public int Data;
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 public unsafe partial struct CurveEvaluator { }
 public unsafe partial struct D3DXFLOAT16
 {
@@ -77,6 +82,7 @@ public unsafe partial struct D3DXFLOAT16
 public unsafe partial struct DdHandle { }
 public unsafe partial struct EditBoxHandle { }
 public unsafe partial struct EffectHandle { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct Element { }
 public unsafe partial struct EngineInterfaceRef { }
 public unsafe partial struct EnumConverterClass { }
@@ -87,13 +93,15 @@ public unsafe partial struct FacingClass
 	public float Y;
 	public float Z;
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 public unsafe partial struct FastThreadLockFlagClass { }
 public unsafe partial struct FileClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 public unsafe partial struct FixedStringBuffer
 {
-	public FixedStringBuffer._BxType _Bx;
-	public int _Myres;
-	public uint _Mysize;
+	[System.Runtime.InteropServices.FieldOffset(32)] public FixedStringBuffer._BxType _Bx;
+	[System.Runtime.InteropServices.FieldOffset(40)] public int _Myres;
+	[System.Runtime.InteropServices.FieldOffset(44)] public uint _Mysize;
 	public unsafe partial struct _BxType
 	{
 		public void* _Ptr;
@@ -113,32 +121,35 @@ public unsafe partial struct GALMEZA
 		public unsafe partial struct LogLevel { }
 	}
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUI3DModelClass { }
 public unsafe partial struct GUIAALogicClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 64)]
 public unsafe partial struct GUIActionClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 936)]
 public unsafe partial struct GUIAdvancedTickerClass
 {
-	public int downButtonOffset;
-	public float headerSpacing;
-	public bool leftClickScroll;
-	public int leftClickScrollThreshold;
-	public bool lockedMouseMovement;
-	public float lockedVelocitySmoothtime;
-	public float maxScale;
-	public float minScale;
-	public GUIAdvancedTickerClass.OrientationType orientation;
-	public float origin;
-	public float overscrollSpringConstant;
-	public float renderSmoothTime;
-	public float sceneSpacing;
-	public float sectionSpacing;
-	public bool shrinkToFitElements;
-	public float speedFactor;
-	public float tickerMargin;
-	public float tickerPercentMargin;
-	public int upButtonOffset;
-	public float velocityBrakePercentPerSec;
-	public float zoomStep;
+	[System.Runtime.InteropServices.FieldOffset(848)] public int downButtonOffset;
+	[System.Runtime.InteropServices.FieldOffset(852)] public float headerSpacing;
+	[System.Runtime.InteropServices.FieldOffset(856)] public bool leftClickScroll;
+	[System.Runtime.InteropServices.FieldOffset(860)] public int leftClickScrollThreshold;
+	[System.Runtime.InteropServices.FieldOffset(864)] public bool lockedMouseMovement;
+	[System.Runtime.InteropServices.FieldOffset(868)] public float lockedVelocitySmoothtime;
+	[System.Runtime.InteropServices.FieldOffset(872)] public float maxScale;
+	[System.Runtime.InteropServices.FieldOffset(876)] public float minScale;
+	[System.Runtime.InteropServices.FieldOffset(880)] public GUIAdvancedTickerClass.OrientationType orientation;
+	[System.Runtime.InteropServices.FieldOffset(884)] public float origin;
+	[System.Runtime.InteropServices.FieldOffset(888)] public float overscrollSpringConstant;
+	[System.Runtime.InteropServices.FieldOffset(892)] public float renderSmoothTime;
+	[System.Runtime.InteropServices.FieldOffset(896)] public float sceneSpacing;
+	[System.Runtime.InteropServices.FieldOffset(900)] public float sectionSpacing;
+	[System.Runtime.InteropServices.FieldOffset(904)] public bool shrinkToFitElements;
+	[System.Runtime.InteropServices.FieldOffset(908)] public float speedFactor;
+	[System.Runtime.InteropServices.FieldOffset(912)] public float tickerMargin;
+	[System.Runtime.InteropServices.FieldOffset(916)] public float tickerPercentMargin;
+	[System.Runtime.InteropServices.FieldOffset(920)] public int upButtonOffset;
+	[System.Runtime.InteropServices.FieldOffset(924)] public float velocityBrakePercentPerSec;
+	[System.Runtime.InteropServices.FieldOffset(928)] public float zoomStep;
 	public enum OrientationType {  }
 }
 public unsafe partial struct GUIAdvancedTickerEventDataClass { }
@@ -148,34 +159,43 @@ public unsafe partial struct GUIAnimationClass
 	public int Name;
 }
 public unsafe partial struct GUIAnimationFinishedEventDataClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 680)]
 public unsafe partial struct GUIBranchingLineClass
 {
-	public bool allowPartialTiles;
-	public ZenvoTia.Graphics.RenderModeType renderMode;
-	public bool tileConnections;
+	[System.Runtime.InteropServices.FieldOffset(664)] public bool allowPartialTiles;
+	[System.Runtime.InteropServices.FieldOffset(668)] public alPrimRenderMode renderMode;
+	[System.Runtime.InteropServices.FieldOffset(672)] public bool tileConnections;
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 504)]
 public unsafe partial struct GUIButtonBase { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 832)]
 public unsafe partial struct GUICarouselClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIClockProgressClass { }
 public unsafe partial struct GUIColorKeyFrameClass { }
 public unsafe partial struct GUIColorValue { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIComboBoxClass { }
 public unsafe partial struct GUIComponentManager { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 public unsafe partial struct GUIDisplayItemClass
 {
 	public unsafe partial struct DataFormatType { }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 712)]
 public unsafe partial struct GUIEditBoxClass
 {
 	public enum CaseType {  }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 public unsafe partial struct GUIEffectClass
 {
-	public bool ForceGlobalFlag;
+	[System.Runtime.InteropServices.FieldOffset(29)] public bool ForceGlobalFlag;
 }
 public unsafe partial struct GUIEffectControllerClass { }
 public unsafe partial struct GUIEffectInstanceClass { }
 public unsafe partial struct GUIEngineInterfaceClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 public unsafe partial struct GUIEventDataClass { }
 public enum GUIEventDataType {  }
 public unsafe partial struct GUIFloatKeyFrameClass { }
@@ -192,58 +212,63 @@ public unsafe partial struct GUIFontClass
 	public enum JustifyType {  }
 	public enum VJustifyType {  }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIFrameClass
 {
 	public unsafe partial struct QuadIDType { }
 }
 public unsafe partial struct GUIFullscreen3DSceneClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIGenericComponentClass
 {
-	public bool AllowFocus;
-	public bool AllowOverlayEffects;
-	public GUIAnimationClass* AnimationResource;
-	public GUIAnimationClass* Animation_Old_Resource;
-	public byte Attributes;
-	public float Bottom_Margin_Pixels;
-	public GUIGenericComponentClass.BoundsType Bounds;
-	public float BrighteningAmount;
-	public bool EditorHidden;
-	public RGBAClass EditorNodeColor;
-	public bool EventSource;
-	public bool Expanded;
-	public bool Hidden;
-	public bool Initialized;
-	public float Left_Margin_Pixels;
-	public bool MouseCollision;
-	public uint Parent;
-	public float Right_Margin_Pixels;
-	public uint Scene;
-	public ZenvoTia.GUI.ComponentClass.ScreenJustifyType ScreenHorizontalJustification;
-	public ZenvoTia.GUI.ComponentClass.ScreenVerticalJustifyType ScreenVerticalJustification;
-	public int TabOrder;
-	public float Top_Margin_Pixels;
-	public GUIComponentType Type;
-	public int WindowHeight;
-	public bool WindowLike;
-	public int WindowWidth;
+	[System.Runtime.InteropServices.FieldOffset(256)] public bool AllowFocus;
+	[System.Runtime.InteropServices.FieldOffset(257)] public bool AllowOverlayEffects;
+	[System.Runtime.InteropServices.FieldOffset(264)] public GUIAnimationClass* AnimationResource;
+	[System.Runtime.InteropServices.FieldOffset(272)] public GUIAnimationClass* Animation_Old_Resource;
+	[System.Runtime.InteropServices.FieldOffset(280)] public byte Attributes;
+	[System.Runtime.InteropServices.FieldOffset(284)] public float Bottom_Margin_Pixels;
+	[System.Runtime.InteropServices.FieldOffset(288)] public GUIGenericComponentClass.BoundsType Bounds;
+	[System.Runtime.InteropServices.FieldOffset(304)] public float BrighteningAmount;
+	[System.Runtime.InteropServices.FieldOffset(308)] public bool EditorHidden;
+	[System.Runtime.InteropServices.FieldOffset(312)] public RGBAClass EditorNodeColor;
+	[System.Runtime.InteropServices.FieldOffset(328)] public bool EventSource;
+	[System.Runtime.InteropServices.FieldOffset(329)] public bool Expanded;
+	[System.Runtime.InteropServices.FieldOffset(330)] public bool Hidden;
+	[System.Runtime.InteropServices.FieldOffset(331)] public bool Initialized;
+	[System.Runtime.InteropServices.FieldOffset(332)] public float Left_Margin_Pixels;
+	[System.Runtime.InteropServices.FieldOffset(336)] public bool MouseCollision;
+	[System.Runtime.InteropServices.FieldOffset(16)] public uint Parent;
+	[System.Runtime.InteropServices.FieldOffset(340)] public float Right_Margin_Pixels;
+	[System.Runtime.InteropServices.FieldOffset(344)] public uint Scene;
+	[System.Runtime.InteropServices.FieldOffset(348)] public GUIGenericComponentClass.ScreenJustifyType ScreenHorizontalJustification;
+	[System.Runtime.InteropServices.FieldOffset(352)] public GUIGenericComponentClass.ScreenVerticalJustifyType ScreenVerticalJustification;
+	[System.Runtime.InteropServices.FieldOffset(356)] public int TabOrder;
+	[System.Runtime.InteropServices.FieldOffset(360)] public float Top_Margin_Pixels;
+	[System.Runtime.InteropServices.FieldOffset(364)] public GUIComponentType Type;
+	[System.Runtime.InteropServices.FieldOffset(368)] public int WindowHeight;
+	[System.Runtime.InteropServices.FieldOffset(372)] public bool WindowLike;
+	[System.Runtime.InteropServices.FieldOffset(376)] public int WindowWidth;
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Remove_Component(GUIGenericComponentClass* p0);
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct BoundsType
 	{
-		public float Height;
-		public float Width;
-		public float X;
-		public float Y;
+		[System.Runtime.InteropServices.FieldOffset(12)] public float Height;
+		[System.Runtime.InteropServices.FieldOffset(8)] public float Width;
+		[System.Runtime.InteropServices.FieldOffset(0)] public float X;
+		[System.Runtime.InteropServices.FieldOffset(4)] public float Y;
 	}
 	public enum ScreenJustifyType {  }
 	public enum ScreenVerticalJustifyType {  }
 }
 public unsafe partial struct GUIGenericValue { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIGroupClass
 {
 	public unsafe partial struct GroupLayoutType { }
 }
 public unsafe partial struct GUIHyperlinkClass { }
 public unsafe partial struct GUIHyperlinkEventDataClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIIconButtonClass
 {
 	public unsafe partial struct QuadIDType { }
@@ -255,78 +280,94 @@ public unsafe partial struct GUIKeyFrameClass
 }
 public unsafe partial struct GUIKeyboardModifiableDataClass { }
 public unsafe partial struct GUILeafNodeComponentClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUILineClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 872)]
 public unsafe partial struct GUIListBoxClass
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 72)]
 	public unsafe partial struct ColumnClass
 	{
 		public unsafe partial struct HeaderStyleType { }
 	}
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 160)]
 	public unsafe partial struct RowClass { }
 }
 public unsafe partial struct GUIManagerClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 960)]
 public unsafe partial struct GUIMenuClass
 {
-	public bool playsBuiltInAnimations;
-	public int selected;
+	[System.Runtime.InteropServices.FieldOffset(949)] public bool playsBuiltInAnimations;
+	[System.Runtime.InteropServices.FieldOffset(952)] public int selected;
 }
 public unsafe partial struct GUIMenuItemClickedDataClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 2616)]
 public unsafe partial struct GUIModelRenderableClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 696)]
 public unsafe partial struct GUIMovieQuadClass { }
 public unsafe partial struct GUIParticleComponentClass { }
 public unsafe partial struct GUIParticleSetDataClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUIProgressBarClass
 {
 	public unsafe partial struct QuadIDType { }
 }
 public unsafe partial struct GUIQuadCollectionBase { }
 public unsafe partial struct GUIQuadCollectionClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 120)]
 public unsafe partial struct GUIQuadRenderableBase { }
 public unsafe partial struct GUIRectangleRenderableClass
 {
 	public GUITextureDataClass TextureDataInfo;
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Tile(bool p0, bool p1);
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 1168)]
 public unsafe partial struct GUISceneClass
 {
-	public sbyte AttributesVariableField0;
-	public sbyte AttributesVariableField1;
-	public sbyte AttributesVariableField2;
-	public bool Is_Preview;
-	public bool Is_Utility;
-	public int NativeWindowHeight;
-	public int NativeWindowWidth;
-	public float PivotX;
-	public float PivotY;
-	public int PreviewSizeX;
-	public int PreviewSizeY;
-	public int UseScriptInput;
-	public int WindowHeight;
-	public int WindowWidth;
+	[System.Runtime.InteropServices.FieldOffset(1133)] public sbyte AttributesVariableField0;
+	[System.Runtime.InteropServices.FieldOffset(1134)] public sbyte AttributesVariableField1;
+	[System.Runtime.InteropServices.FieldOffset(1135)] public sbyte AttributesVariableField2;
+	[System.Runtime.InteropServices.FieldOffset(1136)] public bool Is_Preview;
+	[System.Runtime.InteropServices.FieldOffset(1137)] public bool Is_Utility;
+	[System.Runtime.InteropServices.FieldOffset(1072)] public short NativeWindowHeight;
+	[System.Runtime.InteropServices.FieldOffset(1070)] public short NativeWindowWidth;
+	[System.Runtime.InteropServices.FieldOffset(1140)] public float PivotX;
+	[System.Runtime.InteropServices.FieldOffset(1144)] public float PivotY;
+	[System.Runtime.InteropServices.FieldOffset(1148)] public int PreviewSizeX;
+	[System.Runtime.InteropServices.FieldOffset(1152)] public int PreviewSizeY;
+	[System.Runtime.InteropServices.FieldOffset(1156)] public int UseScriptInput;
+	[System.Runtime.InteropServices.FieldOffset(1160)] public int WindowHeight;
+	[System.Runtime.InteropServices.FieldOffset(1164)] public int WindowWidth;
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool Is_Native_Size();
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void On_Size();
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_Focus(bool p0);
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUISceneReferenceClass { }
 public unsafe partial struct GUIScriptCreationCallback { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUISliderBarClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUITextBlockClass
 {
 	public unsafe partial struct TeletypeModeEnum { }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUITextButtonClass
 {
 	public unsafe partial struct QuadIDType { }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 144)]
 public unsafe partial struct GUITextRenderableClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 72)]
 public unsafe partial struct GUITextureDataClass
 {
-	public uint AnimationHeight;
-	public bool AnimationLooping;
-	public float AnimationRate;
-	public int AnimationStatus;
-	public float AnimationTime;
-	public uint AnimationWidth;
+	[System.Runtime.InteropServices.FieldOffset(48)] public uint AnimationHeight;
+	[System.Runtime.InteropServices.FieldOffset(52)] public bool AnimationLooping;
+	[System.Runtime.InteropServices.FieldOffset(56)] public float AnimationRate;
+	[System.Runtime.InteropServices.FieldOffset(60)] public int AnimationStatus;
+	[System.Runtime.InteropServices.FieldOffset(64)] public float AnimationTime;
+	[System.Runtime.InteropServices.FieldOffset(68)] public uint AnimationWidth;
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Animate(float p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Init();
 	public enum OrientationType {  }
@@ -334,44 +375,49 @@ public unsafe partial struct GUITextureDataClass
 public unsafe partial struct GUITextureKeyFrameClass { }
 public unsafe partial struct GUITextureSetDataClass { }
 public unsafe partial struct GUITextureValue { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 696)]
 public unsafe partial struct GUITexturedQuadClass
 {
-	public sbyte AttributesField1;
-	public int AttributesField2;
-	public GUITexturedQuadClass.RenderInfoType RenderInfo;
-	public GUIRectangleRenderableClass* Renderable;
-	public double UVRotationAngle;
+	[System.Runtime.InteropServices.FieldOffset(664)] public sbyte AttributesField1;
+	[System.Runtime.InteropServices.FieldOffset(668)] public int AttributesField2;
+	[System.Runtime.InteropServices.FieldOffset(672)] public GUITexturedQuadClass.RenderInfoType RenderInfo;
+	[System.Runtime.InteropServices.FieldOffset(680)] public GUIRectangleRenderableClass* Renderable;
+	[System.Runtime.InteropServices.FieldOffset(688)] public double UVRotationAngle;
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern GUITexturedQuadClass.RenderInfoType* Get_Base_Texture_Render_Info();
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern ZenvoTia.Graphics.RenderModeType Get_RenderMode();
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern alPrimRenderMode Get_RenderMode();
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_Orientation(GUITextureDataClass.OrientationType p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_RenderMode(alPrimRenderMode p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_UV_Rotation(float p0);
 	public unsafe partial struct RenderInfoType
 	{
 		public int AnimationIndex;
-		public ZenvoTia.GUI.TextureRotation Orientation;
+		public GUITextureDataClass.OrientationType Orientation;
 		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern int Get_RenderMode();
 	}
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 736)]
 public unsafe partial struct GUITickerClass
 {
 	public enum ScrollButtonMovementType {  }
 }
 public unsafe partial struct GUITickerEventDataClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUITooltipClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 768)]
 public unsafe partial struct GUITreeClass
 {
-	public int allowsNodeSelection;
-	public int enableWordWrap;
-	public GUIFrameClass* frame;
-	public int frameHasMouseCollision;
-	public bool shrinkToFitElements;
+	[System.Runtime.InteropServices.FieldOffset(744)] public int allowsNodeSelection;
+	[System.Runtime.InteropServices.FieldOffset(748)] public int enableWordWrap;
+	[System.Runtime.InteropServices.FieldOffset(752)] public GUIFrameClass* frame;
+	[System.Runtime.InteropServices.FieldOffset(760)] public int frameHasMouseCollision;
+	[System.Runtime.InteropServices.FieldOffset(764)] public bool shrinkToFitElements;
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 96)]
 	public unsafe partial struct GUITreeLevelClass
 	{
-		public bool defaultExpanded;
-		public float indentation;
-		public int outlineStyle;
-		public int parent;
+		[System.Runtime.InteropServices.FieldOffset(80)] public bool defaultExpanded;
+		[System.Runtime.InteropServices.FieldOffset(84)] public float indentation;
+		[System.Runtime.InteropServices.FieldOffset(88)] public int outlineStyle;
+		[System.Runtime.InteropServices.FieldOffset(92)] public int parent;
 		public enum OutlineStyleTypeEnum {  }
 	}
 }
@@ -419,10 +465,14 @@ public unsafe partial struct HalfPlane2Class
 		public float Y;
 	}
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct Int16Buffer { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct Int32Buffer { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct Int32Vector { }
 public unsafe partial struct IntRef { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct IntVector { }
 public unsafe partial struct IteratorCell { }
 public unsafe partial struct IteratorTagBase { }
@@ -463,6 +513,7 @@ public unsafe partial struct LineSegmentClass
 public unsafe partial struct ListAllocator { }
 public unsafe partial struct ListBoxHandle { }
 public unsafe partial struct ListElementIterator { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct ListVector { }
 public unsafe partial struct LoggerHandle { }
 public unsafe partial struct LuaMemberFunctionDatabase { }
@@ -474,6 +525,7 @@ public unsafe partial struct Mat2Class
 	public int M22;
 }
 public unsafe partial struct Mat3Class { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 public unsafe partial struct Mat3DClass { }
 public unsafe partial struct MegaFileClass
 {
@@ -500,11 +552,17 @@ public unsafe partial struct NameTable_V2
 }
 public unsafe partial struct NativeBucketVector { }
 public unsafe partial struct NativeBucketVectorValue { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NativeCameraDepthRangeTrack { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NativeCameraObjectFadeTrack { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NativeCameraPerspectiveTrack { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NativeCameraPositionTrack { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NativeCameraRollTrack { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NativeCameraTargetTrack { }
 public unsafe partial struct NativeHashCompare { }
 public unsafe partial struct NativeHashMap { }
@@ -529,6 +587,7 @@ public unsafe partial struct NativeMapIteratorBase { }
 public unsafe partial struct NativeMapPair { }
 public unsafe partial struct NativeMapTree
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 	public unsafe partial struct _Node { }
 }
 public unsafe partial struct NativeMapValue { }
@@ -536,6 +595,7 @@ public unsafe partial struct NativeOrderingK { }
 public unsafe partial struct NativeOrderingL { }
 public unsafe partial struct NativeOrderingM { }
 public unsafe partial struct NativeVectorValue { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 public unsafe partial struct NodeHeader { }
 public unsafe partial struct ObjectAllocator { }
 public unsafe partial struct PG
@@ -545,6 +605,7 @@ public unsafe partial struct PG
 	{
 		public unsafe partial struct NoCopy { }
 	}
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct PGLogLocation { }
 	public unsafe partial struct PGLogger
 	{
@@ -556,16 +617,18 @@ public unsafe partial struct PGProfileData { }
 public unsafe partial struct PGTimeType { }
 public unsafe partial struct PointerAllocator2 { }
 public enum PrimitiveVertexIDType {  }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct QuaternionClass { }
 public unsafe partial struct QxBase { }
 public unsafe partial struct QzBase { }
 public unsafe partial struct RGBAClass { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 public unsafe partial struct Rect
 {
-	public float w;
-	public float x;
-	public float y;
-	public float z;
+	[System.Runtime.InteropServices.FieldOffset(12)] public float w;
+	[System.Runtime.InteropServices.FieldOffset(0)] public float x;
+	[System.Runtime.InteropServices.FieldOffset(4)] public float y;
+	[System.Runtime.InteropServices.FieldOffset(8)] public float z;
 }
 public unsafe partial struct RectangleRenderableHandle { }
 public unsafe partial struct RefCountClass { }
@@ -579,7 +642,9 @@ public unsafe partial struct ResourceHandle
 {
 	public alTexture* texture;
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 public unsafe partial struct RoadControlPoint { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 80)]
 public unsafe partial struct RoadHookPoint { }
 public unsafe partial struct RoadPreset
 {
@@ -632,9 +697,13 @@ public unsafe partial struct SplineClass
 		}
 	}
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct StorageA { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct StorageB { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct StorageC { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 public unsafe partial struct StringBuffer { }
 public unsafe partial struct TIMER_COMMAND { }
 public unsafe partial struct TerrainAllocator { }
@@ -649,10 +718,11 @@ public unsafe partial struct UInt64Allocator { }
 public unsafe partial struct UInt64Vector { }
 public unsafe partial struct UInt64VectorValue { }
 public unsafe partial struct UintAllocator2 { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 public unsafe partial struct Vector2
 {
-	public float X;
-	public float Y;
+	[System.Runtime.InteropServices.FieldOffset(8)] public float X;
+	[System.Runtime.InteropServices.FieldOffset(12)] public float Y;
 }
 public unsafe partial struct Vector2i { }
 public unsafe partial struct Vector3 { }
@@ -665,11 +735,12 @@ public unsafe partial struct VectorIterator { }
 public unsafe partial struct VectorZeroInitTag { }
 public unsafe partial struct WideAllocator { }
 public unsafe partial struct WideBuffer { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 public unsafe partial struct WideString
 {
-	public WideString._BxType _Bx;
-	public int _Myres;
-	public uint _Mysize;
+	[System.Runtime.InteropServices.FieldOffset(24)] public WideString._BxType _Bx;
+	[System.Runtime.InteropServices.FieldOffset(32)] public int _Myres;
+	[System.Runtime.InteropServices.FieldOffset(36)] public uint _Mysize;
 	public unsafe partial struct _BxType
 	{
 		public void* _Ptr;
@@ -684,13 +755,14 @@ public unsafe partial struct alAssetManager { }
 public unsafe partial struct alAuxiliaryDepthBufferEnum { }
 public unsafe partial struct alAuxiliaryRTEnum { }
 public unsafe partial struct alBoxLightThreadWrapper { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 112)]
 public unsafe partial struct alCamera
 {
-	public float AspectRatio;
-	public float HFOV;
-	public int SetFOVFlags;
-	public float ZFar;
-	public float ZNear;
+	[System.Runtime.InteropServices.FieldOffset(88)] public float AspectRatio;
+	[System.Runtime.InteropServices.FieldOffset(92)] public float HFOV;
+	[System.Runtime.InteropServices.FieldOffset(96)] public int SetFOVFlags;
+	[System.Runtime.InteropServices.FieldOffset(100)] public float ZFar;
+	[System.Runtime.InteropServices.FieldOffset(104)] public float ZNear;
 }
 public unsafe partial struct alCameraClass { }
 public unsafe partial struct alCinematicCameraDepthRangeKeyFrame
@@ -721,6 +793,7 @@ public unsafe partial struct alCinematicCameraTargetKeyFrame
 {
 	public Vector3 m_Position;
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 240)]
 public unsafe partial struct alCinematicShot { }
 public unsafe partial struct alColor { }
 public unsafe partial struct alCookieLightThreadWrapper { }
@@ -728,6 +801,7 @@ public unsafe partial struct alDepthBufferType { }
 public unsafe partial struct alDirectionalLight { }
 public unsafe partial struct alDirectionalLightThreadWrapper { }
 public unsafe partial struct alDriverType { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 136)]
 public unsafe partial struct alFatVertex { }
 public unsafe partial struct alFlags
 {
@@ -789,10 +863,12 @@ public unsafe partial struct alMesh { }
 public unsafe partial struct alMultisampleType { }
 public unsafe partial struct alPGPCodeSpawner
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct CodeSpawnListEntry { }
 }
 public unsafe partial struct alPGPDeathSpawner
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 	public unsafe partial struct DeathSpawnListEntry { }
 }
 public unsafe partial struct alPointLightThreadWrapper { }
@@ -852,8 +928,10 @@ public unsafe partial struct alRoad
 public unsafe partial struct alScene
 {
 	public bool bIgnoreDestroyBank;
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 	public unsafe partial struct WindDisturbanceStruct { }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 56)]
 public unsafe partial struct alSimpleCameraController
 {
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern alSimpleCameraController* Create(alSimpleCameraController* p0);
@@ -869,14 +947,17 @@ public unsafe partial struct alSimpleScene { }
 public unsafe partial struct alSpotLightThreadWrapper { }
 public unsafe partial struct alTerrain
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 	public unsafe partial struct Shadow_Blob_Bucket { }
 }
 public unsafe partial struct alTerrainThreadWrapper
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct VertexColorStruct { }
 }
 public unsafe partial struct alTerrainTrackPreset
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct TerrainTexture { }
 }
 public unsafe partial struct alTexture { }
@@ -900,12 +981,15 @@ public unsafe partial struct e
 }
 public unsafe partial struct eastl
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct Assignable { }
 	public unsafe partial struct allocator { }
 }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 public unsafe partial struct mq
 {
-	public void* blocks;
+	[System.Runtime.InteropServices.FieldOffset(16)] public void* blocks;
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct ConstIterator { }
 }
 public unsafe partial struct nGUI
@@ -927,11 +1011,15 @@ public unsafe partial struct pc { }
 public unsafe partial struct qv { }
 namespace std
 {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct AllocatorHolder { }
 	public unsafe partial struct ApxPointer { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct ApxVector { }
 	public unsafe partial struct ArrayAllocator { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 	public unsafe partial struct AtrList { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct AtuNodeValue { }
 	public unsafe partial struct AvwList { }
 	public unsafe partial struct AwsAllocator { }
@@ -944,6 +1032,7 @@ namespace std
 	public unsafe partial struct ConstructTarget { }
 	public unsafe partial struct DdHandle { }
 	public unsafe partial struct EntryStorage { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 	public unsafe partial struct FixedStringBuffer { }
 	public unsafe partial struct HandleAllocator { }
 	public unsafe partial struct IntRef { }
@@ -962,10 +1051,12 @@ namespace std
 	public unsafe partial struct NativeOrderingI { }
 	public unsafe partial struct NativeOrderingJ { }
 	public unsafe partial struct NodeAllocator { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct NodeHeader { }
 	public unsafe partial struct NodeKey { }
 	public unsafe partial struct NodeList
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 		public unsafe partial struct _Node { }
 	}
 	public unsafe partial struct NodeValue { }
@@ -977,17 +1068,22 @@ namespace std
 		public std.bem._Node* _Ptr;
 	}
 	public unsafe partial struct PointerOrderTwelve { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct ProfileHolder { }
 	public unsafe partial struct ProfileTree
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 		public unsafe partial struct _Node { }
 	}
 	public unsafe partial struct QzBase { }
 	public unsafe partial struct SettingAllocator { }
 	public unsafe partial struct SettingIterator { }
 	public unsafe partial struct SettingIteratorAdapter { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct SettingsVector { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct SettingsVectorBase { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 	public unsafe partial struct SourceValue { }
 	public unsafe partial struct TerrainAllocator { }
 	public unsafe partial struct TransactionAllocator { }
@@ -999,6 +1095,7 @@ namespace std
 	public unsafe partial struct VectorIterator { }
 	public unsafe partial struct WideAllocator { }
 	public unsafe partial struct WideBuffer { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 	public unsafe partial struct WideString { }
 	public unsafe partial struct _Container_base0 { }
 	public unsafe partial struct _Container_base12 { }
@@ -1013,17 +1110,23 @@ namespace std
 	public unsafe partial struct aed { }
 	public unsafe partial struct aei { }
 	public unsafe partial struct aeo { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct aez { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct afj { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct afp { }
 	public unsafe partial struct afs { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct agb { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct agh { }
 	public unsafe partial struct avq
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 		public unsafe partial struct _Node
 		{
-			public std.avq._Node._MyvalType _Myval;
+			[System.Runtime.InteropServices.FieldOffset(24)] public std.avq._Node._MyvalType _Myval;
 			public unsafe partial struct _MyvalType
 			{
 				public NameTable_V2.NameTableRef first;
@@ -1047,11 +1150,12 @@ namespace std
 	{
 		public std.PointerHolder* _Ptr;
 	}
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 	public unsafe partial struct bdj
 	{
-		public void* _Myend;
-		public Rect* _Myfirst;
-		public Rect* _Mylast;
+		[System.Runtime.InteropServices.FieldOffset(16)] public void* _Myend;
+		[System.Runtime.InteropServices.FieldOffset(24)] public Rect* _Myfirst;
+		[System.Runtime.InteropServices.FieldOffset(32)] public Rect* _Mylast;
 	}
 	public unsafe partial struct bdr
 	{
@@ -1070,12 +1174,13 @@ namespace std
 	{
 		public int _Ptr;
 	}
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 	public unsafe partial struct bee
 	{
-		public byte* array;
-		public std.bem._Node* first;
-		public float float_28;
-		public uint int_24;
+		[System.Runtime.InteropServices.FieldOffset(16)] public byte* array;
+		[System.Runtime.InteropServices.FieldOffset(24)] public std.bem._Node* first;
+		[System.Runtime.InteropServices.FieldOffset(32)] public float float_28;
+		[System.Runtime.InteropServices.FieldOffset(36)] public uint int_24;
 	}
 	public unsafe partial struct bei
 	{
@@ -1086,21 +1191,23 @@ namespace std
 	public unsafe partial struct bel { }
 	public unsafe partial struct bem
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 		public unsafe partial struct _Node
 		{
-			public std.bem._Node._MyvalType _Myval;
-			public std.bem._Node* _Next;
+			[System.Runtime.InteropServices.FieldOffset(16)] public std.bem._Node._MyvalType _Myval;
+			[System.Runtime.InteropServices.FieldOffset(24)] public std.bem._Node* _Next;
 			public unsafe partial struct _MyvalType
 			{
 				public std.ConstructTarget second;
 			}
 		}
 	}
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 	public unsafe partial struct beo
 	{
-		public byte* back;
-		public std.PointerHolder* begin;
-		public std.PointerHolder* end;
+		[System.Runtime.InteropServices.FieldOffset(16)] public byte* back;
+		[System.Runtime.InteropServices.FieldOffset(24)] public std.PointerHolder* begin;
+		[System.Runtime.InteropServices.FieldOffset(32)] public std.PointerHolder* end;
 	}
 	public unsafe partial struct bep
 	{
@@ -1128,6 +1235,7 @@ namespace std
 	public unsafe partial struct exception { }
 	public unsafe partial struct forward_iterator_tag { }
 	public unsafe partial struct fp { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 	public unsafe partial struct fq { }
 	public unsafe partial struct ga
 	{
@@ -1150,25 +1258,33 @@ namespace std
 	}
 	public unsafe partial struct mr { }
 	public unsafe partial struct mz { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct nt { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct ol { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 	public unsafe partial struct oo { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 	public unsafe partial struct oz
 	{
-		public void* _Myend;
-		public uint* _Myfirst;
-		public uint* _Mylast;
+		[System.Runtime.InteropServices.FieldOffset(16)] public void* _Myend;
+		[System.Runtime.InteropServices.FieldOffset(24)] public uint* _Myfirst;
+		[System.Runtime.InteropServices.FieldOffset(32)] public uint* _Mylast;
 	}
 	public unsafe partial struct pd { }
 	public unsafe partial struct rq { }
 	public unsafe partial struct rs { }
 	public unsafe partial struct runtime_error { }
 	public unsafe partial struct rw { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct su { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct sv { }
 	public unsafe partial struct system_error { }
 	public unsafe partial struct tc { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct tw { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct tx { }
 	public unsafe partial struct uu { }
 	public unsafe partial struct vr { }
@@ -1176,8 +1292,10 @@ namespace std
 	public unsafe partial struct vy { }
 	public unsafe partial struct vz
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
 		public unsafe partial struct _Node { }
 	}
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct wl { }
 	public unsafe partial struct wm { }
 	public unsafe partial struct ws { }
@@ -1185,18 +1303,22 @@ namespace std
 	public unsafe partial struct xw { }
 	public unsafe partial struct xy
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 152)]
 		public unsafe partial struct _Node { }
 	}
 	public unsafe partial struct ya
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 48)]
 		public unsafe partial struct _Node { }
 	}
 	public unsafe partial struct yd { }
 	public unsafe partial struct ye
 	{
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 		public unsafe partial struct _Node { }
 	}
 	public unsafe partial struct yv { }
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct yx { }
 	public unsafe partial struct yz { }
 	public unsafe partial struct za { }
