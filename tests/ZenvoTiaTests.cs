@@ -129,6 +129,9 @@ namespace Tests
             }
             Assert.Equal(new[] { "sync " + edited, "edit " + edited }, P4_Calls());
             Assert.False(new FileInfo(edited).IsReadOnly);
+            string output = null;
+            Assert.True(SourceControlClass.Execute_P4_Command("p4", "where \"" + edited + "\"", dir, false, ref output));
+            Assert.Contains("//depot" + edited, output);
         }
 
         // Job 2, error path: a p4 command that fails shows its error text when asked to, and the
