@@ -78,9 +78,22 @@ public static unsafe class PGPlatform
 				return channel == null || channel->Data <= 0 || channel->Data >= paths.Count ? null : paths[channel->Data];
 		}
 
+		// Advisory file locks keep processes apart; this keeps the threads of one process apart.
+		private static readonly object gate = new object();
+
 		private static FileStream Lock(string path)
 		{
-			FileStream stream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			Monitor.Enter(gate);
+			FileStream stream;
+			try
+			{
+				stream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			}
+			catch
+			{
+				Monitor.Exit(gate);
+				throw;
+			}
 			for (;;)
 			{
 				try
@@ -99,6 +112,7 @@ public static unsafe class PGPlatform
 		{
 			stream.Unlock(0, 1);
 			stream.Dispose();
+			Monitor.Exit(gate);
 		}
 
 		/// <summary>Opens (creating if needed) the channel called name; initial_size is its capacity in bytes.</summary>
