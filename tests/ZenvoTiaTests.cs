@@ -25,6 +25,7 @@ namespace Tests
             string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "p4"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + oldPath);
             Environment.SetEnvironmentVariable("P4STUB_LOG", log);
+            Environment.SetEnvironmentVariable("ZENVOTIA_IPC_DIR", dir);
         }
 
         public void Dispose()
@@ -32,6 +33,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("PATH", oldPath);
             Environment.SetEnvironmentVariable("P4STUB_LOG", null);
             Environment.SetEnvironmentVariable("P4CLIENT", null);
+            Environment.SetEnvironmentVariable("ZENVOTIA_IPC_DIR", null);
             foreach (string file in Directory.GetFiles(dir))
                 File.SetAttributes(file, FileAttributes.Normal);
             Directory.Delete(dir, true);
