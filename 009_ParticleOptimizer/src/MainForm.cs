@@ -10,7 +10,7 @@ namespace ParticleOptimizer
         public MainForm(IParticleOptimizerUIManager ui_manager)
         {
             InitializeComponent();
-            uiManager = null;
+            uiManager = ui_manager;
 
             // These five entries fill the Global LOD combo box and grid column, which show Name
             // and store Level. They appear in the order added, lowest to highest detail.

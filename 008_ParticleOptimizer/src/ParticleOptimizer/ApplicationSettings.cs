@@ -41,7 +41,7 @@ namespace ParticleOptimizer
         {
             // The path is resolved against the current directory at construction time, so it
             // depends on where the process was started.
-            WorkingDirectory = System.IO.Path.GetFullPath("..\\");
+            WorkingDirectory = System.IO.Path.GetFullPath(".." + System.IO.Path.DirectorySeparatorChar);
             AutoCheckout = true;
 
 

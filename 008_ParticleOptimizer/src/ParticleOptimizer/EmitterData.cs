@@ -17,6 +17,21 @@ namespace ParticleOptimizer
 		private List<ParticleData> particles;
 		private string emitterPath;
 
+		/// <summary>
+		/// Takes over the caller's reference to the loaded emitter, and makes one row of the
+		/// particle list for each of its particles.
+		/// </summary>
+		unsafe public EmitterData(alPGParticleEmitter *loaded_emitter, string path, DataGridView particle_list)
+		{
+			emitter = loaded_emitter;
+			emitterPath = path;
+			emitterName = Module1.GetFileName(path, true);
+			particles = new List<ParticleData>();
+			for (int i = 0; i < alPGParticleEmitter.Get_Particle_Count(emitter); i++)
+			{
+				particles.Add(new ParticleData(this, alPGParticleEmitter.Get_Particle(emitter, i), particle_list));
+			}
+		}
 		
 		unsafe public alPGParticleEmitter *Emitter
 		{
@@ -30,6 +45,14 @@ namespace ParticleOptimizer
 		{
 			get {
 				return emitterName;
+			}
+		}
+
+
+		public string Path
+		{
+			get {
+				return emitterPath;
 			}
 		}
 

@@ -33,6 +33,23 @@ namespace ParticleOptimizer
 		/// </summary>
 		DataGridView particleList; // pointer back to the particle DGV in the UI
 
+		/// <summary>
+		/// Takes over a reference to the particle, which Dispose releases. A particle with a
+		/// visualizer can be converted to heat; one that has a heat and saturation visualizer
+		/// already uses it.
+		/// </summary>
+		unsafe public ParticleData(EmitterData emitter_data, alPGParticle *particle_pointer, DataGridView particle_list)
+		{
+			emitterData = emitter_data;
+			particle = particle_pointer;
+			particleList = particle_list;
+			particleName = new string(particle->Name);
+			supportsHeat = Module1.bum(particle) != null;
+			if (alPGPHeatAndSaturationVisualizer.Cast(Module1.bum(particle)) != null)
+			{
+				Converted_To_Heat();
+			}
+		}
 
 		unsafe private void DestroyDataOnMemory()
 		{
@@ -114,6 +131,7 @@ namespace ParticleOptimizer
 				if (spawner != null)
 				{
 					Module1.btx(spawner, (int)value);
+					Modified = true;
 				}
 
 				if (replicate_to_siblings)
@@ -144,6 +162,7 @@ namespace ParticleOptimizer
 			}
 			set {
 				Module1.btz(Module1.bul(particle), value);
+				Modified = true;
 				if (replicate_to_siblings)
 				{
 					replicate_to_siblings = false;
@@ -171,6 +190,7 @@ namespace ParticleOptimizer
 			}
 			set {
 				Module1.btz(Module1.bul(particle), (float)((float)value / 1000.0));
+				Modified = true;
 				if (replicate_to_siblings)
 				{
 					replicate_to_siblings = false;
@@ -196,6 +216,7 @@ namespace ParticleOptimizer
 			}
 			set {
 				Module1.bub(Module1.bul(particle), value);
+				Modified = true;
 				if (replicate_to_siblings)
 				{
 					replicate_to_siblings = false;
@@ -223,6 +244,7 @@ namespace ParticleOptimizer
 			}
 			set {
 				Module1.bub(Module1.bul(particle), value * 10);
+				Modified = true;
 				if (replicate_to_siblings)
 				{
 					replicate_to_siblings = false;
@@ -248,6 +270,7 @@ namespace ParticleOptimizer
 			}
 			set {
 				Module1.bud(Module1.bul(particle), value);
+				Modified = true;
 				if (replicate_to_siblings)
 				{
 					replicate_to_siblings = false;
@@ -274,6 +297,7 @@ namespace ParticleOptimizer
 			}
 			set {
 				Module1.bud(Module1.bul(particle), value * 10);
+				Modified = true;
 				if (replicate_to_siblings)
 				{
 					replicate_to_siblings = false;
@@ -338,6 +362,7 @@ namespace ParticleOptimizer
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
 					Module1.buf(heatVisualizer, value);
+					Modified = true;
 					if (replicate_to_siblings)
 					{
 						replicate_to_siblings = false;
@@ -376,6 +401,7 @@ namespace ParticleOptimizer
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
 					Module1.buf(heatVisualizer, (float)(((float)value / 1000.0 * (10000 - 0.01f)) + 0.01f));
+					Modified = true;
 					if (replicate_to_siblings)
 					{
 						replicate_to_siblings = false;
@@ -409,6 +435,7 @@ namespace ParticleOptimizer
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
 					Module1.buh(heatVisualizer, value);
+					Modified = true;
 					if (replicate_to_siblings)
 					{
 						replicate_to_siblings = false;
@@ -447,6 +474,7 @@ namespace ParticleOptimizer
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
 					Module1.buh(heatVisualizer, value * 0.002f);
+					Modified = true;
 					if (replicate_to_siblings)
 					{
 						replicate_to_siblings = false;
@@ -480,6 +508,7 @@ namespace ParticleOptimizer
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
 					Module1.buj(heatVisualizer, value);
+					Modified = true;
 					if (replicate_to_siblings)
 					{
 						replicate_to_siblings = false;
@@ -517,6 +546,7 @@ namespace ParticleOptimizer
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
 					Module1.buj(heatVisualizer, (float)(((double)value * 0.004f) - 2.0));
+					Modified = true;
 					if (replicate_to_siblings)
 					{
 						replicate_to_siblings = false;
