@@ -229,8 +229,9 @@ public unsafe struct alPGParticleEmitter
                 }
             }
         }
-        catch (FormatException)
+        catch (Exception)
         {
+            // A value that isn't a number, or is out of range.
             RefCountClass.Release_Ref(&emitter->RefCountClass);
             return null;
         }
