@@ -67,7 +67,7 @@ namespace Soldalio.AssetProcess
 		/// <returns></returns>
 		public bool Initialize(string config_file, string root_dir, bool forceReloadConfigurations)
 		{
-			// The setter adds a trailing backslash, so later string joins and Path.Combine calls
+			// The setter adds a trailing separator, so later string joins and Path.Combine calls
 			// see one separator.
 			RootDirectory = root_dir;
 			//Need to used the root for the global definition of where taht data is.
@@ -340,7 +340,7 @@ namespace Soldalio.AssetProcess
                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "Tool")
                 {
                     string name = reader.GetAttribute("Name");
-                    string path = reader.GetAttribute("Path");
+                    string path = reader.GetAttribute("Path")?.Replace('\\', Path.DirectorySeparatorChar);
                     string debugPath = reader.GetAttribute("DebugPath");
                     if(string.IsNullOrEmpty(name))
                     {
@@ -853,9 +853,9 @@ namespace Soldalio.AssetProcess
 			{
 				rootDirectory = value;
 
-				if (!rootDirectory.EndsWith("\\"))
+				if (!rootDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					rootDirectory = String.Format("{0}\\", rootDirectory);
+					rootDirectory = String.Format("{0}{1}", rootDirectory, Path.DirectorySeparatorChar);
 				}
 			}
 		}
@@ -1494,15 +1494,14 @@ namespace Soldalio.AssetProcess
                     }
 
                     StringBuilder warningLog = new StringBuilder();
-                    // All inputs go into one output: the first file's first output path,
-                    // upper-cased. With SPEECHEVENTFILE, that file's last output receives the
-                    // speech event file.
+                    // All inputs go into one output: the first file's first output path. With
+                    // SPEECHEVENTFILE, that file's last output receives the speech event file.
                     int totalCount = Language.LocalizeFromExcelFiles(input_files.ToArray(), 
-                        files[0].Output[0].FullName.ToUpper(), 
+                        files[0].Output[0].FullName, 
                         noSort, 
                         noDuplicates,
                         GetTextLanguages(handler.Platform),
-                        createSwitch ? files[0].Output[files[0].Output.Length - 1].FullName.ToUpper() : null, 
+                        createSwitch ? files[0].Output[files[0].Output.Length - 1].FullName : null, 
                         warningLog);
                     Logging.ReportText("Text", "Processed {0} Text IDs", totalCount);
                     Logging.ReportError("Text", warningLog.ToString());

@@ -545,8 +545,10 @@ namespace Soldalio.AssetProcess
             newR.inputDirectory = inputDirectory;
             newR.inputFileSpec = inputFileSpec;
             newR.inputRegex = inputRegex;
+            // Each clone gets its own output rules, since every platform expands their specs with
+            // its own keywords.
             if (outputRules != null)
-                newR.OutputRules = (FileOutputRule[])outputRules.Clone();
+                newR.OutputRules = System.Array.ConvertAll(outputRules, rule => rule.Clone());
             if(depRules != null)
                 newR.DependencyRules = (FileDependencyRule[])depRules.Clone();
             newR.excludeFileSpec = excludeFileSpec;
@@ -560,16 +562,15 @@ namespace Soldalio.AssetProcess
             set
             {
                 inputFileSpec = value;
-                // Example: "Tex\\*.png" gives directory "tex\\" (lower-cased, trailing backslash
-                // kept) and search pattern "*.png". A spec ending in a backslash gives an empty
-                // pattern.
-                int dirIndex = value.LastIndexOf('\\');
+                // Example: "Tex/*.png" gives directory "Tex/" (trailing separator kept) and search
+                // pattern "*.png". A spec ending in a separator gives an empty pattern.
+                int dirIndex = value.LastIndexOf(Path.DirectorySeparatorChar);
 
                 //If this is true, then we need to extract relative directory info.
                 if (dirIndex >= 0)
                 {
                     //Extract the directory info from the search string...
-                    inputDirectory = value.Substring(0, dirIndex + 1).ToLower();
+                    inputDirectory = value.Substring(0, dirIndex + 1);
 
                     //The search will contain things like * and ? and no directory info.
                     inputSearchPattern = "";
@@ -684,6 +685,11 @@ namespace Soldalio.AssetProcess
         private bool deleteUnused = true;
         private Regex outputRegex;
 
+        public FileOutputRule Clone()
+        {
+            return (FileOutputRule)MemberwiseClone();
+        }
+
         #region Internals
         public string Directory { get { return directory; } }
         public string FileSpec
@@ -695,9 +701,9 @@ namespace Soldalio.AssetProcess
                 if (value != null)
                 {
                     fileSpec = value;
-                    // Without a backslash, Directory and SearchPattern keep whatever they held
+                    // Without a separator, Directory and SearchPattern keep whatever they held
                     // before, null at first. Only the replace string is recomputed.
-                    int dirIndex = fileSpec.LastIndexOf('\\');
+                    int dirIndex = fileSpec.LastIndexOf(Path.DirectorySeparatorChar);
 
                     //If this is true, then we need to extract relative directory info.
                     if (dirIndex >= 0)
@@ -709,7 +715,7 @@ namespace Soldalio.AssetProcess
                         searchPattern = "";
                         if (dirIndex < (fileSpec.Length - 1))
                         {
-                            // Example: "out\\$ANY$.DDS" gives directory "out\\" (case kept) and
+                            // Example: "out/$ANY$.DDS" gives directory "out/" (case kept) and
                             // search pattern "*.dds".
                             searchPattern = fileSpec.Substring(dirIndex + 1).ToLower();
                             searchPattern = searchPattern.Replace("$any$", "*");

@@ -15,7 +15,7 @@ namespace Soldalio.AssetProcess
 
 	/// <summary>
 	/// Caches which source files under the watched include directories have outputs, keyed by
-	/// upper-case directory path ending in a backslash.
+	/// directory path ending in a separator.
 	/// </summary>
 	internal class FileSystem
 	{
@@ -30,7 +30,7 @@ namespace Soldalio.AssetProcess
 		List<string> globalIgnoreDirs = new List<string>();
 
 		// A Dictionary (lookup) of directories that are to be parsed
-		// NOTE: The directory string is unique and all Paths in this list are UPPER CASE,
+		// NOTE: The directory string is unique and Paths keep their case,
 		// see http://msdn2.microsoft.com/en-us/library/a61k0es9.aspx for more info)
 		// BOOL where true means recursive, false means only the File list gets processed
 		Dictionary<string, bool> includeDirs = new Dictionary<string, bool>();
@@ -44,7 +44,7 @@ namespace Soldalio.AssetProcess
 		List<Regex> multiOutputDirs = new List<Regex>();
 
 		// A Dictionary of files by directory (much like Win32 file listing)
-		// NOTE: The directory path is UPPER CASE
+		// NOTE: The directory path keeps its case
 		Dictionary<string, List<AssetProcessFile>> filesByDirectory = new Dictionary<string, List<AssetProcessFile>>();
 
 		// File system watchers that watch any include paths for changes
@@ -85,8 +85,8 @@ namespace Soldalio.AssetProcess
 			}
 
 			// Only the directory part of path is kept, so a path given without a trailing
-			// backslash registers its parent directory.
-			string directory = Path.GetDirectoryName(dir_path) + "\\";
+			// separator registers its parent directory.
+			string directory = Path.GetDirectoryName(path) + Path.DirectorySeparatorChar;
 			if (!Directory.Exists(directory))
 			{
 				Directory.CreateDirectory(directory);
@@ -95,7 +95,7 @@ namespace Soldalio.AssetProcess
 			FileSystemWatcher watcher;
 
 			// Keeps track of all the directories that are paths
-			// NOTE: These are UPPER CASE (all of them), to prevent case mismatch
+			// NOTE: These keep their case, as the file system does
 			if (includeDirs.ContainsKey(directory))
 			{
 				// A second add of the same directory never turns recursion off, and reuses the
@@ -166,10 +166,10 @@ namespace Soldalio.AssetProcess
 				}
 			}
 
-			// Includes are upper-cased to match the cache keys; excludes are not, so their case
-			// handling rests on GetRegexFromFileSpec.
-			string[] includes = include.ToUpper().Split(';');
-			string game_dir = Path.Combine(platformHandler.RootDirectory, platformHandler.GameDir).ToUpper();
+			// Include directories are matched to the cache keys as written; file names and
+			// excludes are matched by GetRegexFromFileSpec.
+			string[] includes = include.Split(';');
+			string game_dir = Path.Combine(platformHandler.RootDirectory, platformHandler.GameDir);
 
 			foreach (string item in includes)
 			{
@@ -183,9 +183,9 @@ namespace Soldalio.AssetProcess
 					in_dir = Path.Combine(game_dir, in_dir);
 				}
 
-				if (!in_dir.EndsWith("\\"))
+				if (!in_dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					in_dir += "\\";
+					in_dir += Path.DirectorySeparatorChar;
 				}
 
 				Regex file_regex = Utilities.GetRegexFromFileSpec(in_file, true);
@@ -236,7 +236,7 @@ namespace Soldalio.AssetProcess
 		}
 
 		/// <summary>
-		/// all_files must hold upper-case full paths; it is changed in place and ends holding
+		/// all_files must hold full paths; it is changed in place and ends holding
 		/// exactly the paths that were chosen for deletion.
 		/// </summary>
 		public int DeleteUnusedFiles(List<string> all_files)
@@ -251,7 +251,7 @@ namespace Soldalio.AssetProcess
 					{
 						// Remove drops only the first occurrence, so a path listed twice in
 						// all_files stays and is deleted.
-						all_files.Remove(info.FullName.ToUpper());
+						all_files.Remove(info.FullName);
 					}
 				}
 			}
@@ -336,7 +336,7 @@ namespace Soldalio.AssetProcess
 					{
 						// Removes every duplicate, so a valid output listed several times in
 						// all_files is kept in full.
-						while (valid_files.Remove(info.FullName.ToUpper()))
+						while (valid_files.Remove(info.FullName))
 						{
 						}
 					}
@@ -400,7 +400,7 @@ namespace Soldalio.AssetProcess
 			}
 
 			// now recurse the include directories and find all the files
-			// NOTE: dir is always a part of the upper case Key
+			// NOTE: dir is always a part of the Key
 			foreach (KeyValuePair<string, bool> pair in includeDirs)
 			{
 				if ((force) || (includeDirsDirty[pair.Key]))
@@ -419,8 +419,7 @@ namespace Soldalio.AssetProcess
 			// Monitor allows.
 			lock (locker)
 			{
-				dir = dir.ToUpper();
-				dir = dir.TrimEnd('\\') + "\\";
+				dir = dir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
 				if (recurse)
 				{
@@ -560,9 +559,8 @@ namespace Soldalio.AssetProcess
 		// Sets the cached directory to dirty so we can repopulate it
 		private void SetDirectoryDirty(string dir)
 		{
-			// Upper-cased to match the includeDirs keys, which end in a backslash, so watcher.Path
-			// must keep that form to be found.
-			dir = dir.ToUpper();
+			// The includeDirs keys end in a separator, so watcher.Path must keep that form to be
+			// found.
 			if (includeDirsDirty.ContainsKey(dir))
 			{
 				includeDirsDirty[dir] = true;

@@ -586,8 +586,8 @@ namespace Soldalio.AssetProcess
         {
             List<FileInfo> output_file_list = new List<FileInfo>();
 
-            // Example: platform "pc" gives "\\PC\\". Both filename matching and output names are
-            // upper-cased.
+            // Example: platform "pc" gives "\\PC\\". Filename matching is on upper case; output
+            // names keep the case of the input and the output spec.
             string cur_platform = String.Format("\\{0}\\", Platform).ToUpper();
             string intermediate_platform = cur_platform;
             // If the filename contains the folder of some other platform, that folder becomes the
@@ -633,7 +633,7 @@ namespace Soldalio.AssetProcess
                         // several rules.
                         for (int i = 0; i < rule.OutputRules.Length; i++)
                         {
-                            string replaced = rule.InputRegex.Replace(filename, rule.OutputRules[i].ReplaceString).ToUpper();
+                            string replaced = rule.InputRegex.Replace(filename, rule.OutputRules[i].ReplaceString);
                             if (isOnIntermediatePlatform)
                             {
                                 // Removes the other platform's folder from the output path. For
@@ -642,10 +642,9 @@ namespace Soldalio.AssetProcess
                             }
 
                             string[] localizedFiles = null;
-                            // The generic tags are checked in lower case against a string that is
-                            // already upper-cased, so they can match only if they are still
-                            // present after the replacement. The text and speech tags are upper
-                            // case and expand against this platform's own languages.
+                            // The generic tags are checked in lower case and expand against every
+                            // language. The text and speech tags are upper case and expand against
+                            // this platform's own languages.
                             if (replaced.Contains("$language$") || replaced.Contains("$lang$"))
                             {
                                 localizedFiles = Language.GetLocalizedFileNames(replaced);
@@ -662,13 +661,13 @@ namespace Soldalio.AssetProcess
                             {
                                 foreach (string lZfileName in localizedFiles)
                                 {
-                                    FileInfo output = new FileInfo(lZfileName.ToUpper());
+                                    FileInfo output = new FileInfo(lZfileName);
                                     output_file_list.Add(output);
                                 }
                             }
                             else
                             {
-                                FileInfo output = new FileInfo(replaced.ToUpper());
+                                FileInfo output = new FileInfo(replaced);
                                 output_file_list.Add(output);
                             }
                         }
@@ -975,7 +974,8 @@ namespace Soldalio.AssetProcess
         {
             if (cmdline == null) return String.Empty;
             // $Root$ and $BatchFile$ are replaced before the user keywords, so a keyword value may
-            // contain them without being expanded. Replace is case-sensitive.
+            // contain them without being expanded. Replace is case-sensitive. Backslashes in the
+            // config become this system's separator.
             string ret_val = cmdline.Replace("$Root$", Path.Combine(RootDirectory, GameDir));
             ret_val = ret_val.Replace("$BatchFile$", Path.Combine(RootDirectory, AssetProcessTaskManager.BatchFileName));
             foreach (var kvp in keyWords)
@@ -983,7 +983,7 @@ namespace Soldalio.AssetProcess
                 ret_val = ret_val.Replace(kvp.Key, kvp.Value);
             }
 
-            return ret_val;
+            return ret_val.Replace('\\', Path.DirectorySeparatorChar);
         }
 
         public string ReplaceKeywordTags(string cmdline, string infile, string outfile)
@@ -1042,7 +1042,7 @@ namespace Soldalio.AssetProcess
             processStartInfo.CreateNoWindow = true;
 
             //set properties of the process
-            processStartInfo.EnvironmentVariables["PATH"] = processStartInfo.EnvironmentVariables["PATH"] + ";" + RootDirectory + @"\..\Tools\Bin";
+            processStartInfo.EnvironmentVariables["PATH"] = processStartInfo.EnvironmentVariables["PATH"] + Path.PathSeparator + RootDirectory + @"\..\Tools\Bin";
 
             return processStartInfo;
         }
@@ -1096,9 +1096,9 @@ namespace Soldalio.AssetProcess
             set
             {
                 rootDirectory = value;
-                // Trailing backslashes are removed so that Path.Combine and string appends don't
+                // Trailing separators are removed so that Path.Combine and string appends don't
                 // produce doubled separators.
-                rootDirectory = rootDirectory.TrimEnd(new char[] { '\\' });
+                rootDirectory = rootDirectory.TrimEnd(new char[] { Path.DirectorySeparatorChar });
             }
         }
 

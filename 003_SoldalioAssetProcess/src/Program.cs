@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime;
 using System.Security.Permissions;
 using System.Threading;
@@ -108,6 +109,18 @@ namespace Soldalio.AssetProcess
 			// createdNew is false when another process already holds a mutex of this name, so this
 			// process only shows a message.
 			Mutex mutexed = new Mutex(true, exe_path, out createdNew);
+			// Mono keeps a named mutex inside its process, so a lock on a file named after it
+			// stands in for it between processes.
+			FileStream instanceLock = null;
+			try
+			{
+				instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), exe_path.Replace('/', '_') + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+				instanceLock.Lock(0, 1);
+			}
+			catch (IOException)
+			{
+				createdNew = false;
+			}
 			if (createdNew)
 			{
 				Instance = new AssetProcessTool();
@@ -138,6 +151,7 @@ namespace Soldalio.AssetProcess
 				// Closing the mutex after the loop lets a new copy start only once this window is
 				// gone.
 				mutexed.Close();
+				instanceLock.Close();
 			}
 			else
 			{
