@@ -151,6 +151,8 @@ namespace Soldalio.AssetProcess
 			{
 				fileSetsListBox.Items.Add(list, handler.IsFileSetEnabled(list));
 			}
+			// Mono may paint a refilled list with some of the old check marks until it is redrawn.
+			fileSetsListBox.Invalidate();
 		}
 
 		private void fileSetsListBox_ItemCheck(object sender, ItemCheckEventArgs e)

@@ -38,6 +38,9 @@ namespace Soldalio.AssetProcess
 			}
 			catch (ThreadAbortException)
 			{
+				// Mono raises a pending abort again at the next wait, before the outputs below
+				// are deleted; the abort ends the task here instead.
+				Thread.ResetAbort();
 				if (!proc.HasExited)
 				{
 					proc.Kill();
