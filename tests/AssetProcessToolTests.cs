@@ -48,6 +48,8 @@ namespace Tests
       <FileSet Name=""Models"">
         <Files Input=""Models\*.src"">
           <Output Spec=""$data$\Models\*.mdl"" ProcessType=""Tool"" Tool=""single"" CommandLine=""$InFile$ $OutFile$""/>
+          <Dependency Input=""Shared\*.inc""/>
+          <Dependency InputList=""Shared\deps.lst""/>
         </Files>
       </FileSet>
       <FileSet Name=""Sounds"">
@@ -111,6 +113,9 @@ namespace Tests
             Process.Start("chmod", "+x " + Path.Combine(root, "Tools", "single.sh") + " " + Path.Combine(root, "Tools", "batch.sh") + " " + Path.Combine(root, "Tools", "dir.sh")).WaitForExit();
             foreach (string file in new[] { "Art/a.tga", "Art/sub/b.tga", "Models/m1.src", "Models/m2.src", "Sounds/s1.wav", "Sounds/s2.wav", "Levels/l1.lvl", "Levels/l2.lvl" })
                 Write(file, Path.GetFileName(file));
+            Write("Shared/common.inc", "common");
+            Write("Shared/listed.dat", "listed");
+            Write("Shared/deps.lst", "Shared\\listed.dat\n");
             Directory.CreateDirectory(Path.Combine(root, "Text"));
             File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(AssetProcessToolTests).Assembly.CodeBase).LocalPath), "data", "tools", "dialog.xls"),
                 Path.Combine(root, "Text", "dialog.xls"));
@@ -269,6 +274,28 @@ namespace Tests
             Assert.Contains("Tools/single.sh is out of date (0.9 -> )", Log);
             Assert.StartsWith("single ", Read("Models/m1.mdl"));
             Assert.Equal("kept", Read("Sounds/s1.snd"));
+        }
+
+        // Process: a dependency (by spec or listed in a file) newer than the outputs rebuilds them.
+        [Fact]
+        public void NewerDependenciesRebuildOutputs()
+        {
+            Open();
+            Choose("Models");
+            Click("processButton");
+            Action<int, string, int> stale = (hours, dependency, dependencyHours) =>
+            {
+                File.WriteAllText(Data("Models/m1.mdl"), "stale");
+                File.SetLastWriteTimeUtc(Data("Models/m1.mdl"), DateTime.UtcNow.AddHours(hours));
+                File.SetLastWriteTimeUtc(Path.Combine(root, "Shared", dependency), DateTime.UtcNow.AddHours(dependencyHours));
+                Click("processButton");
+            };
+            stale(1, "listed.dat", -1);
+            Assert.Equal("stale", Read("Models/m1.mdl"));
+            stale(1, "listed.dat", 2);
+            Assert.StartsWith("single ", Read("Models/m1.mdl"));
+            stale(3, "common.inc", 4);
+            Assert.StartsWith("single ", Read("Models/m1.mdl"));
         }
 
         // Job 5: Excel text sheets localised into per-language tables and the speech events.

@@ -580,7 +580,7 @@ namespace Soldalio.AssetProcess
                                         FileDependencyRule fdr = new FileDependencyRule();
                                         if(!string.IsNullOrEmpty(reader.GetAttribute("Input")))
                                         {
-                                            fdr.InputSpec = Path.Combine(RootDirectory, Path.Combine(GameDir, reader.GetAttribute("Input")));
+                                            fdr.InputSpec = Path.Combine(RootDirectory, Path.Combine(GameDir, reader.GetAttribute("Input"))).Replace('\\', Path.DirectorySeparatorChar);
                                         }
 
                                         string file_list = reader.GetAttribute("InputList");
@@ -596,9 +596,9 @@ namespace Soldalio.AssetProcess
                                             }
                                             else
                                             {
-                                                base_dir = Path.Combine(FullGameDirectory, base_dir);
+                                                base_dir = Path.Combine(FullGameDirectory, base_dir).Replace('\\', Path.DirectorySeparatorChar);
                                             }
-                                            fdr.InputFileList = Path.Combine(FullGameDirectory, file_list);
+                                            fdr.InputFileList = Path.Combine(FullGameDirectory, file_list).Replace('\\', Path.DirectorySeparatorChar);
                                             fdr.InputFileListBaseDir = base_dir;
                                         }
 

@@ -856,7 +856,7 @@ namespace Soldalio.AssetProcess
                             {
                                 // Each line is a path relative to InputFileListBaseDir. Missing
                                 // files are reported and left out.
-                                FileInfo fi = new FileInfo(Path.Combine(inputFileListBaseDir, line));
+                                FileInfo fi = new FileInfo(Path.Combine(inputFileListBaseDir, line.Replace('\\', Path.DirectorySeparatorChar)));
                                 if (fi.Exists)
                                 {
                                     inputListFiles.Add(fi.FullName);
