@@ -1209,9 +1209,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.FixedStringBuffer* Build_Uppercase_String(std.FixedStringBuffer* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void ModelSetModel(GUI3DModelClass* p0, std.FixedStringBuffer* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal unsafe static void ModelSetModel(GUI3DModelClass* p0, std.FixedStringBuffer* p1, [MarshalAs(UnmanagedType.U1)] bool p2) => Set_Model(p0, p1, p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1789,9 +1787,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern GUIListBoxClass.RowClass* ListBoxAddRow(GUIListBoxClass* p0, std.FixedStringBuffer* p1);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern GUIListBoxClass.RowClass* ListBoxGetRow(GUIListBoxClass* p0, std.FixedStringBuffer* p1);
+	internal unsafe static GUIListBoxClass.RowClass* ListBoxGetRow(GUIListBoxClass* p0, std.FixedStringBuffer* p1) => Find_List_Row(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1889,9 +1885,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern GUIGenericComponentClass* RowSetItem(GUIListBoxClass.RowClass* p0, std.FixedStringBuffer* p1, GUIComponentType p2);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern GUIDisplayItemClass* RowGetItem(GUIListBoxClass.RowClass* p0, std.FixedStringBuffer* p1);
+	internal unsafe static GUIDisplayItemClass* RowGetItem(GUIListBoxClass.RowClass* p0, std.FixedStringBuffer* p1) => Find_Row_Item(p0, p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -2114,9 +2108,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern GUIFontClass* FontConstruct(GUIFontClass* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern GUIListBoxClass.RowClass* ListBoxAddRow(GUIListBoxClass* p0);
+	internal unsafe static GUIListBoxClass.RowClass* ListBoxAddRow(GUIListBoxClass* p0) => Add_List_Row(p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]

@@ -5,17 +5,13 @@ using ZenvoTia.Math;
 
 // Example for the ZenvoTia library: sends a message on a named IPC channel (the side that the
 // ClickScript editor's server plays; the editor itself only reads), then shows the native vector,
-// matrix and colour wrappers.
-//   ZenvoTiaExample <channel> <message>
+// matrix and colour wrappers, and the GUI wrappers (GuiExample.cs).
+//   ZenvoTiaExample [<channel> <message>]
 static class Program
 {
     static int Main(string[] args)
     {
-        if (args.Length < 2)
-        {
-            Console.WriteLine("usage: ZenvoTiaExample <channel> <message>");
-            return 1;
-        }
+        if (args.Length >= 2)
         using (var channel = new IPC.IPCChannelTypeClass())
         {
             if (!IPC.OpenChannel(args[0], channel, 1024 * 1024))
@@ -39,6 +35,7 @@ static class Program
         var colour = new RGBAWrapperClass();
         colour.Lerp(new RGBAWrapperClass(1, 0, 0, 1), new RGBAWrapperClass(0, 0, 1, 1), 0.5f);
         Console.WriteLine("half way from red to blue: R={0} G={1} B={2} A={3}", colour.Get_Red_Byte(), colour.Get_Green_Byte(), colour.Get_Blue_Byte(), colour.Get_Alpha_Byte());
+        GuiExample.Run();
         return 0;
     }
 }

@@ -185,7 +185,7 @@ public unsafe partial struct GUIDisplayItemClass
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 712)]
 public unsafe partial struct GUIEditBoxClass
 {
-	public enum CaseType {  }
+	public enum CaseType { NORMAL_CASE, UPPER_CASE, LOWER_CASE }
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 public unsafe partial struct GUIEffectClass
@@ -197,7 +197,7 @@ public unsafe partial struct GUIEffectInstanceClass { }
 public unsafe partial struct GUIEngineInterfaceClass { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 32)]
 public unsafe partial struct GUIEventDataClass { }
-public enum GUIEventDataType {  }
+public enum GUIEventDataType { GUI_EVENT_DATA_GENERIC, GUI_EVENT_DATA_KEYBOARD, GUI_EVENT_DATA_TICKER, GUI_EVENT_DATA_ADVANCED_TICKER, GUI_EVENT_DATA_HYPERLINK, GUI_EVENT_DATA_ANIMATION_FINISHED, GUI_EVENT_DATA_MENU_ITEM_CLICKED }
 public unsafe partial struct GUIFloatKeyFrameClass { }
 public unsafe partial struct GUIFloatValue { }
 public unsafe partial struct GUIFontClass
@@ -248,7 +248,6 @@ public unsafe partial struct GUIGenericComponentClass
 	[System.Runtime.InteropServices.FieldOffset(368)] public int WindowHeight;
 	[System.Runtime.InteropServices.FieldOffset(372)] public bool WindowLike;
 	[System.Runtime.InteropServices.FieldOffset(376)] public int WindowWidth;
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Remove_Component(GUIGenericComponentClass* p0);
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
 	public unsafe partial struct BoundsType
 	{
@@ -319,7 +318,6 @@ public unsafe partial struct GUIQuadRenderableBase { }
 public unsafe partial struct GUIRectangleRenderableClass
 {
 	public GUITextureDataClass TextureDataInfo;
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Tile(bool p0, bool p1);
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 1168)]
 public unsafe partial struct GUISceneClass
@@ -338,9 +336,6 @@ public unsafe partial struct GUISceneClass
 	[System.Runtime.InteropServices.FieldOffset(1156)] public int UseScriptInput;
 	[System.Runtime.InteropServices.FieldOffset(1160)] public int WindowHeight;
 	[System.Runtime.InteropServices.FieldOffset(1164)] public int WindowWidth;
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool Is_Native_Size();
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void On_Size();
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_Focus(bool p0);
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 664)]
 public unsafe partial struct GUISceneReferenceClass { }
@@ -368,8 +363,6 @@ public unsafe partial struct GUITextureDataClass
 	[System.Runtime.InteropServices.FieldOffset(60)] public int AnimationStatus;
 	[System.Runtime.InteropServices.FieldOffset(64)] public float AnimationTime;
 	[System.Runtime.InteropServices.FieldOffset(68)] public uint AnimationWidth;
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Animate(float p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Init();
 	public enum OrientationType {  }
 }
 public unsafe partial struct GUITextureKeyFrameClass { }
@@ -383,16 +376,10 @@ public unsafe partial struct GUITexturedQuadClass
 	[System.Runtime.InteropServices.FieldOffset(672)] public GUITexturedQuadClass.RenderInfoType RenderInfo;
 	[System.Runtime.InteropServices.FieldOffset(680)] public GUIRectangleRenderableClass* Renderable;
 	[System.Runtime.InteropServices.FieldOffset(688)] public double UVRotationAngle;
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern GUITexturedQuadClass.RenderInfoType* Get_Base_Texture_Render_Info();
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern alPrimRenderMode Get_RenderMode();
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_Orientation(GUITextureDataClass.OrientationType p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_RenderMode(alPrimRenderMode p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void Set_UV_Rotation(float p0);
 	public unsafe partial struct RenderInfoType
 	{
 		public int AnimationIndex;
 		public GUITextureDataClass.OrientationType Orientation;
-		[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern int Get_RenderMode();
 	}
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 736)]
@@ -991,19 +978,6 @@ public unsafe partial struct mq
 	[System.Runtime.InteropServices.FieldOffset(16)] public void* blocks;
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 8)]
 	public unsafe partial struct ConstIterator { }
-}
-public unsafe partial struct nGUI
-{
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern int Effect_Get_Parameter_Count(GUIEffectClass* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern char* Effect_Get_Parameter_Name(GUIEffectClass* p0, int p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern ZenvoTia.GUI.EffectClass.ParameterType Effect_Get_Parameter_Type(GUIEffectClass* p0, int p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern char* Effect_Get_Shader(GUIEffectClass* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void Effect_Set_Shader(GUIEffectClass* p0, sbyte* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void Font_Rebuild_Texture(GUIFontClass* p0);
-}
-public unsafe partial struct nRefCount
-{
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void REF_PTR_RELEASE(RefCountClass* p0);
 }
 public unsafe partial struct nVector { }
 public unsafe partial struct nr { }

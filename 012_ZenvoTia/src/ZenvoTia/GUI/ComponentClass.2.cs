@@ -29,10 +29,10 @@ namespace ZenvoTia.GUI
         /// <summary>
         /// Creates a new native component of the type that belongs to this wrapper's class.
         /// </summary>
-        public ComponentClass() : this(GUIComponentType.GUI_UNKNOWN)
+        public ComponentClass()
         {
-            GUIComponentType type = ManagedWrapperFactory.Get_Component_Type(this.GetType());
-            this.Component->Type = type;
+            this.Component = Module1.GUIComponentManager_Create_Component(ManagedWrapperFactory.Get_Component_Type(this.GetType()));
+            this.KeyFrameDataCache = new Dictionary<string, object>();
         }
 
         public object Clone()

@@ -9,7 +9,7 @@ namespace ZenvoTia.GUI
     /*!
     * EffectClass
     */
-    public class EffectClass : IDisposable
+    public partial class EffectClass : IDisposable
     {
         public string Name
         {

@@ -25,6 +25,25 @@ namespace ZenvoTia.GUI
     private static String[] CaseTypeStrings = null; // list of case types
     private static System.Collections.ArrayList TextureCacheList = new System.Collections.ArrayList(); // our texture cache
 
+    // The engine starts when the class is first used: the names come from the engine's enumerations,
+    // the texture sets and the texture cache from its texture library.
+    static EngineClass()
+    {
+      EventNames = Module1.Enum_Names( "GUIEventDataType" );
+      AnimationApplicationNames = Module1.Enum_Names( "GUIAnimationApplicationType" );
+      CaseTypeStrings = Module1.Enum_Names( "GUIEditBoxClass.CaseType" );
+      Init_Additional_Texture_Sets();
+      foreach( String file in Module1.Texture_Library_Files() )
+      {
+        TextureCacheEntryClass entry = new TextureCacheEntryClass();
+        entry.FileName = file;
+        entry.LastModified = System.IO.File.GetLastWriteTime( file );
+        if( Array.IndexOf( new String[] { ".png", ".bmp", ".jpg", ".gif" }, System.IO.Path.GetExtension( file ).ToLower() ) >= 0 )
+          entry.Texture = new Bitmap( file );
+        TextureCacheList.Add( entry );
+      }
+    }
+
     public unsafe static void Shutdown()
     {
       // Shutdown only acts while EventNames is set, and it clears that field itself, so a repeated

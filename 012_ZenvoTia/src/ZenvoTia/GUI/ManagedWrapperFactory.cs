@@ -2,7 +2,6 @@ namespace ZenvoTia.GUI
 {
     using System;
     using System.Collections.Generic;
-    using System.Reflection;
     using System.Runtime.Serialization;
 
     /// <summary>
@@ -43,6 +42,38 @@ namespace ZenvoTia.GUI
             { GUIComponentType.GUI_TREE, typeof(TreeClass) },
         };
 
+        /// <summary>
+        /// Constructors from a native pointer (reflection can't hand a pointer to a constructor on Mono).
+        /// </summary>
+        private static readonly Dictionary<Type, Func<long, ComponentClass>> Constructors = new Dictionary<Type, Func<long, ComponentClass>>
+        {
+            { typeof(AALogicClass), p => new AALogicClass((GUIGenericComponentClass*) p) },
+            { typeof(AdvancedTickerClass), p => new AdvancedTickerClass((GUIGenericComponentClass*) p) },
+            { typeof(AppDrawnClass), p => new AppDrawnClass((GUIGenericComponentClass*) p) },
+            { typeof(BranchingLine), p => new BranchingLine((GUIGenericComponentClass*) p) },
+            { typeof(CarouselClass), p => new CarouselClass((GUIGenericComponentClass*) p) },
+            { typeof(ClockProgressClass), p => new ClockProgressClass((GUIGenericComponentClass*) p) },
+            { typeof(FrameClass), p => new FrameClass((GUIGenericComponentClass*) p) },
+            { typeof(GroupClass), p => new GroupClass((GUIGenericComponentClass*) p) },
+            { typeof(IconButtonClass), p => new IconButtonClass((GUIGenericComponentClass*) p) },
+            { typeof(LineClass), p => new LineClass((GUIGenericComponentClass*) p) },
+            { typeof(ListBoxClass), p => new ListBoxClass((GUIGenericComponentClass*) p) },
+            { typeof(MenuClass), p => new MenuClass((GUIGenericComponentClass*) p) },
+            { typeof(MovieClass), p => new MovieClass((GUIGenericComponentClass*) p) },
+            { typeof(ParticleClass), p => new ParticleClass((GUIGenericComponentClass*) p) },
+            { typeof(ProgressBarClass), p => new ProgressBarClass((GUIGenericComponentClass*) p) },
+            { typeof(QuadClass), p => new QuadClass((GUIGenericComponentClass*) p) },
+            { typeof(SceneClass), p => new SceneClass((GUIGenericComponentClass*) p) },
+            { typeof(SceneReferenceClass), p => new SceneReferenceClass((GUIGenericComponentClass*) p) },
+            { typeof(SliderBarClass), p => new SliderBarClass((GUIGenericComponentClass*) p) },
+            { typeof(TextButtonClass), p => new TextButtonClass((GUIGenericComponentClass*) p) },
+            { typeof(TextClass), p => new TextClass((GUIGenericComponentClass*) p) },
+            { typeof(TickerClass), p => new TickerClass((GUIGenericComponentClass*) p) },
+            { typeof(TooltipClass), p => new TooltipClass((GUIGenericComponentClass*) p) },
+            { typeof(TreeClass), p => new TreeClass((GUIGenericComponentClass*) p) },
+            { typeof(ComponentClass), p => new ComponentClass((GUIGenericComponentClass*) p) },
+        };
+
         private static readonly Dictionary<long, ComponentClass> Cache = new Dictionary<long, ComponentClass>();
 
         public static GUIComponentType Get_Component_Type(Type wrapper_class)
@@ -74,10 +105,10 @@ namespace ZenvoTia.GUI
             {
                 type = typeof(ComponentClass);
             }
-            ConstructorInfo constructor = type.GetConstructor(new Type[] { typeof(GUIGenericComponentClass*) });
-            if (constructor != null)
+            Func<long, ComponentClass> constructor;
+            if (Constructors.TryGetValue(type, out constructor))
             {
-                wrapper = (ComponentClass) constructor.Invoke(new object[] { Pointer.Box(component, typeof(GUIGenericComponentClass*)) });
+                wrapper = constructor(native_component);
             }
             else
             {
