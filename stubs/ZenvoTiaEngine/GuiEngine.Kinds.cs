@@ -40,7 +40,7 @@ internal partial class Module1
 			case GUIComponentType.GUI_MENU:
 				*(int*)(p + 628) = (int)GUIEngine.Create_Part(c, GUIComponentType.Frame);
 				*(int*)(p + 632) = (int)GUIEngine.Create_Part(c, GUIComponentType.GUI_TYPE_SLIDER_BAR);
-				*(float*)(p + 820) = 24f / c->WindowHeight;
+				*(float*)(p + 820) = 24f;
 				Add_List_Column((GUIListBoxClass*)c, "Column_1");
 				c->AllowFocus = true;
 				break;

@@ -391,7 +391,9 @@ namespace ZenvoTia.GUI
 		{
 			GUIGenericComponentClass* c = (GUIGenericComponentClass*)box;
 			List<long> list = Module1.Rows_Of(box);
-			float row_height = *(float*)(B(box) + 820);
+			// The row height is in pixels at the scene's native size.
+			GUISceneClass* scene = (GUISceneClass*)c->Scene;
+			float row_height = *(float*)(B(box) + 820) / (scene != null ? scene->NativeWindowHeight : c->WindowHeight);
 			int header = (B(box)[845] & 128) != 0 ? 1 : 0;
 			if ((B(box)[845] & 16) != 0)
 				c->Bounds.Height = (list.Count + header) * row_height;
