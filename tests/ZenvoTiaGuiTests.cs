@@ -107,6 +107,14 @@ namespace Tests
             Assert.Equal(new[] { 0.1, 0.2 }, keys.Select(p => Math.Round(p.Y, 4)));
             Assert.Equal(0.25, quad.Get_Key_Frames("Slide", "ALPHA").Single().Y);
 
+            // A clone shares the animation until it edits it.
+            var copy = (QuadClass)quad.Clone();
+            copy.Play_Animation("Slide");
+            copy.Add_Key_Frame("ALPHA", 1f, 1f);
+            Assert.Equal(2, copy.Get_Key_Frames("Slide", "ALPHA").Count);
+            Assert.Single(quad.Get_Key_Frames("Slide", "ALPHA"));
+            Assert.True(copy.Parent.Equals(frame));
+
             quad.Rename_Animation("Slide", "Enter");
             quad.Bounds = new RectangleF(0.4f, 0, 0.1f, 0.1f);
             quad.Play_Animation("Enter");

@@ -81,6 +81,11 @@ static unsafe class GuiExample
         quad.Replace_Key_Frames("SIZEX", null, new PointPairList(new double[] { 0, 45 }, new double[] { 64, 128 }));
         quad.Add_Key_Frame("TINT", 0.5f, new RGBAWrapperClass(1, 0, 0, 0.5f));
         Console.WriteLine("POSX keys {0}; SIZEX keys {1}; TINT keys {2}", Points(quad.Get_Key_Frames("Slide", "POSX")), Points(quad.Get_Key_Frames("Slide", "SIZEX")), Points(quad.Get_Key_Frames("Slide", "TINT")));
+        var copy = (QuadClass)quad.Clone();
+        copy.Text = "copy";
+        copy.Play_Animation("Slide");
+        copy.Add_Key_Frame("POSX", 2f, 0.5f);
+        Console.WriteLine("clone beside the quad in {0}: its POSX keys {1}, the quad's still {2}", copy.Parent.Text, Points(copy.Get_Key_Frames("Slide", "POSX")), Points(quad.Get_Key_Frames("Slide", "POSX")));
         quad.Rename_Animation("Slide", "Enter");
         quad.Play_Animation("Enter");
         Console.WriteLine("renamed to Enter and played: x {0}, width {1}; Slide is a valid new name again {2}", quad.Bounds.X, quad.Bounds.Width, quad.Is_Valid_Animation_Name("Slide"));
@@ -103,7 +108,7 @@ static unsafe class GuiExample
         // 5. Each kind's own properties
         var list = new ListBoxClass();
         Add(scene, list);
-        list.Bounds = new RectangleF(0, 0, 0.2f, 0.1f);
+        list.Bounds = new RectangleF(0, 0, 0.2f, 0.05f);
         list.RowHeight = 18;
         list.Set_Show_Headers(true);
         Console.WriteLine("list box: {0} column, row height {1}, headers {2}, scroll steps {3}, entry Row_2/Column_1 is a {4}",

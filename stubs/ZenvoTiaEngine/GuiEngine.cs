@@ -211,6 +211,12 @@ public static unsafe class GUIEngine
 		*(int*)((byte*)copy + TextureSetSlot) = (int)Ansi(new string((sbyte*)*(int*)((byte*)source + TextureSetSlot)));
 		if (*(int*)((byte*)copy + FontSlot) != 0)
 			Add_Ref((void*)*(int*)((byte*)copy + FontSlot));
+		if (source->Type == GUIComponentType.GUI_COMPONENT_ANIMATION_QUAD)
+		{
+			GUITexturedQuadClass* quad = (GUITexturedQuadClass*)copy;
+			quad->Renderable = (GUIRectangleRenderableClass*)LowMemory.Alloc(80);
+			Buffer.MemoryCopy(((GUITexturedQuadClass*)source)->Renderable, quad->Renderable, 80, 80);
+		}
 		foreach (long child in Children_Of(source))
 		{
 			GUIGenericComponentClass* part = Clone((GUIGenericComponentClass*)child);
