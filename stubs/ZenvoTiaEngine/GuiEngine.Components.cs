@@ -2,6 +2,7 @@
 // does (bounds and layout margins, z-order, text, texture sets, effects, animations and key frames)
 // and the engine block's functions (zoom, scene library, statistics, libraries saved to disk).
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -286,14 +287,13 @@ internal partial class Module1
 		public readonly Dictionary<GUIAnimationApplicationType, List<KeyFrame>> Keys = new Dictionary<GUIAnimationApplicationType, List<KeyFrame>>();
 	}
 
-	private static readonly Dictionary<long, Animation> animations = new Dictionary<long, Animation>();
-	private static readonly Dictionary<long, List<long>> componentAnimations = new Dictionary<long, List<long>>();
+	// Changed by releases from wrappers' finalizers too (GUIEngine.Release).
+	private static readonly ConcurrentDictionary<long, Animation> animations = new ConcurrentDictionary<long, Animation>();
+	private static readonly ConcurrentDictionary<long, List<long>> componentAnimations = new ConcurrentDictionary<long, List<long>>();
 
 	private unsafe static List<long> Animations_Of(GUIGenericComponentClass* c)
 	{
-		if (!componentAnimations.TryGetValue((long)c, out List<long> list))
-			componentAnimations[(long)c] = list = new List<long>();
-		return list;
+		return componentAnimations.GetOrAdd((long)c, key => new List<long>());
 	}
 
 	private unsafe static GUIAnimationClass* New_Animation(string name)
@@ -314,27 +314,24 @@ internal partial class Module1
 
 	private unsafe static void Unuse(long a)
 	{
-		if (--animations[a].Users > 0)
+		if (System.Threading.Interlocked.Decrement(ref animations[a].Users) > 0)
 			return;
-		animations.Remove(a);
+		animations.TryRemove(a, out Animation unused);
 		LowMemory.Free((void*)((GUIAnimationClass*)a)->Name);
 		LowMemory.Free((void*)a);
 	}
 
 	internal unsafe static void Drop_Animations(GUIGenericComponentClass* c)
 	{
-		if (componentAnimations.TryGetValue((long)c, out List<long> list))
-		{
-			componentAnimations.Remove((long)c);
+		if (componentAnimations.TryRemove((long)c, out List<long> list))
 			list.ForEach(Unuse);
-		}
 	}
 
 	/// <summary>A clone uses the same animations until one of them is edited (Disconnect_Animation_From_Library).</summary>
 	internal unsafe static void Share_Animations(GUIGenericComponentClass* source, GUIGenericComponentClass* copy)
 	{
 		List<long> list = new List<long>(Animations_Of(source));
-		list.ForEach(a => animations[a].Users++);
+		list.ForEach(a => System.Threading.Interlocked.Increment(ref animations[a].Users));
 		componentAnimations[(long)copy] = list;
 	}
 

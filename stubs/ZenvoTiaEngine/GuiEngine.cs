@@ -6,6 +6,7 @@
 // block (Slot). GUIEngine is the host's side: what a game or an editor does to a scene (add a child,
 // zoom the view, render a frame), which no wrapper offers.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -34,7 +35,8 @@ public static unsafe class GUIEngine
 	internal const int TileExterior = 1, TileInterior = 2, PartialExterior = 4, PartialInterior = 8, WordWrap = 16, Truncate = 32, ParseSubtext = 64, CapsLock = 128;
 
 	private static readonly Dictionary<long, int> references = new Dictionary<long, int>();
-	private static readonly Dictionary<long, List<long>> children = new Dictionary<long, List<long>>();
+	// Wrappers' finalizers release components from the finalizer thread: the maps that a release changes are concurrent.
+	private static readonly ConcurrentDictionary<long, List<long>> children = new ConcurrentDictionary<long, List<long>>();
 	internal static readonly List<long> SceneLibrary = new List<long>();
 	internal static readonly List<string> TextureSets = new List<string> { "Default" };
 	internal static readonly Dictionary<string, long> Fonts = new Dictionary<string, long>();
@@ -69,7 +71,8 @@ public static unsafe class GUIEngine
 		Children_Of(parent).Add((long)child);
 		Add_Ref(child);
 		child->Parent = (uint)parent;
-		Set_Scene(child, parent->Type == GUIComponentType.GUI_SCENE ? (uint)parent : parent->Scene);
+		bool scene = parent->Type == GUIComponentType.GUI_SCENE || parent->Type == GUIComponentType.GUI_FULLSCREEN_3D_SCENE;
+		Set_Scene(child, scene ? (uint)parent : parent->Scene);
 		child->WindowWidth = parent->WindowWidth;
 		child->WindowHeight = parent->WindowHeight;
 	}
@@ -92,15 +95,17 @@ public static unsafe class GUIEngine
 
 	public static int Scene_Library_Count => SceneLibrary.Count;
 
-	public static int References(void* native) => references.TryGetValue((long)native, out int count) ? count : 0;
+	public static int References(void* native)
+	{
+		lock (references)
+			return references.TryGetValue((long)native, out int count) ? count : 0;
+	}
 
 	// ---- components ----
 
 	internal static List<long> Children_Of(GUIGenericComponentClass* parent)
 	{
-		if (!children.TryGetValue((long)parent, out List<long> list))
-			children[(long)parent] = list = new List<long>();
-		return list;
+		return children.GetOrAdd((long)parent, key => new List<long>());
 	}
 
 	internal static void Set_Scene(GUIGenericComponentClass* component, uint scene)
@@ -113,23 +118,28 @@ public static unsafe class GUIEngine
 
 	internal static void Add_Ref(void* native)
 	{
-		references.TryGetValue((long)native, out int count);
-		references[(long)native] = count + 1;
+		lock (references)
+		{
+			references.TryGetValue((long)native, out int count);
+			references[(long)native] = count + 1;
+		}
 	}
 
 	internal static void Release(void* native)
 	{
-		if (!references.TryGetValue((long)native, out int count))
-			return;
-		if (count > 1)
+		lock (references)
 		{
-			references[(long)native] = count - 1;
-			return;
+			if (!references.TryGetValue((long)native, out int count))
+				return;
+			if (count > 1)
+			{
+				references[(long)native] = count - 1;
+				return;
+			}
+			references.Remove((long)native);
 		}
-		references.Remove((long)native);
-		if (children.TryGetValue((long)native, out List<long> list))
+		if (children.TryRemove((long)native, out List<long> list))
 		{
-			children.Remove((long)native);
 			foreach (long child in list)
 			{
 				((GUIGenericComponentClass*)child)->Parent = 0;
@@ -145,7 +155,8 @@ public static unsafe class GUIEngine
 	public static GUIGenericComponentClass* Create(GUIComponentType type)
 	{
 		GUIGenericComponentClass* c = (GUIGenericComponentClass*)LowMemory.Alloc(ComponentSize);
-		references[(long)c] = 1;
+		lock (references)
+			references[(long)c] = 1;
 		c->Type = type;
 		c->Initialized = true;
 		c->MouseCollision = true;
@@ -203,7 +214,8 @@ public static unsafe class GUIEngine
 	{
 		GUIGenericComponentClass* copy = (GUIGenericComponentClass*)LowMemory.Alloc(ComponentSize);
 		Buffer.MemoryCopy(source, copy, ComponentSize, ComponentSize);
-		references[(long)copy] = 1;
+		lock (references)
+			references[(long)copy] = 1;
 		copy->Parent = 0;
 		foreach (int slot in new[] { TextSlot, CustomEffectSlot, DissolveInSlot, DissolveOutSlot })
 			if (*(int*)((byte*)source + slot) != 0)
