@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public abstract class csToken
+public abstract partial class csToken
 {
     protected const int kMaxTokenLength  = 64;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Token codes for the script language. Fixed codes sit below tcMaxTokenCode; names added at run
 /// time get codes from tcMaxTokenCode upward.
 /// </summary>
-public class csTokenCodeEnum {
+public partial class csTokenCodeEnum {
     // Miscellaneous
     public const int tcError = 0;
     public const int tcEOF = 1; // End of File

@@ -5,7 +5,7 @@ using FIGSYS_enums;
 
 namespace ClickScript
 {
-    public class csValueType : csDynamicEnumeration<int>
+    public partial class csValueType : csDynamicEnumeration<int>
     {
         public const int kNoType = 0;
         public const int kBoolean = 1;

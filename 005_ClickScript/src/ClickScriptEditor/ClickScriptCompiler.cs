@@ -1,3 +1,4 @@
+using ClickScript;
 using ClickScript.Rules;
 using System;
 using System.Collections.Generic;
@@ -64,8 +65,8 @@ namespace ClickScriptEditor
                         {
                             csScriptRuleClass script = csScriptRuleClass.Parse_Source_Code(false);
 
-                            // A script that fails to parse stops parsing for the whole file, but
-                            // the scripts parsed before it are still written out.
+                            // A script that fails to parse stops parsing for the whole file, and
+                            // the file's errors are printed instead of its output.
                             if (script == null)
                             {
                                 break;
@@ -75,14 +76,22 @@ namespace ClickScriptEditor
 
                         } while (csTokenizer.the.Get().Code != csTokenCodeEnum.T_EOF);
 
+                        if (csError.the.NumErrors > 0)
+                        {
+                            foreach (csErrorData error in csError.the.ErrorList)
+                                Console.Error.WriteLine("{0}({1}): {2}", error.Filename, error.Line, error.Error);
+                            csError.the.Clear();
+                            continue;
+                        }
+
                         // Create an XML doc that will be populated with opcodes
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml("<ClickScriptSymbols/>");
 
                         XmlNode top = doc.DocumentElement;
 
-                        // The output paths are upper-cased before being written.
-                        using (FileStream output_file = File.Open(infoOut.FullName.ToUpper(), FileMode.Create))
+                        // The output file names are upper-cased before being written.
+                        using (FileStream output_file = File.Open(Path.Combine(infoOut.DirectoryName, infoOut.Name.ToUpper()), FileMode.Create))
                         using (BinaryWriter buffer = new BinaryWriter(output_file))
                         {
                             List<MemoryStream> buffers = new List<MemoryStream>();
@@ -117,7 +126,7 @@ namespace ClickScriptEditor
                         // Add our doc information to the xml file
                         XmlDeclaration dec = doc.CreateXmlDeclaration("1.0", null, null);
                         doc.InsertBefore(dec, doc.DocumentElement);
-                        doc.Save(symOut.FullName.ToUpper());
+                        doc.Save(Path.Combine(symOut.DirectoryName, symOut.Name.ToUpper()));
                     }
                 }
             }

@@ -3,7 +3,7 @@ using ClickScript.Edit;
 
 namespace ClickScript.Rules
 {
-    public class csInOutEnumClass : csDynamicEnumeration<int>
+    public partial class csInOutEnumClass : csDynamicEnumeration<int>
     {
 		private static string[]  TypeNames = new string[] { "in" };
         public const int kIn = 0;

@@ -176,14 +176,14 @@ namespace ClickScript.Rules
             }
         }
 
-        public override csValue.csValueType Get_Variable_Type(String name, csRuleClass base_rule)
+        public override csValueType Get_Variable_Type(String name, csRuleClass base_rule)
         {
             // Event handler variables are checked before script variables, and the script passes
             // itself as base_rule so the handler list does not call back into it.
             if ((EventHandlerList != null) && (base_rule != EventHandlerList))
             {
-                csValue.csValueType vt = EventHandlerList.Get_Variable_Type(name, this);
-                if (vt != csValue.csValueType.kNone) return vt;
+                csValueType vt = EventHandlerList.Get_Variable_Type(name, this);
+                if (vt != csValueType.kNoType) return vt;
             }
             return base.Get_Variable_Type(name, base_rule);
         }
