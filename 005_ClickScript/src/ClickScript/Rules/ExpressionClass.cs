@@ -611,8 +611,8 @@ namespace ClickScript.Rules {
           // Expression, find next expression in list
           csTokenizer.the.Next();
           {
-            // A parenthesized expression returns its inner tree directly, with no grouping node,
-            // so writing the tree back does not restore the parentheses.
+            // A parenthesized expression returns its inner tree directly, with no grouping node;
+            // the binary and unary writers put parentheses around compound operands.
             csRuleClass expression = Parse_Expression(parent_rule, allow_semantic_errors);
             if (expression == null)
               return null;
@@ -858,16 +858,15 @@ namespace ClickScript.Rules {
     /// </summary>
     public override void Write_Source_Code(TextWriter buffer, int indent, ref int line) {
       if (Operator == csOperatorType.kMinus) {
-        // Negation is wrapped in parentheses, so writing the tree back keeps the operand grouped.
-        // For example, -(a + b) is written back as " (-a + b)".
+        // Negation is wrapped in parentheses, and a compound operand in its own, so -(a + b) is
+        // written back as " (-(a + b))".
         buffer.Write(" (-");
-        SingleValueExpression.Write_Source_Code(buffer, indent, ref line);
+        csBinaryExpressionClass.Write_Operand(SingleValueExpression, buffer, indent, ref line);
         buffer.Write(")");
       } else {
-        // No parentheses are written here. Because the parser reads a single value after 'not',
-        // any compound operand it accepted came from parentheses that this output drops.
+        // A compound operand, which the parser only accepts in parentheses, is written in them.
         buffer.Write(" not ");
-        SingleValueExpression.Write_Source_Code(buffer, indent, ref line);
+        csBinaryExpressionClass.Write_Operand(SingleValueExpression, buffer, indent, ref line);
       }
     }
 
@@ -945,7 +944,7 @@ namespace ClickScript.Rules {
     /// Output Source code for binary expression objects.
     /// </summary>
     public override void Write_Source_Code(TextWriter buffer, int indent, ref int line) {
-      LeftExpression.Write_Source_Code(buffer, indent, ref line);
+      Write_Operand(LeftExpression, buffer, indent, ref line);
       switch (Operator) {
         case csOperatorType.kPlus:
           buffer.Write(" + ");
@@ -984,7 +983,17 @@ namespace ClickScript.Rules {
           buffer.Write(" or ");
           break;
       }
-      RightExpression.Write_Source_Code(buffer, indent, ref line);
+      Write_Operand(RightExpression, buffer, indent, ref line);
+    }
+
+    /// <summary>
+    /// A binary operand is written in parentheses, so the text reads back grouped as the tree is.
+    /// </summary>
+    internal static void Write_Operand(csRuleClass operand, TextWriter buffer, int indent, ref int line) {
+      bool group = operand is csBinaryExpressionClass;
+      if (group) buffer.Write("(");
+      operand.Write_Source_Code(buffer, indent, ref line);
+      if (group) buffer.Write(")");
     }
   }
 

@@ -275,9 +275,8 @@ namespace ClickScript.Rules
         //*********************************************************
         public override void Write_Source_Code(TextWriter stream, int indent, ref int line)
         {
-            // This uses the current culture. Under a comma-decimal culture 1.5 is written as
-            // "1,5".
-            stream.Write(Value.ToString());
+            // Always with a decimal point, so the text reads back as a float ("1.0", not "1").
+            stream.Write(Value.ToString("0.0########", System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 
