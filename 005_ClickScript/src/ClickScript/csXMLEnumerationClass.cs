@@ -19,11 +19,11 @@ namespace ClickScript {
 
         public int Get(string name) {
             int result;
-            // An unknown name shows a message box and then returns 0, which is also the value of
-            // the first registered name.
+            // An unknown name shows a message box and then returns -1, which callers check for.
             if (EnumNames.TryGetValue(name, out result) == false) {
                 string msg = string.Format("{0} has not been registered in XML Enumeration.", name);
                 MessageBox.Show(msg);
+                result = -1;
             }
             return result;
         }
