@@ -292,6 +292,42 @@ end
             Assert.Contains("forEach m in marks do", source.ToString());
         }
 
+        // Job 3, byte code of each construct in a handler's code section (opcodes numbered as in
+        // VMInstructions.xml; locals of a handler's block are in scope 2, a loop's in 3; jumps count
+        // words from their operand).
+        [Theory]
+        [InlineData("variable integer a = 2 ; a = a * 3 ;", new[] { 1, 2, 7, 0, 2, 5, 0, 2, 1, 3, 9, 3, 7, 0, 2, 0 })]
+        [InlineData("doForever break ; end", new[] { 15, 3, 15, -3, 0 })]
+        [InlineData("variable integerList l ; forEach e in l do log e ; end",
+            new[] { 1, 0, 7, 1, 3, 1, 0, 1, 2, 17, 1, 3, 2, 3, 9, 5, 2, 3, 1, 1, 13, 15, -17, 0 })]
+        [InlineData("playSound \"a\" on MUSIC ;", new[] { 4, 1, 97, 1, 0, 18, 0 })]
+        [InlineData("log random( 1, 6 ) ;", new[] { 1, 1, 1, 6, 10, 0, 1, 1, 13, 0 })]
+        public void Each_Construct_Writes_Its_Byte_Code(string commands, int[] code)
+        {
+            byte[] blob = Byte_Code(Parse(string.Format(Checked, commands, ""))[0]);
+            int[] words = Enumerable.Range(0, blob.Length / 4).Select(i => BitConverter.ToInt32(blob, i * 4)).ToArray();
+            Assert.Equal(code.Length, words[7]);
+            Assert.Equal(code, words.Skip(10).Take(words[7]).ToArray());
+        }
+
+        // Job 3: what the new rules refuse while parsing.
+        [Theory]
+        [InlineData("break ;", "\"break\" is only allowed inside a loop.")]
+        [InlineData("variable integer n ; forEach e in n do end", "Variable name \"n\" has not been declared.")]
+        [InlineData("variable integerList l ; forEach e l do end", "Expecting \"in\" after the forEach variable.")]
+        [InlineData("playSound \"a\" on LOUD ;", "Looking for one of the names of parameter 'channel' in command 'playSound'.")]
+        [InlineData("setTimer 1 to \"x\" ;", "Incompatible type for parameter 'seconds' of command 'setTimer', looking for a float, but got string instead.")]
+        [InlineData("variable integer v = \"x\" ;", "Variable and expression types are incompatible: integer != string")]
+        public void Parse_Errors_Are_Reported(string commands, string error)
+        {
+            Assert.True(Started.Value);
+            csError.the.Clear();
+            csTokenizer.the.Setup("test", new MemoryStream(Encoding.ASCII.GetBytes(string.Format(Checked, commands, ""))));
+            csTokenizer.the.Next();
+            Assert.Null(csScriptRuleClass.Parse_Source_Code(false));
+            Assert.Equal(error, csError.the.ErrorList[0].Error);
+        }
+
         static IEnumerable<string> Error_Texts(csLanguageItem item)
         {
             var texts = new List<string>();

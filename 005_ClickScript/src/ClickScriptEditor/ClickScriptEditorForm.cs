@@ -22,10 +22,16 @@ namespace ClickScriptEditor
             Text = "ClickScript Editor";
         }
 
+        /// <summary>
+        /// SaveScriptData from the engine: saving the open scripts comes with the window ([clickscript-editor]).
+        /// </summary>
         public void SaveFile(string filename)
         {
         }
 
+        /// <summary>
+        /// LoadScriptData from the engine: loading a script into a tab comes with the window ([clickscript-editor]).
+        /// </summary>
         public void LoadFile(string filename)
         {
         }

@@ -1,11 +1,3 @@
-using System.Drawing;
-using System.Windows.Forms;
-using System.Xml;
-using System.IO;
-using ClickScript;
-using ClickScript.Edit;
-using ClickScript.Sym;
-
 namespace ClickScript.Rules
 {
 	/// <summary>

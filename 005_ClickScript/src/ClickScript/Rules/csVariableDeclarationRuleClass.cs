@@ -18,22 +18,24 @@ namespace ClickScript.Rules
 		private csSourceLabel EqualLabel;
 		private csSourceLabel SemicolonLabel;
 		private csRuleClass Initializer;
+		private readonly bool InitializerAllowed;
 
 		public csVariableDeclarationRuleClass(csRuleClass parent_rule)
-			: this(parent_rule, "variable")
+			: this(parent_rule, "variable", DisplayName, true)
 		{
 		}
 
-		protected csVariableDeclarationRuleClass(csRuleClass parent_rule, string keyword)
+		protected csVariableDeclarationRuleClass(csRuleClass parent_rule, string keyword, string display_name, bool initializer_allowed)
 			: base(parent_rule)
 		{
+			InitializerAllowed = initializer_allowed;
 			KeywordLabel = new csSourceLabel(this, keyword, PlacementEnum.kBelow);
 			VarType = new csSelectableValue<int>(this, new csValueType(csValueType.kInteger));
 			VarName = new csEditableValue<string>(this) { Value = "variable_name", FieldType = csEditableValue<string>.FieldTypeEnum.kIdentifier };
 			EqualLabel = new csSourceLabel(this, "=");
 			SemicolonLabel = new csSourceLabel(this, ";");
 			Initializer = new csStubExpressionRuleClass(this);
-			Setup_Drag_Drop(KeywordLabel, keyword);
+			Setup_Drag_Drop(KeywordLabel, display_name);
 		}
 
 		public static int IdentifyingToken
@@ -59,13 +61,13 @@ namespace ClickScript.Rules
 		public static csRuleClass Parse_Source_Code(csRuleClass parent_rule, bool allow_semantic_errors)
 		{
 			csVariableDeclarationRuleClass rule = new csVariableDeclarationRuleClass(parent_rule);
-			return Parse_Declaration(rule, allow_semantic_errors, true) ? rule : null;
+			return Parse_Declaration(rule, allow_semantic_errors) ? rule : null;
 		}
 
 		/// <summary>
 		/// Reads what follows the keyword: the type, the name and, where allowed, an initial value.
 		/// </summary>
-		protected static bool Parse_Declaration(csVariableDeclarationRuleClass rule, bool allow_semantic_errors, bool initializer_allowed)
+		protected static bool Parse_Declaration(csVariableDeclarationRuleClass rule, bool allow_semantic_errors)
 		{
 			rule.Line = csTokenizer.the.Get().Line;
 			csToken token = csTokenizer.the.Next();
@@ -86,7 +88,7 @@ namespace ClickScript.Rules
 			rule.VarName.Value = token.GetString();
 			csTokenizer.the.Next();
 
-			if (initializer_allowed && csTokenizer.the.Get().Code == csTokenCodeEnum.tcEquals)
+			if (rule.InitializerAllowed && csTokenizer.the.Get().Code == csTokenCodeEnum.tcEquals)
 			{
 				csTokenizer.the.Next();
 				csRuleClass expression = csExpressionRuleFactory.Parse_Source_Code(rule, allow_semantic_errors);
@@ -156,7 +158,7 @@ namespace ClickScript.Rules
 			Items.Add(KeywordLabel);
 			Items.Add(VarType);
 			Items.Add(VarName);
-			if (!(this is csGlobalVariableDeclarationRuleClass))
+			if (InitializerAllowed)
 			{
 				Items.Add(EqualLabel);
 				Items.Add(Initializer);
@@ -196,7 +198,7 @@ namespace ClickScript.Rules
 	public class csGlobalVariableDeclarationRuleClass : csVariableDeclarationRuleClass
 	{
 		public csGlobalVariableDeclarationRuleClass(csRuleClass parent_rule)
-			: base(parent_rule, "global")
+			: base(parent_rule, "global", DisplayName, false)
 		{
 		}
 
@@ -208,7 +210,7 @@ namespace ClickScript.Rules
 		public static new csRuleClass Parse_Source_Code(csRuleClass parent_rule, bool allow_semantic_errors)
 		{
 			csGlobalVariableDeclarationRuleClass rule = new csGlobalVariableDeclarationRuleClass(parent_rule);
-			return Parse_Declaration(rule, allow_semantic_errors, false) ? rule : null;
+			return Parse_Declaration(rule, allow_semantic_errors) ? rule : null;
 		}
 
 		public override void Write_Byte_Code(BinaryWriter buffer, csCompilerSymbolTable symbol_table, XmlDocument xml_doc, XmlNode node)
