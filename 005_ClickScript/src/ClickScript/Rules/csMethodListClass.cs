@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -15,6 +16,12 @@ namespace ClickScript.Rules
 	/// </summary>
 	public class csMethodListClass : csRuleClass
 	{
+		/// <summary>
+		/// Index in MethodList that a paste goes before; -1 means no paste position is set.
+		/// </summary>
+		static int PasteBefore = -1;
+
+		csRuleClass SelectedRule;
 		csSourceLabel MethodsLabel;
 		csSourceLabel BlankLineLabel;
 		csSourceLabel EndLabel;
@@ -317,6 +324,117 @@ namespace ClickScript.Rules
 				if (client_point.Y < MethodList[i].Get_Drag_Drop_Bounds().Bottom) return i;
 			}
 			return MethodList.Count;
+		}
+
+		/// <summary>
+		/// Copy, cut, delete and paste on a method, comment or blank line; paste alone elsewhere in the list.
+		/// </summary>
+		public override bool PopulateContextMenu(Point p, ContextMenuStrip menu)
+		{
+			Rectangle adjusted_bounds = Bounds;
+			adjusted_bounds.Height += TextRenderer.MeasureText("TEST", csUtility.SourceFont).Height;
+			if (adjusted_bounds.Contains(p) == false)
+				return false;
+
+			PasteBefore = -1;
+			for (int i = 0; i < MethodList.Count; ++i)
+			{
+				csRuleClass rule = MethodList[i];
+				if (rule.PopulateContextMenu(p, menu))
+					return true;
+				if (!rule.Bounds.Contains(p))
+					continue;
+
+				SelectedRule = rule;
+				SelectedRule.Select(true);
+				menu.Items.Add(new ToolStripMenuItem("Copy", null, CopyClicked));
+				menu.Items.Add(new ToolStripMenuItem("&Cut", null, CutClicked));
+				menu.Items.Add(new ToolStripMenuItem("&Delete", null, DeleteClicked));
+				if (Clipboard.ContainsText())
+				{
+					menu.Items.Add(new ToolStripMenuItem("&Paste", null, PasteClicked));
+					PasteBefore = i;
+				}
+				menu.Closed += new ToolStripDropDownClosedEventHandler(Edit_Menu_Closed);
+				return true;
+			}
+
+			if (Clipboard.ContainsText())
+			{
+				menu.Items.Add(new ToolStripMenuItem("&Paste", null, PasteClicked));
+				PasteBefore = MethodList.Count;
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Puts the selected rule's source on the clipboard; code with errors is never copied.
+		/// </summary>
+		bool Copy_Selected_Rule()
+		{
+			SelectedRule.Select(false);
+			if (SelectedRule.CheckForErrors())
+			{
+				csError.the.CantCutCopySaveError();
+				return false;
+			}
+			StringWriter buffer = new StringWriter();
+			int line = -1;
+			SelectedRule.Write_Source_Code(buffer, 0, ref line);
+			Clipboard.SetText(buffer.ToString());
+			return true;
+		}
+
+		void CopyClicked(object sender, EventArgs e)
+		{
+			if (SelectedRule != null)
+				Copy_Selected_Rule();
+		}
+
+		void CutClicked(object sender, EventArgs e)
+		{
+			if (SelectedRule != null && Copy_Selected_Rule())
+				DeleteClicked(sender, e);
+		}
+
+		void DeleteClicked(object sender, EventArgs e)
+		{
+			if (SelectedRule == null)
+				return;
+			SelectedRule.Select(false);
+			EditContext.Do_Edit_Command(new csDeleteRuleClass(this, MethodList.IndexOf(SelectedRule), SelectedRule));
+			SelectedRule = null;
+			EditContext.ResetEditCursor();
+		}
+
+		/// <summary>
+		/// Parses the clipboard text as a method and inserts it at the paste position.
+		/// </summary>
+		void PasteClicked(object sender, EventArgs e)
+		{
+			Setup_Tokenizer_On_String(Clipboard.GetText());
+			csRuleClass new_rule = csMethodClass.Parse_Source_Code(this, true);
+			if (new_rule != null)
+			{
+				EditContext.Do_Edit_Command(new csInsertRuleClass(this, PasteBefore, new_rule));
+				PasteBefore = -1;
+			}
+			else
+			{
+				MessageBox.Show(string.Format("Couldn't compile the text on the clipboard as a method. Error:{0}", csError.the.ErrorList[0].Error), "Paste Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			if (SelectedRule != null)
+			{
+				SelectedRule.Select(false);
+				SelectedRule = null;
+			}
+		}
+
+		void Edit_Menu_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+		{
+			if (SelectedRule != null)
+				SelectedRule.Select(false);
 		}
 
 		public override void CheckParentLinks()
