@@ -310,8 +310,10 @@ end
             Assert.Equal(code, words.Skip(10).Take(words[7]).ToArray());
         }
 
-        // Job 3: what the new rules refuse while parsing.
+        // Job 3: what the tokenizer and the new rules refuse while parsing.
         [Theory]
+        [InlineData("log 1 $ ;", "Unexpected character \"$\"")]
+        [InlineData("log 1 { ;", "Unknown symbol \"{\"")]
         [InlineData("break ;", "\"break\" is only allowed inside a loop.")]
         [InlineData("variable integer n ; forEach e in n do end", "Variable name \"n\" has not been declared.")]
         [InlineData("variable integerList l ; forEach e l do end", "Expecting \"in\" after the forEach variable.")]

@@ -23,7 +23,7 @@ public class csSymbolToken : csToken
         if (TokenCode == -1)
         {
             TokenCode = csTokenCodeEnum.tcError;
-            csTokenizer.the.ReportError(string.Format("Unknown symbol \"{0}\"", TokenString));
+            csError.the.ReportParseError(string.Format("Unknown symbol \"{0}\"", TokenString), this);
         }
     }
 }
