@@ -5,7 +5,7 @@ using ZenvoTia.Math;
 
 // Example for the ZenvoTia library: sends a message on a named IPC channel (the side that the
 // ClickScript editor's server plays; the editor itself only reads), then shows the native vector,
-// matrix and colour wrappers, and the GUI wrappers (GuiExample.cs).
+// matrix and colour wrappers, the GUI wrappers (GuiExample.cs) and the graphics wrappers (GraphicsExample.cs).
 //   ZenvoTiaExample [<channel> <message>]
 static class Program
 {
@@ -36,6 +36,7 @@ static class Program
         colour.Lerp(new RGBAWrapperClass(1, 0, 0, 1), new RGBAWrapperClass(0, 0, 1, 1), 0.5f);
         Console.WriteLine("half way from red to blue: R={0} G={1} B={2} A={3}", colour.Get_Red_Byte(), colour.Get_Green_Byte(), colour.Get_Blue_Byte(), colour.Get_Alpha_Byte());
         GuiExample.Run();
+        GraphicsExample.Run();
         return 0;
     }
 }

@@ -85,7 +85,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignTexture(GUITextureDataClass* p0, GUITextureDataClass* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ClearStringTable(IntVector* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int CompareStrings(FixedStringBuffer* p0, uint p1, uint p2, sbyte* p3, uint p4);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alCamera* ConstructCamera(alCamera* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ConstructEntryStorage(std.EntryStorage* p0, NameTable_V2.NameTableRef* p1, AnimationHandle* p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ConstructValue(std.ValueAssigner* p0, std.FixedStringBuffer* p1, FontHandle* p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void CopyColor(alColor* p0, RGBAClass* p1);
@@ -120,7 +119,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyTerrainTextureValue(alTerrainTrackPreset.TerrainTexture* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyTerrainTextures(TerrainTexture* p0, TerrainTexture* p1, TerrainAllocator* p2, std._Nonscalar_ptr_iterator_tag p3);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyValue(std.NodeValue* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestructCamera(alCamera* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ExitCleanup2();
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ExitHandler3();
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void FillBucketVector(NativeBucketVector* p0, uint p1, NativeListIterator* p2);
@@ -129,15 +127,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void InitializePair(std.ValueConstructor* p0, std.FixedStringBuffer* p1, FontHandle* p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool IsLevelEnabled(PG.PGLogger* p0, PG.PGLogger.LogLevel p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void OrphanAll(std._Container_base0* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RefreshCameraProjection(alCamera* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RefreshCameraState(alCamera* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RefreshColumnHeader(GUIListBoxClass.ColumnClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseContainerBase(std._Container_base0* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseTextureReference(GUITextureDataClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ResetRgba(RGBAClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ResetSampleArray(CurveEvaluator* p0, float* p1, int p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SecondExitCleanup2();
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetCameraDepthRange(alCamera* p0, float p1, float p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void TidyHashTable(NativeHashTable* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void TileQuadTexture(int p0, bool p1, bool p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool TryConvertEnumToName(EnumConverterClass* p0, FixedStringBuffer* p1, uint p2, FixedStringBuffer* p3);
@@ -219,9 +214,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern std.avq._Node* koh(uint p0, int p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void kok(std.bem._Node* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern std.PointerHolder* kpg(std.PointerHolder* p0, std.PointerHolder* p1, std.PointerHolder* p2, std.HandleAllocator* p3, int p4, std._Nonscalar_ptr_iterator_tag p5);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* mth(alCinematicShot* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void mti(alCinematicShot* p0, sbyte* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* mtj(alCinematicShot* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alCinematicCameraPositionKeyFrame* mue(NativeCameraPositionTrack* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alCinematicCameraPositionKeyFrame* muf(NativeCameraPositionTrack* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void mug(NativeCameraPositionTrack* p0, uint p1);
@@ -272,7 +264,5 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void nza(int p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oai(alRenderableThreadWrapper* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oaw(GUICarouselClass* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alCinematicShot* okc(alCinematicShot* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void okd(alCinematicShot* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void oqt(std.EntryStorage* p0, NameTable_V2.NameTableRef* p1, AnimationHandle* p2);
 }

@@ -742,14 +742,14 @@ public unsafe partial struct alAssetManager { }
 public unsafe partial struct alAuxiliaryDepthBufferEnum { }
 public unsafe partial struct alAuxiliaryRTEnum { }
 public unsafe partial struct alBoxLightThreadWrapper { }
-[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 112)]
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 928)]
 public unsafe partial struct alCamera
 {
-	[System.Runtime.InteropServices.FieldOffset(88)] public float AspectRatio;
-	[System.Runtime.InteropServices.FieldOffset(92)] public float HFOV;
-	[System.Runtime.InteropServices.FieldOffset(96)] public int SetFOVFlags;
-	[System.Runtime.InteropServices.FieldOffset(100)] public float ZFar;
-	[System.Runtime.InteropServices.FieldOffset(104)] public float ZNear;
+	[System.Runtime.InteropServices.FieldOffset(84)] public float AspectRatio;
+	[System.Runtime.InteropServices.FieldOffset(80)] public float HFOV;
+	[System.Runtime.InteropServices.FieldOffset(76)] public int SetFOVFlags;
+	[System.Runtime.InteropServices.FieldOffset(52)] public float ZFar;
+	[System.Runtime.InteropServices.FieldOffset(48)] public float ZNear;
 }
 public unsafe partial struct alCameraClass { }
 public unsafe partial struct alCinematicCameraDepthRangeKeyFrame
@@ -921,14 +921,6 @@ public unsafe partial struct alScene
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 56)]
 public unsafe partial struct alSimpleCameraController
 {
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern alSimpleCameraController* Create(alSimpleCameraController* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void On_Mouse_Move(alSimpleCameraController* p0, float p1, float p2, bool p3, float p4);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void On_Mouse_Wheel(alSimpleCameraController* p0, bool p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void On_Rotate_Begin(alSimpleCameraController* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void On_Rotate_End(alSimpleCameraController* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void On_Translate_Begin(alSimpleCameraController* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void On_Translate_End(alSimpleCameraController* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe static extern void Update_Camera(alSimpleCameraController* p0, alCameraClass* p1, float p2);
 }
 public unsafe partial struct alSimpleScene { }
 public unsafe partial struct alSpotLightThreadWrapper { }

@@ -1,11 +1,11 @@
-using System.Runtime.CompilerServices;
-
 namespace ZenvoTia.Graphics
 {
 	public partial class Utilities
 	{
-		[MethodImpl(MethodImplOptions.Unmanaged)]
-		private static extern void _Setup_Skycube_Rendering(int resolution);
+		private static void _Setup_Skycube_Rendering(int resolution)
+		{
+			Module1.SetupSkycubeRendering(resolution);
+		}
 
 		private unsafe static void _PreRender(alScene* scene, alCamera* camera, uint render_options, Box3Class* bounds)
 		{
