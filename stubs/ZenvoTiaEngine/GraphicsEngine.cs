@@ -13,8 +13,9 @@ using System.Text;
 public static unsafe class GraphicsEngine
 {
 	// Camera (928 bytes): transform at 0, near and far planes at 48 and 52, lens flags at 76, horizontal
-	// field of view at 80, aspect at 84; the projection (4x4) at 96 and the view transform (3x4) at 160.
-	internal const int Near = 48, Far = 52, Flags = 76, Fov = 80, Aspect = 84, Projection = 96, View = 160;
+	// field of view at 80, aspect at 84 (alCamera's fields); the projection (4x4) at 96 and the view
+	// transform (3x4) at 160.
+	internal const int Projection = 96, View = 160;
 
 	// Controller: bit 0 rotating, bit 1 translating, bit 2 a mouse position seen (int at 0); last mouse at
 	// 4 and 8; pitch at 12; the point it orbits at 16-24; yaw at 32; distance at 52.
@@ -83,6 +84,9 @@ public static unsafe class GraphicsEngine
 
 	// ---- scenes ----
 
+	/// <summary>Makes the shadow, reflection and refraction maps asked for, and the skycube map once skycube
+	/// rendering is set up, of what lies in bounds (null: the whole scene). Nothing is drawn: the scene
+	/// keeps which maps were made, for which camera.</summary>
 	internal static void Pre_Render(alScene* scene, alCamera* camera, uint options, Box3Class* bounds)
 	{
 		uint made = options & 7;
@@ -114,10 +118,10 @@ public static unsafe class GraphicsEngine
 		dy /= length;
 		dz /= length;
 		float radius = (float)Math.Sqrt(box->Extent.X * box->Extent.X + box->Extent.Y * box->Extent.Y + box->Extent.Z * box->Extent.Z);
-		float halfH = *F(camera, Fov) / 2, halfV = (float)Math.Atan(Math.Tan(halfH) / *F(camera, Aspect));
+		float halfH = camera->HFOV / 2, halfV = (float)Math.Atan(Math.Tan(halfH) / camera->AspectRatio);
 		float distance = radius / (float)Math.Sin(Math.Min(halfH, halfV));
 		Look(m, (float)Math.Atan2(-dx, -dz), (float)Math.Asin(dy), box->Center.X + dx * distance, box->Center.Y + dy * distance, box->Center.Z + dz * distance);
-		*F(camera, Far) = Math.Max(*F(camera, Far), distance + radius);
+		camera->ZFar = Math.Max(camera->ZFar, distance + radius);
 		Module1.RefreshCameraProjection(camera);
 		Module1.RefreshCameraState(camera);
 	}
@@ -141,6 +145,7 @@ internal partial class Module1
 		return camera;
 	}
 
+	/// <summary>A camera holds no other blocks of the engine heap.</summary>
 	internal unsafe static void DestructCamera(alCamera* camera)
 	{
 	}
