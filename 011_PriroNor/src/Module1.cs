@@ -63,11 +63,11 @@ internal partial class Module1
 	/// With ThisCall, the first pointer argument is passed as the native object's this, and the
 	/// rest follow as ordinary arguments.
 	/// </summary>
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cuy(std._Container_base0* p0);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cuz(std.locale.facet* p0);
@@ -160,32 +160,31 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvg(NameTable_V2.NameTableManager* p0, NameTable_V2.NameTableManager.NameTableEntry* p1);
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern int Round_To_Nearest_Int(float p0);
+	internal static int Round_To_Nearest_Int(float p0) => (int)Math.Floor(p0 + 0.5f);
+	internal static string crt(string p0, bool p1) => p1 ? p0 : p0.Substring(p0.LastIndexOfAny(new[] { '/', '\\' }) + 1);
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern PGTimeType* cvh(PGTimeType* p0, ulong p1);
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void _PG_free(void* p0);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvi(void* p0);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvj(tbb.@internal.concurrent_queue_iterator_base_v3* p0, tbb.@internal.concurrent_queue_iterator_base_v3* p1);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvk(tbb.captured_exception* p0);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvl(tbb.captured_exception* p0, sbyte* p1, sbyte* p2);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
@@ -247,27 +246,27 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvp(sbyte* p0);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvq(sbyte* p0);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.exception* cvr(std.exception* p0, std.exception* p1);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.exception* cvr(std.exception* p0, sbyte** p1);
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void cvs(std.exception* p0);
@@ -332,7 +331,7 @@ internal partial class Module1
 	/// <summary>
 	/// Never returns.
 	/// </summary>
-	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[System.Runtime.InteropServices.DllImport("PriroNor", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();

@@ -45,7 +45,7 @@ namespace PriroNor
 
 		private void UnhookSystemEvents()
 		{
-			SystemEvents.UserPreferenceChanged -= (UserPreferenceChangedEventHandler)Delegate.CreateDelegate(typeof(UserPreferenceChangedEventHandler), this, "UserPreferenceChanged");
+			SystemEvents.UserPreferenceChanged -= (UserPreferenceChangedEventHandler)Delegate.CreateDelegate(typeof(UserPreferenceChangedEventHandler), this, "UserPreferenceChanged", false, false);
 		}
 
 		/// <summary>

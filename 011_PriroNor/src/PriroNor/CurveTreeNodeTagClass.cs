@@ -7,6 +7,8 @@ namespace PriroNor
 	{
 		private KeyFrameData KeyDataVar;
 
+		public CurveTreeNodeTagClass(System.Windows.Forms.TreeNode node, KeyFrameData key_data) : base(node) { NodeTypeVar = (int)BaseNodeTypes.BASE_TREENODE_CURVE; KeyDataVar = key_data; }
+
 		public KeyFrameData KeyData
 		{
 			get { return KeyDataVar; }

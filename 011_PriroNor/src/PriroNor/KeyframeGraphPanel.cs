@@ -1263,7 +1263,7 @@ namespace PriroNor
 			TreeNodeTagClass tag = tag_id.Tag;
 			ArrayList string_arraylist = new ArrayList();
 			// Curve nodes are treated as leaves, so any children they have are never visited.
-			if ((tag != null) && (tag.NodeType == TreeNodeTagClass.NodeTypes.NODETYPE_CURVE))
+			if ((tag != null) && (tag.NodeType == (int)TreeNodeTagClass.BaseNodeTypes.BASE_TREENODE_CURVE))
 			{
 				CurveTreeNodeTagClass curve_tag = (CurveTreeNodeTagClass)(tag);
 				KeyFrameData key_data = curve_tag.KeyData;
@@ -3496,7 +3496,7 @@ namespace PriroNor
 							ColorButton.Tag = final_color_wrapper;
 							break;
 						}
-						case KeyFrameData.KeyFrameTypes.KEYFRAMETYPE_UVS:
+						case KeyFrameData.KeyFrameTypes.KEYFRAMETYPE_UV:
 						{
 							UVButton.Enabled = EnableEditing;
 							UVButton.Visible = true;
@@ -3590,7 +3590,7 @@ namespace PriroNor
 			{
 				TreeTagID node_id = (TreeTagID)(tree_node.Tag);
 				TreeNodeTagClass tag = node_id.Tag;
-				if ((tag != null) && (tag.NodeType == TreeNodeTagClass.NodeTypes.NODETYPE_CURVE))
+				if ((tag != null) && (tag.NodeType == (int)TreeNodeTagClass.BaseNodeTypes.BASE_TREENODE_CURVE))
 				{
 					CurveTreeNodeTagClass curve_tag = (CurveTreeNodeTagClass)(tag);
 					curve_tag.KeyData.IsVisible = visible;
