@@ -5,8 +5,8 @@ using ZenvoTia.Math;
 
 // The graphics wrappers over the engine (its stand-in here): a camera's lens and depth range, the orbit
 // camera controller driven as a view's mouse handlers drive it, skycube set-up, a scene's pre-render and
-// a camera fitted to a box, then a short cinematic shot. The scene comes from the host (GraphicsEngine),
-// as a game loads one.
+// a camera fitted to a box, then a short cinematic shot and key frames on its six tracks. The scene
+// comes from the host (GraphicsEngine), as a game loads one.
 static unsafe class GraphicsExample
 {
     static string Position(CameraClass camera)
@@ -76,6 +76,43 @@ static unsafe class GraphicsExample
             GraphicsEngine.Set_Shot_Path(GraphicsEngine.Shots[GraphicsEngine.Shots.Count - 1], "Cinematics/Intro/Opening");
             Console.WriteLine("stopped: frame {0}, {1}; filed under {2}, key {3}; {4} frames on its position track",
                 shot.CurrentFrameNumber, shot.StateName, shot.Path, shot.Key, shot.Get_Camera_Position_Track().Get_Frames_Count());
+
+            // 5. The shot's six tracks: a new key holds the value of the key before it (or after it)
+            var position = shot.Get_Camera_Position_Track();
+            position.Add_Frame(0);
+            position.Add_Frame(120);
+            var target = shot.Get_Camera_Target_Track();
+            target.Add_Frame(0);
+            var roll = shot.Get_Camera_Roll_Track();
+            roll.Add_Frame(60).Roll = 0.25f;
+            roll.Add_Frame(0);
+            var perspective = shot.Get_Camera_Perspective_Track();
+            var lens = perspective.Add_Frame(0);
+            lens.HorizontalFOV = (float)(System.Math.PI / 3);
+            lens.AspectRatio = 16f / 9f;
+            perspective.Clone_Frame_At_Index(0);
+            perspective.Set_Frame_Number_At_Index(1, 90).HorizontalFOV = (float)(System.Math.PI / 4);
+            var depth = shot.Get_Camera_Depth_Range_Track();
+            var range = depth.Add_Frame(0);
+            range.NearDistance = 0.5f;
+            range.FarDistance = 2000;
+            depth.Add_Frame(100).FarDistance = 500;
+            var fade = shot.Get_Camera_Object_Fade_Track();
+            var near = fade.Add_Frame(10);
+            near.ObjectFadeDistance = 100;
+            near.ObjectRejectionDistance = 150;
+            near.ObjectFadeDistanceMaxOffset = 2;
+            fade.Add_Frame(20);
+            fade.Remove_Frame_At_Index(0);
+            Vector3Class end = position.Get_Frame(120).Position, aim = target.Get_Frame(0).Position;
+            Console.WriteLine("keys: position {0} (at frame 120: {1}, {2}, {3}), target {4} (at 0: {5}, {6}, {7}), roll {8}, perspective {9}, depth range {10}, object fade {11}",
+                position.Get_Frames_Count(), end.X, end.Y, end.Z, target.Get_Frames_Count(), aim.X, aim.Y, aim.Z, roll.Get_Frames_Count(),
+                perspective.Get_Frames_Count(), depth.Get_Frames_Count(), fade.Get_Frames_Count());
+            Console.WriteLine("roll at 0 and 60: {0}, {1}; lens at 90 (frame 0 cloned to 1, moved to 90): {2:0.####} wide, aspect {3:0.####}; lens key at 1: {4}",
+                roll.Get_Frame(0).Roll, roll.Get_Frame(60).Roll, perspective.Get_Frame(90).HorizontalFOV, perspective.Get_Frame(90).AspectRatio, perspective.Get_Frame(1) != null);
+            Console.WriteLine("depth at 100: {0} to {1}; object fade at 20 (frame 10 removed): fade {2}, reject {3}, offset {4}; a second key at frame 0: {5}",
+                depth.Get_Frame(100).NearDistance, depth.Get_Frame(100).FarDistance, fade.Get_Frame(20).ObjectFadeDistance, fade.Get_Frame(20).ObjectRejectionDistance,
+                fade.Get_Frame(20).ObjectFadeDistanceMaxOffset, roll.Add_Frame(0) == null ? "refused" : "added");
         }
         camera.Dispose();
     }

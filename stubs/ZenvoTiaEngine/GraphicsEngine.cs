@@ -26,7 +26,8 @@ public static unsafe class GraphicsEngine
 	private const int Maps = 16, Camera = 20, PreRenders = 24, SkycubeSize = 28;
 
 	// Shot (252 bytes): state at 16, total frames at 24, current frame at 28, name and path (engine
-	// strings) at 32 and 36, six tracks from 156 on, each a 32-bit begin/end/capacity vector in 16 bytes.
+	// strings) at 32 and 36, six tracks from 156 on, each a 32-bit begin/end/capacity vector in 16 bytes
+	// (CinematicTracks.cs).
 	private const int State = 16, Current = 28, Name = 32, PathSlot = 36;
 
 	/// <summary>Resolution of the skycube's faces, 0 until skycube rendering is set up.</summary>
@@ -210,7 +211,7 @@ internal partial class Module1
 		LowMemory.Free((void*)*(int*)((byte*)shot + 32));
 		LowMemory.Free((void*)*(int*)((byte*)shot + 36));
 		for (int track = 156; track < 252; track += 16)
-			LowMemory.Free((void*)*(int*)((byte*)shot + track));
+			CinematicTracks.Free((byte*)shot + track);
 	}
 
 	internal unsafe static sbyte* mth(alCinematicShot* shot) => (sbyte*)*(int*)((byte*)shot + 32);
