@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 using ZenvoTia.Graphics;
 using ZenvoTia.Graphics.Cinematic;
@@ -132,6 +133,85 @@ namespace Tests
                 Assert.Equal(new uint[6], new[] { shot.Get_Camera_Position_Track().Get_Frames_Count(), shot.Get_Camera_Target_Track().Get_Frames_Count(),
                     shot.Get_Camera_Roll_Track().Get_Frames_Count(), shot.Get_Camera_Perspective_Track().Get_Frames_Count(),
                     shot.Get_Camera_Depth_Range_Track().Get_Frames_Count(), shot.Get_Camera_Object_Fade_Track().Get_Frames_Count() });
+            }
+        }
+
+        [Fact]
+        public void Cinematic_tracks_add_get_remove_clone_renumber_and_key_values()
+        {
+            using (var shot = new CinematicShotClass())
+            {
+                // A new key holds the value of the key before it, or of the one after it when it comes first.
+                var roll = shot.Get_Camera_Roll_Track();
+                roll.Add_Frame(10).Roll = 0.5f;
+                Assert.Equal(0.5f, roll.Add_Frame(0).Roll);
+                roll.Add_Frame(20).Roll = 1;
+                Assert.Equal(1f, roll.Add_Frame(25).Roll);
+                Assert.Equal(0.5f, roll.Clone_Frame_At_Index(1).Roll);
+                Assert.NotNull(roll.Get_Frame(11));
+                Assert.NotNull(roll.Clone_Frame_At_Index(1));
+                Assert.NotNull(roll.Get_Frame(12));
+                Assert.Equal(6u, roll.Get_Frames_Count());
+                // Frames 0 10 11 12 20 25: frame 0 moves to the end, then the first key (10) goes.
+                roll.Set_Frame_Number_At_Index(0, 30).Roll = 2;
+                roll.Remove_Frame_At_Index(0);
+                Assert.Null(roll.Get_Frame(10));
+                Assert.Equal(new[] { 0.5f, 0.5f, 1f, 1f, 2f }, new[] { 11u, 12u, 20u, 25u, 30u }.Select(f => roll.Get_Frame(f).Roll));
+                roll.Remove_Frame_At_Index(4);
+                Assert.Null(roll.Get_Frame(30));
+                Assert.Equal(4u, roll.Get_Frames_Count());
+
+                var position = shot.Get_Camera_Position_Track();
+                var start = position.Add_Frame(0).Position;
+                Assert.Equal(new[] { 0f, 0f, 0f }, new[] { start.X, start.Y, start.Z });
+                Assert.NotNull(position.Clone_Frame_At_Index(0));
+                var target = shot.Get_Camera_Target_Track();
+                target.Add_Frame(5);
+                Assert.NotNull(target.Set_Frame_Number_At_Index(0, 7));
+                Assert.Null(target.Get_Frame(5));
+                Assert.Equal(0f, target.Get_Frame(7).Position.Z);
+
+                var lens = shot.Get_Camera_Perspective_Track().Add_Frame(0);
+                lens.HorizontalFOV = 1.25f;
+                lens.AspectRatio = 1.5f;
+                var cloned = shot.Get_Camera_Perspective_Track().Clone_Frame_At_Index(0);
+                Assert.Equal(new[] { 1.25f, 1.5f }, new[] { cloned.HorizontalFOV, cloned.AspectRatio });
+                var depth = shot.Get_Camera_Depth_Range_Track();
+                var range = depth.Add_Frame(40);
+                range.NearDistance = 0.5f;
+                range.FarDistance = 800;
+                depth.Set_Frame_Number_At_Index(0, 60);
+                Assert.Equal(new[] { 0.5f, 800f }, new[] { depth.Get_Frame(60).NearDistance, depth.Get_Frame(60).FarDistance });
+                var fade = shot.Get_Camera_Object_Fade_Track();
+                var first = fade.Add_Frame(0);
+                first.ObjectFadeDistance = 100;
+                first.ObjectRejectionDistance = 150;
+                first.ObjectFadeDistanceMaxOffset = 2;
+                var held = fade.Add_Frame(50);
+                Assert.Equal(new[] { 100f, 150f, 2f }, new[] { held.ObjectFadeDistance, held.ObjectRejectionDistance, held.ObjectFadeDistanceMaxOffset });
+                Assert.Equal(new uint[] { 2, 1, 4, 2, 1, 2 }, new[] { position.Get_Frames_Count(), target.Get_Frames_Count(), roll.Get_Frames_Count(),
+                    shot.Get_Camera_Perspective_Track().Get_Frames_Count(), depth.Get_Frames_Count(), fade.Get_Frames_Count() });
+            }
+        }
+
+        [Fact]
+        public void Cinematic_track_refuses_taken_frames_and_indices_past_the_end()
+        {
+            using (var shot = new CinematicShotClass())
+            {
+                var roll = shot.Get_Camera_Roll_Track();
+                Assert.Null(roll.Clone_Frame_At_Index(0));
+                roll.Add_Frame(3).Roll = 1;
+                roll.Add_Frame(8).Roll = 2;
+                Assert.Null(roll.Add_Frame(3));
+                Assert.Null(roll.Get_Frame(4));
+                Assert.Null(roll.Clone_Frame_At_Index(2));
+                Assert.Null(roll.Set_Frame_Number_At_Index(2, 9));
+                Assert.Null(roll.Set_Frame_Number_At_Index(0, 8));
+                Assert.Equal(1f, roll.Set_Frame_Number_At_Index(0, 3).Roll);
+                roll.Remove_Frame_At_Index(2);
+                Assert.Equal(2u, roll.Get_Frames_Count());
+                Assert.Equal(new[] { 1f, 2f }, new[] { roll.Get_Frame(3).Roll, roll.Get_Frame(8).Roll });
             }
         }
 
