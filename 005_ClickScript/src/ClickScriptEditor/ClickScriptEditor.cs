@@ -717,8 +717,7 @@ namespace ClickScriptEditor
 
 							do
 							{
-								// The object name list is parsed past but the collected names are
-								// not used afterwards.
+								// The object names go to the name list of the editing fields.
 								if(reader.Name == @"ObjectNames")
 								{
 									List<string> currentObjectNames = new List<string>();
@@ -733,6 +732,7 @@ namespace ClickScriptEditor
 									// Consumes the end tag of ObjectNames so the loop continues at
 									// the next sibling.
 									reader.Read();
+									csObjectNameFactory.the.Set_Object_Name_List(currentObjectNames);
 								}
 								else if(reader.Name == @"SaveScriptData")
 								{
