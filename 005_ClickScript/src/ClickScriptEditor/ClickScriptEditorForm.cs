@@ -24,10 +24,10 @@ namespace ClickScriptEditor
         StartupOptions Options;
 
         MenuStrip MainMenu;
-        ToolStrip FindBar;
-        ToolStripTextBox FindTextBox;
-        ToolStripButton MatchCaseButton;
-        ToolStripButton WholeWordButton;
+        FlowLayoutPanel FindBar;
+        TextBox FindTextBox;
+        CheckBox MatchCaseButton;
+        CheckBox WholeWordButton;
         SplitContainer Split;
         TreeView PaletteTree;
         TabControl ScriptTabs;
@@ -78,12 +78,12 @@ namespace ClickScriptEditor
             build.DropDownItems.Add(recompile);
             MainMenu.Items.AddRange(new ToolStripItem[] { file, edit, build });
 
-            FindBar = new ToolStrip();
-            FindTextBox = new ToolStripTextBox() { AutoSize = false, Width = 200 };
+            FindBar = new FlowLayoutPanel() { Dock = DockStyle.Top, Height = 28 };
+            FindTextBox = new TextBox() { Width = 200 };
             FindTextBox.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) Find(false); };
-            MatchCaseButton = new ToolStripButton("Match case") { CheckOnClick = true };
-            WholeWordButton = new ToolStripButton("Whole word") { CheckOnClick = true };
-            FindBar.Items.AddRange(new ToolStripItem[] { new ToolStripLabel("Find:"), FindTextBox, MatchCaseButton, WholeWordButton });
+            MatchCaseButton = new CheckBox() { Text = "Match case", AutoSize = true };
+            WholeWordButton = new CheckBox() { Text = "Whole word", AutoSize = true };
+            FindBar.Controls.AddRange(new Control[] { new Label() { Text = "Find:", AutoSize = true, Anchor = AnchorStyles.Left }, FindTextBox, MatchCaseButton, WholeWordButton });
 
             PaletteTree = new TreeView() { Dock = DockStyle.Fill };
             PaletteTree.ItemDrag += PaletteTree_ItemDrag;
@@ -236,7 +236,7 @@ namespace ClickScriptEditor
             if (context.ScriptRule.Will_Accept_Drag(e, Layout_Point(panel, e.X, e.Y), out insert_y))
             {
                 e.Effect = DragDropEffects.Copy;
-                DropMarker.Bounds = new Rectangle(context.LeftMargin, insert_y + panel.AutoScrollPosition.Y, panel.ClientSize.Width - context.LeftMargin, 2);
+                DropMarker.Bounds = new Rectangle(context.LeftMargin, insert_y + panel.AutoScrollPosition.Y, panel.ClientSize.Width - 2 * context.LeftMargin, 2);
                 panel.Controls.Add(DropMarker);
                 DropMarker.Visible = true;
                 DropMarker.BringToFront();
