@@ -299,9 +299,9 @@ namespace SFXEventXMLEditor {
 		/// happens and no message is shown.
 		/// </summary>
 		void Play_Preview_Sample(string sample_name) {
-			// The trailing backslash is added so the folder text can be entered with or without
+			// The trailing separator is added so the folder text can be entered with or without
 			// one.
-			string current_folder = this.ProjectAudioFileFolderTextBox.Text + "\\";
+			string current_folder = this.ProjectAudioFileFolderTextBox.Text + Path.DirectorySeparatorChar;
 			string[] sample_paths_and_filenames = Directory.GetFiles(current_folder, sample_name, SearchOption.AllDirectories);
 			if (sample_paths_and_filenames.Length > 0) {
 				ProcessStartInfo start_sound_info = new ProcessStartInfo();
@@ -346,7 +346,7 @@ namespace SFXEventXMLEditor {
 			// not allowed in Windows file names. For example, 3:05:09 PM on 7 March 2024 gives
 			// "03-07-2024 - 03_05_09 PM".
 			date_str = date_time.ToString("MM-dd-yyyy - hh_mm_ss tt");
-			target_file_path_name = directory_info.FullName + "\\BACKUP - " + date_str + " - " + source_file_info.Name;
+			target_file_path_name = directory_info.FullName + Path.DirectorySeparatorChar + "BACKUP - " + date_str + " - " + source_file_info.Name;
 			// File.Copy without the overwrite flag throws if a backup with this exact name already
 			// exists, for example when two backups of the same file are made within the same
 			// second.
