@@ -117,7 +117,7 @@ namespace Tests
             finally { timer.Dispose(); }
         }
 
-        void Open(string file = null) => Click("OpenSFXEventsToolStripMenuItem_Click", file ?? xml);
+        void Open() => Click("OpenSFXEventsToolStripMenuItem_Click", xml);
         void Select(string name) => Ctl<ListBox>("SFXEventsListBox").SelectedIndex = form.SFXEventsList.FindIndex(ev => ev.Name == name);
         SFXEventClass Event(string name) => form.SFXEventsList.Find(ev => ev.Name == name);
 
