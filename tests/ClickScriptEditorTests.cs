@@ -20,7 +20,7 @@ namespace Tests
     /// <summary>The editor window (005): each job through the real form, its edit contexts and handlers.</summary>
     public class ClickScriptEditorTests : IDisposable
     {
-        static readonly string Part = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "005_ClickScript"));
+        static readonly string Part = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClickScriptEditorTests).Assembly.Location), "..", "..", "..", "..", "005_ClickScript"));
         readonly string dir = Path.Combine(Path.GetTempPath(), "clickscript-editor-tests-" + Guid.NewGuid().ToString("N"));
         readonly ClickScriptEditorForm form;
 

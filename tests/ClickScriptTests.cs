@@ -17,7 +17,7 @@ namespace Tests
 {
     public class ClickScriptTests : IDisposable
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+        static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClickScriptTests).Assembly.Location), "..", "..", "..", ".."));
         static readonly string Part = Path.Combine(Root, "005_ClickScript");
         readonly string dir = Path.Combine(Path.GetTempPath(), "clickscript-tests-" + Guid.NewGuid().ToString("N"));
 

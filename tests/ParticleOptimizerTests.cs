@@ -32,7 +32,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(folder, "data", "fire.alo"), Fire);
             File.WriteAllText(Path.Combine(folder, "data", "sub", "heat.alo"), Heat);
             File.WriteAllText(Path.Combine(folder, "data", "notes.txt"), Fire);
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
+            string stubs = Path.GetDirectoryName(typeof(ParticleOptimizerTests).Assembly.Location);
             while (!Directory.Exists(Path.Combine(stubs, "stubs", "p4")))
             {
                 stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));

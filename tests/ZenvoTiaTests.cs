@@ -22,7 +22,7 @@ namespace Tests
         {
             Directory.CreateDirectory(dir);
             log = Path.Combine(dir, "p4.log");
-            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "p4"));
+            string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ZenvoTiaTests).Assembly.Location), "..", "..", "..", "..", "stubs", "p4"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + oldPath);
             Environment.SetEnvironmentVariable("P4STUB_LOG", log);
             Environment.SetEnvironmentVariable("ZENVOTIA_IPC_DIR", dir);
