@@ -257,7 +257,7 @@ internal unsafe partial class Module1
         return (flags & 1) != 0
             || (flags & 4) != 0
             || (flags & 8) != 0
-            || IsRenderableVisible(renderable)
+            || IsRenderableVisible((alPGPRenderable*)renderable)
             || (*((byte*)renderable + 64) & 16) != 0;
     }
 

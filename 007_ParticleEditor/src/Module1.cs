@@ -22,7 +22,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal static unsafe void delete(void* pointer, void* place)
+	internal static unsafe void delete(void* pointer, void* place = null)
 	{
 	}
 

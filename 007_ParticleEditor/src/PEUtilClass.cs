@@ -95,4 +95,9 @@ public static PEUtilClass GlobalUtil;
 		this.CurrentColor = 0;
 	}
 
+
+	// Written with the emitter data and the simulation window ([pe-data], [pe-windows]): a buffer's
+	// heat shader, a model's animations listed in a combo box.
+	public unsafe void UpdateHeatShader( alPGParticleBuffer* buffer, bool enable) { }
+	public unsafe void Populate_Animation_Combo( alRenderable* model, System.Windows.Forms.ComboBox combo, string selected) { }
 }

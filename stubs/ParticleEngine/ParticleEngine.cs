@@ -60,7 +60,7 @@ public struct alPGPSpawner
     public float DynamicLODFarDistance;
 }
 
-public unsafe struct alPGPVisualizer
+public unsafe partial struct alPGPVisualizer
 {
     public sbyte* Type;
 }
@@ -142,7 +142,7 @@ public unsafe struct alPGParticle
     }
 }
 
-public unsafe struct alPGParticleEmitter
+public unsafe partial struct alPGParticleEmitter
 {
     private long Header;
     public RefCountClass RefCountClass;

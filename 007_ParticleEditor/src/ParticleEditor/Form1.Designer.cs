@@ -1786,6 +1786,7 @@ namespace ParticleEditor
 
         }
         #endregion
+#if DESIGNER_FIELD_COPY // Form1.cs declares these 186 fields: this repeat stays out of the build.
         private global::System.Windows.Forms.MainMenu PEMainMenu;
         private global::System.Windows.Forms.MenuItem FileMenu;
         private global::System.Windows.Forms.MenuItem OpenMenuItem;
@@ -1972,5 +1973,6 @@ namespace ParticleEditor
         private MenuItem menuItem12;
         private MenuItem EnableBloomMenuItem;
         private MenuItem ShowDebugLightMeshesMenuItem;
+#endif
     }
 }

@@ -135,14 +135,15 @@ namespace ParticleEditor
         private enum StateEnum
         {
             /// <summary>
-            /// PLAY is pinned to 0 and the rest count up from it (PAUSE 1, STOP 2, STEP 3), so
+            /// INIT is pinned to 0, the state the field starts in, and the rest count up from it, so
             /// inserting or reordering members changes the numbers of every member after it. That
             /// matters anywhere a state is cast to or from int.
             /// </summary>
-            PLAY = 0,
-            PAUSE,
-            STOP,
-            STEP,
+            INIT = 0,
+            PLAYING,
+            PAUSED,
+            SINGLE_STEP,
+            SHUTDOWN,
         };
 
         //tracks which mode the editor is in (simulate, play, step)

@@ -10,6 +10,14 @@ namespace ParticleEditor
     {
         protected PESpawnerWrapperClass ParentSpawner;
 
+        public PEBufferNameWrapperClass(PESpawnerWrapperClass spawner)
+        {
+            ParentSpawner = spawner;
+        }
+
+        // Written with the emitter data ([pe-data]): the buffer name's tree node follows the spawner's buffer.
+        public void UpdateTreeNode() { }
+
         public override PEDataWrapperType GetType() { return PEDataWrapperType.BUFFER_NAME; }
         public override PEDataWrapperClass GetParent() { return ParentSpawner; }
         /// <summary>

@@ -23,6 +23,15 @@ namespace ParticleEditor
 
         public override PEDataWrapperType GetType() { return PEDataWrapperType.BUFFER; }
         public unsafe alPGParticleBuffer *GetBuffer() { return ParticleBuffer; }
+        public unsafe PEBufferWrapperClass(alPGParticleBuffer* buffer, PEGroupWrapperClass group)
+        {
+            ParticleBuffer = buffer;
+            ParentGroup = group;
+            Modifiers = new List<PEPluginWrapperClass>();
+        }
+        // Written with the emitter data ([pe-data]): the parameters kept across plug-in changes, the release of the native buffer.
+        public unsafe void StorePersistentParameters(ParameterListClass* definition, ParameterListClass* parameters, bool visualizer) { }
+        public void ReleaseBuffer() { }
 
         /// <summary>
         /// Marshalled as a one-byte value to match the native bool.

@@ -50,9 +50,9 @@ namespace ParticleEditor
             // that branch with null.
             switch (this.GetType())
             {
-                case PEDataWrapperType.EMITTER:
+                case PEDataWrapperType.EMITTER_FILE:
                 {
-                    // The cast depends on GetType returning EMITTER only for a
+                    // The cast depends on GetType returning EMITTER_FILE only for a
                     // PEEmitterWrapperClass; otherwise it throws InvalidCastException.
                     PEEmitterWrapperClass emitter = (PEEmitterWrapperClass) this;
                     for (int index = 0; index < emitter.GetRenderableCount(); index++)

@@ -245,5 +245,9 @@ namespace ParticleEditor
         {
             return "ParticleGroup - A grouping of Spawners that determines its overall movement.\nYou can think of groups as a Photoshop \"group\" allowing you to effect all the layers contained inside.";
         }
+
+        // Written with the emitter data ([pe-data]): the name, a buffer added.
+        public override string GetName() { throw new NotImplementedException(); }
+        public unsafe PEBufferWrapperClass AddBuffer(alPGParticleBuffer* buffer) { return null; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ZenvoTiaR;
 
@@ -39,6 +40,9 @@ namespace ParticleEditor
         {
             return "Model - Geometry loaded from a \".alo\" file.";
         }
+
+        // Written with the emitter data ([pe-data]).
+        public override string GetName() { throw new NotImplementedException(); }
 
         public PEPluginWrapperClass? GetKiller()
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ZenvoTiaR;
 
@@ -11,6 +12,13 @@ namespace ParticleEditor
         protected unsafe alPGPPlugin* Plugin;
         protected PEDataWrapperClass Parent;
         protected List<PEParameterWrapperClass> Parameters; // The parameters are used by the plugin.
+
+        public unsafe PEPluginWrapperClass(alPGPPlugin* plugin, PEDataWrapperClass parent)
+        {
+            Plugin = plugin;
+            Parent = parent;
+            Parameters = new List<PEParameterWrapperClass>();
+        }
 
         public override PEDataWrapperType GetType()
         {
@@ -49,5 +57,9 @@ namespace ParticleEditor
 
             return null;
         }
+
+        // Written with the emitter data ([pe-data]).
+        public override string GetName() { throw new NotImplementedException(); }
+        public override string GetDescription() { throw new NotImplementedException(); }
     }
 }

@@ -15,6 +15,12 @@ namespace ParticleEditor
         protected List<PEPluginWrapperClass> Modifiers;
         protected PEPluginWrapperClass Physics;
         public override PEDataWrapperClass GetParent() { return ParentEmitter; }
+        protected unsafe PERenderableWrapperClass(alPGPRenderable* renderable, PEEmitterWrapperClass parent)
+        {
+            Renderable = renderable;
+            ParentEmitter = parent;
+            Modifiers = new List<PEPluginWrapperClass>();
+        }
         public unsafe alPGPRenderable* GetRenderable() { return Renderable; }
         public override PEEmitterWrapperClass GetOwningEmitter() { return ParentEmitter; }
         public int GetModifierCount() { return Modifiers.Count; }

@@ -25,6 +25,17 @@ namespace ParticleEditor
             return PEDataWrapperType.SPAWNER;
         }
 
+        public unsafe PESpawnerWrapperClass(alPGParticleSpawner* spawner, PEGroupWrapperClass group)
+        {
+            ParticleSpawner = spawner;
+            ParentGroup = group;
+            BufferNameReference = new PEBufferNameWrapperClass(this);
+        }
+
+        // Written with the emitter data ([pe-data]): the parameters kept across plug-in changes, the release of the native spawner.
+        public unsafe void StorePersistentParameters(ParameterListClass* definition, ParameterListClass* parameters, bool keep) { }
+        public void ReleaseNativeData() { }
+
         public unsafe alPGParticleSpawner* GetSpawner()
         {
             return ParticleSpawner;

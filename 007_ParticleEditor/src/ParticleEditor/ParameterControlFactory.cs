@@ -613,5 +613,7 @@ namespace ParticleEditor
             // Advance Y
             *y_position += name_label.Height; // ADVANCE POSITION
         }
+        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
+        public PlugInParameterPanel Make_Plugin_Parameter_Panel(PEPluginWrapperClass plugin, int x, int y, System.Windows.Forms.Panel panel, System.Windows.Forms.ToolTip tool_tip) { return null; }
     }
 }

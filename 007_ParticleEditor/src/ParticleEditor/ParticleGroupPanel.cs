@@ -1305,5 +1305,12 @@ namespace ParticleEditor
         }
 
         #endregion
-    }
+            // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
+        public void Display_Parameters(PERenderableWrapperClass renderable) { }
+        private void SortBiasUpDown_ValueChanged(object sender, EventArgs e) { }
+        private void Group_Offset_Parameter_Changed(object sender, EventArgs e) { }
+        private void AnimationCombo_SelectedIndexChanged(object sender, EventArgs e) { }
+        private void ModelBrowseButton_Click(object sender, EventArgs e) { }
+        private void Group_Force_Always_Simulate_Check_Box_Clicked(object sender, EventArgs e) { }
+}
 }

@@ -454,11 +454,22 @@ namespace ParticleEditor
                 Parameters_Modified(param_wrapper);
             }
         }
+        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
+        public void String_TextBox_TextChanged(object sender, System.EventArgs e) { }
+        public void TextureName_Button_Click(object sender, System.EventArgs e) { }
+        public void UVDUV_List_Button_Clicked(object sender, System.EventArgs e) { }
+        public void Buffer_Reference_Button_Click(object sender, System.EventArgs e) { }
     }
 }
 
 public class PEPluginPanelTag
 {
+    public PEPluginPanelTag(int x, int y, alPGPPlugin.Category category)
+    {
+        LastControlPositionVar = new System.Drawing.Point(x, y);
+        CategoryVar = category;
+    }
+
     protected System.Drawing.Point LastControlPositionVar;
     protected alPGPPlugin.Category CategoryVar;
     public System.Drawing.Point LastControlPosition

@@ -461,7 +461,7 @@ namespace ParticleEditor
             return true;
         }
 
-        private Boolean Save_Emitter_Internal(PEEmitterWrapperClass emitter_wrapper, Boolean prompt)
+        private unsafe Boolean Save_Emitter_Internal(PEEmitterWrapperClass emitter_wrapper, Boolean prompt)
         {
             // Declining the prompt returns true, so the caller treats a skipped emitter like a
             // saved one.

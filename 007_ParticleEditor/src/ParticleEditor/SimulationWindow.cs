@@ -2637,5 +2637,10 @@ namespace ParticleEditor
                 this.z = _z;
             }
         }
+        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
+        private void AnimationCombo_SelectedIndexChanged(object sender, System.EventArgs e) { }
+        private void BoneCombo_SelectedIndexChanged(object sender, System.EventArgs e) { }
+        private void ModelBrowseButton_Click(object sender, System.EventArgs e) { }
+        private void Set_Parent_Object_Type(ParentTypeEnum type) { }
     }
 }

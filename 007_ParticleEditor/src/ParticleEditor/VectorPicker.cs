@@ -469,5 +469,8 @@ namespace ParticleEditor
             }
             base.Dispose(false);
         }
+        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
+        private void VectorPanel_Paint(object sender, System.Windows.Forms.PaintEventArgs e) { }
+        private void Update_UpDowns() { }
     }
 }

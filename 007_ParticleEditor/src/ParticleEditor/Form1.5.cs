@@ -1,0 +1,78 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace ParticleEditor
+{
+    // Members that the editor's code calls or its designer wires, whose jobs are written with the
+    // emitter data, editing and settings ([pe-data], [pe-edit], [pe-windows]): declared here so that
+    // the form compiles. They do nothing yet; README lists them.
+    public unsafe partial class Form1
+    {
+        public void Start_Animation() { }
+        public void Parameters_Modified(PEParameterWrapperClass parameter) { }
+        public void Call_Add_Plug_In_Dialog(PEDataWrapperClass wrapper, alPGPPlugin.PluginType type, alPGPPlugin.Category category) { }
+        public void Particle_Modifier_Deleted(PEPluginWrapperClass plugin) { }
+        public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin) { }
+        private void Update_Menu_Options_To_Match_Selection(PEDataWrapperClass wrapper, TreeView tree_view) { }
+        private void Do_Node_Display(PEDataWrapperClass wrapper, bool force) { }
+        private void CloseEmitter_Common() { }
+        private bool Check_Emitter(PEEmitterWrapperClass emitter) { return false; }
+        private TreeNode Make_Particle_Group_Tree_Node(PERenderableWrapperClass group) { return null; }
+        private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model) { return null; }
+        private void Make_Plugin_Nodes(PEBufferWrapperClass buffer, TreeNode parent) { }
+        private PEEmitterWrapperClass Make_Public_Copy(alPGParticleBuffer* buffer) { return null; }
+        private void Set_Working_Directory(string directory) { }
+        private alPGParticleGroup* Make_Default_Group(sbyte* name) { return null; }
+        private alPGParticleSpawner* Make_Default_Spawner(sbyte* name) { return null; }
+        private alPGParticleBuffer* Make_Default_Buffer(sbyte* name) { return null; }
+        private void AddModelMenuItem_Common() { }
+        private void MoveModifierUpMenuItem_Common() { }
+        private void MoveModifierDownMenuItem_Common() { }
+
+        private void AddBufferNameMenuItem_Click(object sender, EventArgs e) { }
+        private void AddBufferToolStripMenuItem1_Click(object sender, EventArgs e) { }
+        private void AlwaysAwakePopUpMenuItem_Click(object sender, EventArgs e) { }
+        private void BackgroundColorMenuItem_Click(object sender, EventArgs e) { }
+        private void BufferPopupMenuStrip_Opened(object sender, EventArgs e) { }
+        private void CopyBufferNameMenuItem_Click(object sender, EventArgs e) { }
+        private void Copy_Buffer(object sender, EventArgs e) { }
+        private void Copy_Plugin(object sender, EventArgs e) { }
+        private void Copy_Renderable(object sender, EventArgs e) { }
+        private void Copy_Spawner(object sender, EventArgs e) { }
+        private void CubemapSphLightingMenuItem_Click(object sender, EventArgs e) { }
+        private void Cut_Buffer(object sender, EventArgs e) { }
+        private void Cut_Plugin(object sender, EventArgs e) { }
+        private void Cut_Renderable(object sender, EventArgs e) { }
+        private void Cut_Spawner(object sender, EventArgs e) { }
+        private void Dynamic_Settings_Changed(object sender, EventArgs e) { }
+        private void GridSettingsMenuItem_Click(object sender, EventArgs e) { }
+        private void HideAllOthersMenuItem_Click(object sender, EventArgs e) { }
+        private void ParticleGroupPopUpMenuStrip_Popup(object sender, EventArgs e) { }
+        private void PasteBufferNameMenuItem_Click(object sender, EventArgs e) { }
+        private void Paste_Buffer(object sender, EventArgs e) { }
+        private void Paste_Plugin(object sender, EventArgs e) { }
+        private void Paste_Renderable(object sender, EventArgs e) { }
+        private void Paste_Spawner(object sender, EventArgs e) { }
+        private void Paste_Spawner_And_Private_Buffer(object sender, EventArgs e) { }
+        private void PublicFilterBox_TextChanged(object sender, EventArgs e) { }
+        private void RenderTimer_Tick(object sender, EventArgs e) { }
+        private void SetShaderDirectoriesMenuItem_Click(object sender, EventArgs e) { }
+        private void SetTextureDirectoriesMenuItem_Click(object sender, EventArgs e) { }
+        private void SetWorkingDirectoryMenuItem_Click(object sender, EventArgs e) { }
+        private void ShowDebugLightMeshesMenuItem_Click(object sender, EventArgs e) { }
+        private void SpawnerTreeViewPopUpMenu_Popup(object sender, EventArgs e) { }
+        private void UniquePluginPopUpMenuStrip_Popup(object sender, EventArgs e) { }
+        private void Wind_Settings_Changed(object sender, EventArgs e) { }
+        private void BufferTreeView_DragEnter(object sender, DragEventArgs e) { }
+        private void ParticleGroupPopUpMenuStrip_Opening(object sender, CancelEventArgs e) { }
+        private void PrivateBufferTreeView_DragDrop(object sender, DragEventArgs e) { }
+        private void PublicBufferTreeView_DragDrop(object sender, DragEventArgs e) { }
+        private void SpawnerTreeView_AfterCheck(object sender, TreeViewEventArgs e) { }
+        private void SpawnerTreeView_DragDrop(object sender, DragEventArgs e) { }
+        private void SpawnerTreeView_DragEnter(object sender, DragEventArgs e) { }
+        private void TreeView_AfterEdit(object sender, NodeLabelEditEventArgs e) { }
+        private void TreeView_ItemDrag(object sender, ItemDragEventArgs e) { }
+        private void TreeView_MouseMove(object sender, MouseEventArgs e) { }
+    }
+}

@@ -1,0 +1,92 @@
+// Stand-in for the native code behind the particle editor (stubs/NativeParticleEditor): the fields and methods
+// of native types that the decompiled Module1*.cs and the editor's wrappers touch (methods extern: nothing here
+// runs them). Generated from the build's error list.
+using System.Runtime.CompilerServices;
+
+public unsafe partial struct alPGParticleBuffer
+{
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublic();
+	public alPGPStomper* Stomper;
+	public alPGPVisualizer* Visualizer;
+}
+public unsafe partial struct alPGParticleSpawner
+{
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublicBuffer();
+	public bool Public;
+}
+public unsafe partial struct alPGPAttachedModelParameters
+{
+	public int attached;
+	public BasicString animation_str;
+	public alRenderable* model;
+	public BasicString model_name;
+	public int affected_by_fow;
+}
+public unsafe partial struct alPGPModel
+{
+	public alPGPAttachedModelParameters* attached_params;
+}
+public unsafe partial struct alPGPRenderable
+{
+	public int force_offscreen;
+	public byte velocity_aligned;
+	public float start_delay;
+	public float start_delay_variation;
+	public int random_seed;
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublic();
+}
+public unsafe partial struct BitfieldParameterData
+{
+	public int Value;
+	public int _value;
+}
+public unsafe partial struct BoolParameterData
+{
+	public sbyte Value;
+	public int _value;
+}
+public unsafe partial struct BufferReferenceParameterClass
+{
+	public int _buffer;
+}
+public unsafe partial struct EnumParameterData
+{
+	public int Value;
+}
+public unsafe partial struct FloatParameterData
+{
+	public float MinVal;
+	public float MaxVal;
+	public float Value;
+	public float _value;
+	public float _min_extent;
+	public float _max_extent;
+}
+public unsafe partial struct IntParameterData
+{
+	public int Value;
+	public int _min_extent;
+	public int _max_extent;
+	public int _value;
+}
+public unsafe partial struct StringParameterClass
+{
+	public int _value;
+}
+public unsafe partial struct TextureNameParameterClass
+{
+	public int _texture_name;
+}
+public unsafe partial struct alPGParticleEmitter
+{
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool GetRemoveOnDeplete();
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void SetRemoveOnDeplete(bool p0);
+}
+public unsafe partial struct alPGPVisualizer
+{
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern ParameterListClass* GetDefinition();
+}
+public unsafe partial struct alPGPStomper
+{
+	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern ParameterListClass* GetDefinition();
+}
