@@ -122,6 +122,37 @@ public class ParticleEditorPreferencesClass
 
 	public static ParticleEditorPreferencesClass GlobalPrefs;
 
+	/// The preferences of a first start: empty lists, black background, white light from above,
+	/// the window sizes the designer gives.
+	public ParticleEditorPreferencesClass()
+	{
+		RecentlyOpenedFilenames = new StringCollection();
+		RecentWorkingDirectories = new StringCollection();
+		ShaderDirectories = new StringCollection();
+		TextureDirectories = new StringCollection();
+		AdditionalShaderDirectories = new StringCollection();
+		AdditionalTextureDirectories = new StringCollection();
+		BackgroundColor = new PrefsColorClass(0.0f, 0.0f, 0.0f, 1.0f);
+		AmbientColor = new PrefsColorClass(0.2f, 0.2f, 0.2f, 1.0f);
+		DirectionalLightDiffuseColor = new PrefsColorClass(1.0f, 1.0f, 1.0f, 1.0f);
+		GridColor = new PrefsColorClass(0.5f, 0.5f, 0.5f, 1.0f);
+		EmitterBrightness = new PrefsColorClass(1.0f, 1.0f, 1.0f, 1.0f);
+		TeamColor = new PrefsColorClass(1.0f, 0.0f, 0.0f, 1.0f);
+		ColorSwatches = new PrefsColorClass[0];
+		DirectionalLightDirection = new PrefsVector3Class(0.0f, 0.0f, -1.0f);
+		AttractorTargetPosition = new PrefsVector3Class();
+		ProjectileTargetPosition = new PrefsVector3Class();
+		WindDirection = new PrefsVector3Class(1.0f, 0.0f, 0.0f);
+		DirectionalLightIntensity = 1.0f;
+		RenderTimerMiliseconds = 33;
+		GridStep = 10.0f;
+		GridSize = 100.0f;
+		ShowGrid = true;
+		MainWindowSize = new System.Drawing.Size(800, 600);
+		PlugInWindowSize = new System.Drawing.Size(400, 600);
+		GraphWindowSize = new System.Drawing.Size(400, 300);
+	}
+
 
     ///////////////////////////////////////////////////////////////////
     //

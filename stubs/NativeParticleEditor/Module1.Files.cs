@@ -10,3 +10,22 @@ internal partial class Module1
 		return strip_extension ? Path.GetFileNameWithoutExtension(path) : Path.GetFileName(path);
 	}
 }
+
+// Stand-in for the engine's plug-in category names: a category's name, also its label, as a native
+// string made once per category.
+internal partial class Module1
+{
+	private static readonly System.Collections.Generic.Dictionary<alPGPPlugin.Category, System.IntPtr> CategoryNames = new System.Collections.Generic.Dictionary<alPGPPlugin.Category, System.IntPtr>();
+
+	internal unsafe static sbyte* GetCategoryName(alPGPPlugin.Category category)
+	{
+		if (!CategoryNames.TryGetValue(category, out System.IntPtr name))
+		{
+			name = (System.IntPtr)NativeHeap.New_String(category.ToString());
+			CategoryNames[category] = name;
+		}
+		return (sbyte*)name;
+	}
+
+	internal unsafe static sbyte* GetCategoryLabel(alPGPPlugin.Category category) => GetCategoryName(category);
+}

@@ -39,8 +39,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetParameterName(ParameterClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hdx(Standard.AfhIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ggx(Standard.AyiVector* p0, uint p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetCategoryName(alPGPPlugin.Category p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetCategoryLabel(alPGPPlugin.Category p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void FillWordsChecked(Standard.Word* p0, uint p1, Standard.Word* p2, Standard.OpaqueType32* p3, int p4, Standard._Nonscalar_ptr_iterator_tag p5);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Word* AllocateWordBuffer(uint p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ClearVector2s(Standard.Vector2VectorHeader* p0);
