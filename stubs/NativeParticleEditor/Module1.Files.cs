@@ -29,3 +29,12 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetCategoryLabel(alPGPPlugin.Category category) => GetCategoryName(category);
 }
+
+// Stand-in for the renderer's shell as Module1 reaches it: one shell, handle 1, whose preview holds
+// nothing, so its bounding radius is 0.
+internal partial class Module1
+{
+	internal static int CreateShell() => 1;
+
+	internal static float GetShellRadius(int shell) => 0.0f;
+}

@@ -167,8 +167,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void fzl(PGProfileData* p0, PGProfileData* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Point2D* ftn(uint p0, void* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ftp(SortNode* p0, SortNode* p1, SortNode* p2);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int CreateShell();
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern object GetShellRadius(int p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Point2D* fui(Standard.gf p0, Standard.gf p1, Standard.Point2D* p2, Standard.OpaqueType12* p3, Standard._Nonscalar_ptr_iterator_tag p4);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alPGParticleEmitter* GetShellEmitter(int p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
