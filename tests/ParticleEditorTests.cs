@@ -61,10 +61,13 @@ namespace Tests
                 form.Close();
             }
 
-            using (Form1 with_file = new Form1(new[] { "fire.alo" }))
+            Form1 with_file = new Form1(new[] { "fire.alo" });
+            Assert.Equal(Path.GetFullPath("fire.alo"), Field<string>(with_file, "LoadFile"));
+            foreach (Form owned in with_file.OwnedForms)
             {
-                Assert.Equal(Path.GetFullPath("fire.alo"), Field<string>(with_file, "LoadFile"));
+                owned.Close();
             }
+            with_file.Dispose();
         }
 
         [Fact]

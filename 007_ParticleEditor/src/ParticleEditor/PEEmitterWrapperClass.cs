@@ -264,10 +264,11 @@ namespace ParticleEditor
             return "Emitter - A node that emits particles.\nIn Max or the PGModelEditor it can be attached to a character bone and animated.";
         }
 
-        // Written with the emitter data ([pe-data]): the name, saving under another name, a
-        // renderable added, the wrapper filled from a native emitter.
-        public override string GetName() { throw new NotImplementedException(); }
+        public override string GetName() { return Name; }
         public string Name { get; set; }
+
+        // Written with the emitter data ([pe-data]): saving under another name, a renderable added,
+        // the wrapper filled from a native emitter.
         public bool Save_As(string file_name, bool update_name) { return false; }
         public unsafe PERenderableWrapperClass AddRenderable(alPGPRenderable* renderable) { return null; }
         public unsafe bool Initialize_From(alPGParticleEmitter* emitter) { return false; }

@@ -1,5 +1,7 @@
-// Stand-in for the engine's file-name helper that the particle editor's Module1 names (stubs/NativeParticleEditor):
-// the short name of a file, as the recent-files menu shows it.
+// Stand-in for the few engine and renderer functions that the particle editor runs at its start
+// (stubs/NativeParticleEditor), done here for real: a file's short name (the recent-files menu), the
+// plug-in category names (the parameter window's tabs), the renderer shell's handle and radius (the
+// simulation window). The other functions Module1 names are declared extern in Module1.Natives.cs.
 using System.IO;
 
 internal partial class Module1
