@@ -5,14 +5,8 @@ using System.Runtime.CompilerServices;
 
 public unsafe partial struct alPGParticleBuffer
 {
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublic();
-	public alPGPStomper* Stomper;
-	public alPGPVisualizer* Visualizer;
-}
-public unsafe partial struct alPGParticleSpawner
-{
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublicBuffer();
-	public bool Public;
+	[System.Runtime.InteropServices.FieldOffset(24)] public alPGPStomper* Stomper;
+	[System.Runtime.InteropServices.FieldOffset(32)] public alPGPVisualizer* Visualizer;
 }
 public unsafe partial struct alPGPAttachedModelParameters
 {
@@ -76,11 +70,6 @@ public unsafe partial struct StringParameterClass
 public unsafe partial struct TextureNameParameterClass
 {
 	public int _texture_name;
-}
-public unsafe partial struct alPGParticleEmitter
-{
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool GetRemoveOnDeplete();
-	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern void SetRemoveOnDeplete(bool p0);
 }
 public unsafe partial struct alPGPVisualizer
 {

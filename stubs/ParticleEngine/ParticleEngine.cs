@@ -12,6 +12,12 @@
 // A particle without <Spawner> gets a spawner with the engine's defaults; one without <Visualizer>
 // has none. A visualizer of Type "HeatAndSaturation" also holds the attributes HeatDistanceCutoff,
 // HeatDistortionScale and SaturationScale.
+// Each particle is a particle group of the particle editor (007): the group's buffers and spawners
+// follow its <Spawner> and <Visualizer> (which hold its LOD settings and heat visualizer) as
+//       <Buffer Name="trail" />
+//       <ParticleSpawner Name="puff" Buffer="trail" PublicBuffer="false" Hidden="false" />
+// and flag bits go in Flags attributes (the emitter's, and a group's); readers that don't know
+// these elements skip them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +34,7 @@ public unsafe struct RefCountClass
 
     internal const int EmitterKind = 1;
     internal const int ParticleKind = 2;
+    internal const int GroupKind = 3;
 
     public static void Add_Ref(RefCountClass* ref_count)
     {
@@ -44,6 +51,10 @@ public unsafe struct RefCountClass
         if (ref_count->Kind == EmitterKind)
         {
             alPGParticleEmitter.Destroy((alPGParticleEmitter*)owner);
+        }
+        else if (ref_count->Kind == GroupKind)
+        {
+            alPGParticleGroup.Destroy((alPGParticleGroup*)owner);
         }
         else
         {
@@ -106,15 +117,20 @@ public unsafe struct alPGParticle
     public static alPGParticle* Create(string name)
     {
         alPGParticle* particle = (alPGParticle*)NativeHeap.Alloc(sizeof(alPGParticle));
+        Initialize(particle, name, RefCountClass.ParticleKind);
+        return particle;
+    }
+
+    internal static void Initialize(alPGParticle* particle, string name, int kind)
+    {
         particle->RefCountClass.RefCount = 1;
-        particle->RefCountClass.Kind = RefCountClass.ParticleKind;
+        particle->RefCountClass.Kind = kind;
         particle->Name = NativeHeap.New_String(name);
         particle->Spawner = (alPGPSpawner*)NativeHeap.Alloc(sizeof(alPGPSpawner));
         particle->Spawner->GlobalLOD = 4;
         particle->Spawner->MinimumDynamicLOD = 1.0f;
         particle->Spawner->DynamicLODNearDistance = 0.0f;
         particle->Spawner->DynamicLODFarDistance = 10000.0f;
-        return particle;
     }
 
     // Replaces the particle's visualizer; the old one is freed.
@@ -148,6 +164,59 @@ public unsafe partial struct alPGParticleEmitter
     public RefCountClass RefCountClass;
     public int ParticleCount;
     public alPGParticle** Particles;
+    private fixed byte Reserved[300];
+    // Bit 0: remove on deplete; bit 2: default mesh; bit 7: public (a public buffer's emitter).
+    public byte Flags;
+
+    // A new emitter without particles; the caller holds the one reference.
+    public static alPGParticleEmitter* Create()
+    {
+        alPGParticleEmitter* emitter = (alPGParticleEmitter*)NativeHeap.Alloc(sizeof(alPGParticleEmitter));
+        emitter->RefCountClass.RefCount = 1;
+        emitter->RefCountClass.Kind = RefCountClass.EmitterKind;
+        return emitter;
+    }
+
+    // Adds a particle (a group) at the end; the emitter takes over the caller's reference.
+    public static void Add_Particle(alPGParticleEmitter* emitter, alPGParticle* particle)
+    {
+        alPGParticle** particles = (alPGParticle**)NativeHeap.Alloc(sizeof(alPGParticle*) * (emitter->ParticleCount + 1));
+        for (int i = 0; i < emitter->ParticleCount; i++)
+        {
+            particles[i] = emitter->Particles[i];
+        }
+        particles[emitter->ParticleCount++] = particle;
+        NativeHeap.Free(emitter->Particles);
+        emitter->Particles = particles;
+    }
+
+    // Takes a particle out of the emitter and releases the emitter's reference to it.
+    public static void Remove_Particle(alPGParticleEmitter* emitter, alPGParticle* particle)
+    {
+        int count = 0;
+        for (int i = 0; i < emitter->ParticleCount; i++)
+        {
+            if (emitter->Particles[i] != particle)
+            {
+                emitter->Particles[count++] = emitter->Particles[i];
+            }
+        }
+        if (count < emitter->ParticleCount)
+        {
+            emitter->ParticleCount = count;
+            RefCountClass.Release_Ref(&particle->RefCountClass);
+        }
+    }
+
+    public bool GetRemoveOnDeplete()
+    {
+        return (Flags & 1) != 0;
+    }
+
+    public void SetRemoveOnDeplete(bool remove)
+    {
+        Flags = (byte)(remove ? Flags | 1 : Flags & ~1);
+    }
 
     public static int Get_Particle_Count(alPGParticleEmitter* emitter)
     {
@@ -190,16 +259,30 @@ public unsafe partial struct alPGParticleEmitter
             return null;
         }
         XmlNodeList particle_nodes = document.DocumentElement.SelectNodes("Particle");
-        alPGParticleEmitter* emitter = (alPGParticleEmitter*)NativeHeap.Alloc(sizeof(alPGParticleEmitter));
-        emitter->RefCountClass.RefCount = 1;
-        emitter->RefCountClass.Kind = RefCountClass.EmitterKind;
+        alPGParticleEmitter* emitter = Create();
         emitter->Particles = (alPGParticle**)NativeHeap.Alloc(sizeof(alPGParticle*) * particle_nodes.Count);
         try
         {
+            emitter->Flags = Read_Flags(document.DocumentElement);
             foreach (XmlElement particle_node in particle_nodes)
             {
-                alPGParticle* particle = alPGParticle.Create(particle_node.GetAttribute("Name"));
+                alPGParticleGroup* group = alPGParticleGroup.Create(particle_node.GetAttribute("Name"));
+                alPGParticle* particle = &group->Particle;
                 emitter->Particles[emitter->ParticleCount++] = particle;
+                group->Flags = Read_Flags(particle_node);
+                foreach (XmlElement buffer_node in particle_node.SelectNodes("Buffer"))
+                {
+                    alPGParticleGroup.Add_Buffer(group, alPGParticleBuffer.Create(buffer_node.GetAttribute("Name")));
+                }
+                foreach (XmlElement emit_node in particle_node.SelectNodes("ParticleSpawner"))
+                {
+                    alPGParticleSpawner* spawner = alPGParticleSpawner.Create(emit_node.GetAttribute("Name"));
+                    NativeHeap.Free(spawner->BufferName);
+                    spawner->BufferName = NativeHeap.New_String(emit_node.GetAttribute("Buffer"));
+                    spawner->Public = emit_node.GetAttribute("PublicBuffer") == "true";
+                    spawner->Hidden = (byte)(emit_node.GetAttribute("Hidden") == "true" ? 1 : 0);
+                    alPGParticleGroup.Add_Spawner(group, spawner);
+                }
                 XmlElement spawner_node = particle_node["Spawner"];
                 if (spawner_node != null)
                 {
@@ -244,6 +327,7 @@ public unsafe partial struct alPGParticleEmitter
         XmlDocument document = new XmlDocument();
         XmlElement emitter_node = document.CreateElement("Emitter");
         document.AppendChild(emitter_node);
+        Write_Flags(emitter_node, emitter->Flags);
         for (int i = 0; i < emitter->ParticleCount; i++)
         {
             alPGParticle* particle = emitter->Particles[i];
@@ -271,6 +355,32 @@ public unsafe partial struct alPGParticleEmitter
             }
             particle_node.AppendChild(visualizer_node);
         }
+        for (int i = 0; i < emitter->ParticleCount; i++)
+        {
+            if (emitter->Particles[i]->RefCountClass.Kind != RefCountClass.GroupKind)
+            {
+                continue;
+            }
+            alPGParticleGroup* group = (alPGParticleGroup*)emitter->Particles[i];
+            XmlElement particle_node = (XmlElement)emitter_node.ChildNodes[i];
+            Write_Flags(particle_node, group->Flags);
+            for (int j = 0; j < group->Buffers.Count; j++)
+            {
+                XmlElement buffer_node = document.CreateElement("Buffer");
+                buffer_node.SetAttribute("Name", NativeHeap.Get_String(((alPGParticleBuffer*)group->Buffers.Items[j])->Name));
+                particle_node.AppendChild(buffer_node);
+            }
+            for (int j = 0; j < group->Spawners.Count; j++)
+            {
+                alPGParticleSpawner* spawner = (alPGParticleSpawner*)group->Spawners.Items[j];
+                XmlElement spawner_node = document.CreateElement("ParticleSpawner");
+                spawner_node.SetAttribute("Name", NativeHeap.Get_String(spawner->Name));
+                spawner_node.SetAttribute("Buffer", NativeHeap.Get_String(spawner->BufferName));
+                spawner_node.SetAttribute("PublicBuffer", spawner->Public ? "true" : "false");
+                spawner_node.SetAttribute("Hidden", spawner->Hidden != 0 ? "true" : "false");
+                particle_node.AppendChild(spawner_node);
+            }
+        }
         try
         {
             document.Save(file_name);
@@ -282,6 +392,19 @@ public unsafe partial struct alPGParticleEmitter
         }
     }
 
+    private static byte Read_Flags(XmlElement node)
+    {
+        return node.HasAttribute("Flags") ? byte.Parse(node.GetAttribute("Flags"), CultureInfo.InvariantCulture) : (byte)0;
+    }
+
+    private static void Write_Flags(XmlElement node, byte flags)
+    {
+        if (flags != 0)
+        {
+            node.SetAttribute("Flags", flags.ToString(CultureInfo.InvariantCulture));
+        }
+    }
+
     private static float Read_Float(XmlElement node, string name)
     {
         return float.Parse(node.GetAttribute(name), CultureInfo.InvariantCulture);
@@ -290,6 +413,167 @@ public unsafe partial struct alPGParticleEmitter
     private static void Write_Float(XmlElement node, string name, float value)
     {
         node.SetAttribute(name, value.ToString("R", CultureInfo.InvariantCulture));
+    }
+}
+
+// A list inside a particle group, laid out as the editor reads it: 32-bit begin and end fields whose
+// difference is 4 bytes an entry (the engine's 32-bit vector), then the entries themselves.
+public unsafe struct NativeList
+{
+    public int Begin;
+    public int End;
+    public void** Items;
+
+    public int Count
+    {
+        get { return (End - Begin) >> 2; }
+    }
+
+    public void Add(void* item)
+    {
+        void** items = (void**)NativeHeap.Alloc(sizeof(void*) * (Count + 1));
+        for (int i = 0; i < Count; i++)
+        {
+            items[i] = Items[i];
+        }
+        items[Count] = item;
+        NativeHeap.Free(Items);
+        Items = items;
+        End += 4;
+    }
+
+    // False when the item isn't in the list.
+    public bool Remove(void* item)
+    {
+        int count = 0;
+        for (int i = 0; i < Count; i++)
+        {
+            if (Items[i] != item)
+            {
+                Items[count++] = Items[i];
+            }
+        }
+        if (count == Count)
+        {
+            return false;
+        }
+        End = Begin + count * 4;
+        return true;
+    }
+
+    public void Swap(int index_1, int index_2)
+    {
+        void* item = Items[index_1];
+        Items[index_1] = Items[index_2];
+        Items[index_2] = item;
+    }
+}
+
+// A particle group (the editor's renderable): a particle, as the optimizer sees it, with flags at
+// byte 581 (bit 3: public) and the lists of its spawners, buffers and light plug-ins at 884, 900
+// and 928.
+[StructLayout(LayoutKind.Explicit, Size = 944)]
+public unsafe partial struct alPGParticleGroup
+{
+    [FieldOffset(0)] public alPGParticle Particle;
+    [FieldOffset(581)] public byte Flags;
+    [FieldOffset(884)] public NativeList Spawners;
+    [FieldOffset(900)] public NativeList Buffers;
+    [FieldOffset(928)] public NativeList LightPlugins;
+
+    public static alPGParticleGroup* Create(string name)
+    {
+        alPGParticleGroup* group = (alPGParticleGroup*)NativeHeap.Alloc(sizeof(alPGParticleGroup));
+        alPGParticle.Initialize(&group->Particle, name, RefCountClass.GroupKind);
+        return group;
+    }
+
+    // The group takes over the caller's reference; a buffer takes the group's public flag.
+    public static void Add_Buffer(alPGParticleGroup* group, alPGParticleBuffer* buffer)
+    {
+        buffer->Public = (byte)((group->Flags & 8) != 0 ? 1 : 0);
+        group->Buffers.Add(buffer);
+    }
+
+    public static void Add_Spawner(alPGParticleGroup* group, alPGParticleSpawner* spawner)
+    {
+        group->Spawners.Add(spawner);
+    }
+
+    internal static void Destroy(alPGParticleGroup* group)
+    {
+        for (int i = 0; i < group->Spawners.Count; i++)
+        {
+            alPGParticleSpawner.Destroy((alPGParticleSpawner*)group->Spawners.Items[i]);
+        }
+        for (int i = 0; i < group->Buffers.Count; i++)
+        {
+            alPGParticleBuffer.Destroy((alPGParticleBuffer*)group->Buffers.Items[i]);
+        }
+        NativeHeap.Free(group->Spawners.Items);
+        NativeHeap.Free(group->Buffers.Items);
+        NativeHeap.Free(group->LightPlugins.Items);
+        alPGParticle.Destroy(&group->Particle);
+    }
+}
+
+// A spawner of a particle group: its plug-in at byte 20, its hidden flag at 37 (38 and 39 are
+// the engine's other disabled flags), the name of the buffer it spawns into and that buffer once
+// attached.
+[StructLayout(LayoutKind.Explicit, Size = 64)]
+public unsafe partial struct alPGParticleSpawner
+{
+    [FieldOffset(16)] public bool Public;
+    [FieldOffset(20)] public void* Plugin;
+    [FieldOffset(37)] public byte Hidden;
+    [FieldOffset(40)] public sbyte* Name;
+    [FieldOffset(48)] public sbyte* BufferName;
+    [FieldOffset(56)] public alPGParticleBuffer* Buffer;
+
+    public static alPGParticleSpawner* Create(string name)
+    {
+        alPGParticleSpawner* spawner = (alPGParticleSpawner*)NativeHeap.Alloc(sizeof(alPGParticleSpawner));
+        spawner->Name = NativeHeap.New_String(name);
+        spawner->BufferName = NativeHeap.New_String("");
+        return spawner;
+    }
+
+    public bool IsPublicBuffer()
+    {
+        return Public;
+    }
+
+    internal static void Destroy(alPGParticleSpawner* spawner)
+    {
+        NativeHeap.Free(spawner->Name);
+        NativeHeap.Free(spawner->BufferName);
+        NativeHeap.Free(spawner);
+    }
+}
+
+// A buffer of a particle group: its name, and whether it is public (it belongs to a public group).
+[StructLayout(LayoutKind.Explicit, Size = 48)]
+public unsafe partial struct alPGParticleBuffer
+{
+    [FieldOffset(16)] public sbyte* Name;
+    [FieldOffset(40)] public byte Public;
+
+    public static alPGParticleBuffer* Create(string name)
+    {
+        alPGParticleBuffer* buffer = (alPGParticleBuffer*)NativeHeap.Alloc(sizeof(alPGParticleBuffer));
+        buffer->Name = NativeHeap.New_String(name);
+        return buffer;
+    }
+
+    public bool IsPublic()
+    {
+        return Public != 0;
+    }
+
+    internal static void Destroy(alPGParticleBuffer* buffer)
+    {
+        NativeHeap.Free(buffer->Name);
+        NativeHeap.Free(buffer);
     }
 }
 

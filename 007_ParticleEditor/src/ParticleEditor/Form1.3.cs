@@ -855,7 +855,7 @@ namespace ParticleEditor
                     {
 					    if (Check_Emitter(emitterWrapper))
 					    {
-						    string save_file_name = path + "\\" + emitterWrapper.Name + "_BACKUP" + ".alo";
+						    string save_file_name = Path.Combine( path, emitterWrapper.Name + "_BACKUP" + ".alo" );
 						    if (emitterWrapper.GetOwningEmitter().Save_As( save_file_name, true ) == false)
 						    {
 							    MessageBox.Show("Unable to auto save backup!", "Error...", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -15,17 +15,9 @@ namespace ParticleEditor
         public void Particle_Modifier_Deleted(PEPluginWrapperClass plugin) { }
         public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin) { }
         private void Update_Menu_Options_To_Match_Selection(PEDataWrapperClass wrapper, TreeView tree_view) { }
-        private void Do_Node_Display(PEDataWrapperClass wrapper, bool force) { }
-        private void CloseEmitter_Common() { }
-        private bool Check_Emitter(PEEmitterWrapperClass emitter) { return false; }
-        private TreeNode Make_Particle_Group_Tree_Node(PERenderableWrapperClass group) { return null; }
         private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model) { return null; }
         private void Make_Plugin_Nodes(PEBufferWrapperClass buffer, TreeNode parent) { }
         private PEEmitterWrapperClass Make_Public_Copy(alPGParticleBuffer* buffer) { return null; }
-        private void Set_Working_Directory(string directory) { }
-        private alPGParticleGroup* Make_Default_Group(sbyte* name) { return null; }
-        private alPGParticleSpawner* Make_Default_Spawner(sbyte* name) { return null; }
-        private alPGParticleBuffer* Make_Default_Buffer(sbyte* name) { return null; }
         private void AddModelMenuItem_Common() { }
         private void MoveModifierUpMenuItem_Common() { }
         private void MoveModifierDownMenuItem_Common() { }
@@ -59,7 +51,6 @@ namespace ParticleEditor
         private void RenderTimer_Tick(object sender, EventArgs e) { }
         private void SetShaderDirectoriesMenuItem_Click(object sender, EventArgs e) { }
         private void SetTextureDirectoriesMenuItem_Click(object sender, EventArgs e) { }
-        private void SetWorkingDirectoryMenuItem_Click(object sender, EventArgs e) { }
         private void ShowDebugLightMeshesMenuItem_Click(object sender, EventArgs e) { }
         private void SpawnerTreeViewPopUpMenu_Popup(object sender, EventArgs e) { }
         private void UniquePluginPopUpMenuStrip_Popup(object sender, EventArgs e) { }

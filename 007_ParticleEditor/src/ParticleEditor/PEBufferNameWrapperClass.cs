@@ -15,8 +15,18 @@ namespace ParticleEditor
             ParentSpawner = spawner;
         }
 
-        // Written with the emitter data ([pe-data]): the buffer name's tree node follows the spawner's buffer.
-        public void UpdateTreeNode() { }
+        /// <summary>
+        /// The node shows the name of the buffer the spawner spawns into.
+        /// </summary>
+        public void UpdateTreeNode()
+        {
+            System.Windows.Forms.TreeNode node = PEDataUIMapper.Get().GetTreeNode(this);
+            if (node != null)
+            {
+                string name = GetName();
+                node.Text = string.IsNullOrEmpty(name) ? "UNASSIGNED" : name;
+            }
+        }
 
         public override PEDataWrapperType GetType() { return PEDataWrapperType.BUFFER_NAME; }
         public override PEDataWrapperClass GetParent() { return ParentSpawner; }

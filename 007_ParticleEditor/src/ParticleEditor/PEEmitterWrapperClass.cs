@@ -16,6 +16,17 @@ namespace ParticleEditor
         private bool NewFileVar;
         private bool Editable;
 
+        /// <summary>
+        /// A new emitter file, not yet saved: an empty native emitter that this wrapper holds.
+        /// </summary>
+        public unsafe PEEmitterWrapperClass()
+        {
+            Emitter = alPGParticleEmitter.Create();
+            Renderables = new List<PERenderableWrapperClass>();
+            NewFileVar = true;
+            Editable = true;
+        }
+
         override public PEDataWrapperType GetType()
         {
             return PEDataWrapperType.EMITTER_FILE;
@@ -267,10 +278,58 @@ namespace ParticleEditor
         public override string GetName() { return Name; }
         public string Name { get; set; }
 
-        // Written with the emitter data ([pe-data]): saving under another name, a renderable added,
-        // the wrapper filled from a native emitter.
-        public bool Save_As(string file_name, bool update_name) { return false; }
-        public unsafe PERenderableWrapperClass AddRenderable(alPGPRenderable* renderable) { return null; }
-        public unsafe bool Initialize_From(alPGParticleEmitter* emitter) { return false; }
+        /// <summary>
+        /// Writes the emitter file. With update_name false (Save, Save As) the emitter takes the
+        /// file as its own, checked out first when it is its read-only file; with it true (the
+        /// autosave's backup) a copy is written and the emitter keeps its file and name.
+        /// </summary>
+        public unsafe bool Save_As(string file_name, bool update_name)
+        {
+            if (!update_name && file_name == FilenameVar && !CheckOut())
+            {
+                return false;
+            }
+            if (!alPGParticleEmitter.Save(Emitter, file_name))
+            {
+                return false;
+            }
+            if (!update_name)
+            {
+                FilenameVar = file_name;
+                Name = Module1.hub(file_name, true);
+                FileReadOnlyVar = false;
+                ModifiedVar = false;
+                NewFileVar = false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The emitter takes the renderable (a particle group) at its end.
+        /// </summary>
+        public unsafe PERenderableWrapperClass AddRenderable(alPGPRenderable* renderable)
+        {
+            alPGParticleEmitter.Add_Particle(Emitter, (alPGParticle*)renderable);
+            PERenderableWrapperClass wrapper = new PEGroupWrapperClass((alPGParticleGroup*)renderable, this);
+            Renderables.Add(wrapper);
+            return wrapper;
+        }
+
+        /// <summary>
+        /// The wrapper takes over a loaded emitter (and its one reference) in place of its own.
+        /// </summary>
+        public unsafe bool Initialize_From(alPGParticleEmitter* emitter)
+        {
+            Clean_Up();
+            Emitter = emitter;
+            Renderables.Clear();
+            for (int index = 0; index < emitter->ParticleCount; index++)
+            {
+                Renderables.Add(new PEGroupWrapperClass((alPGParticleGroup*)emitter->Particles[index], this));
+            }
+            NewFileVar = false;
+            ModifiedVar = false;
+            return true;
+        }
     }
 }

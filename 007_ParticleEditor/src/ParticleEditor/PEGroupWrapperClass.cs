@@ -246,8 +246,20 @@ namespace ParticleEditor
             return "ParticleGroup - A grouping of Spawners that determines its overall movement.\nYou can think of groups as a Photoshop \"group\" allowing you to effect all the layers contained inside.";
         }
 
-        // Written with the emitter data ([pe-data]): the name, a buffer added.
-        public override string GetName() { throw new NotImplementedException(); }
-        public unsafe PEBufferWrapperClass AddBuffer(alPGParticleBuffer* buffer) { return null; }
+        public override unsafe string GetName()
+        {
+            return new string(GetGroup()->Particle.Name);
+        }
+
+        /// <summary>
+        /// The group takes the buffer at its end; the buffer is public when the group is.
+        /// </summary>
+        public unsafe PEBufferWrapperClass AddBuffer(alPGParticleBuffer* buffer)
+        {
+            alPGParticleGroup.Add_Buffer(GetGroup(), buffer);
+            PEBufferWrapperClass item = new PEBufferWrapperClass(buffer, this);
+            Buffers.Add(item);
+            return item;
+        }
     }
 }
