@@ -14,7 +14,6 @@ namespace ParticleEditor
         public void Call_Add_Plug_In_Dialog(PEDataWrapperClass wrapper, alPGPPlugin.PluginType type, alPGPPlugin.Category category) { }
         public void Particle_Modifier_Deleted(PEPluginWrapperClass plugin) { }
         public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin) { }
-        private void Update_Menu_Options_To_Match_Selection(PEDataWrapperClass wrapper, TreeView tree_view) { }
         private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model) { return null; }
         private void Make_Plugin_Nodes(PEBufferWrapperClass buffer, TreeNode parent) { }
         private PEEmitterWrapperClass Make_Public_Copy(alPGParticleBuffer* buffer) { return null; }

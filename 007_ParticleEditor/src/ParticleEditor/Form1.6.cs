@@ -55,6 +55,38 @@ namespace ParticleEditor
             return tree_node;
         }
 
+        // The Group, Spawner and Buffer menus follow the selection: a node of an emitter in the
+        // emitter or private buffer tree opens all three, a public buffer only the Buffer menu;
+        // their popups enable the items that fit the node. The tree's context menu is the node's.
+        private void Update_Menu_Options_To_Match_Selection(PEDataWrapperClass wrapper, TreeView tree_view)
+        {
+            bool private_node = wrapper != null && tree_view != PublicBufferTreeView;
+            ParticleGroupMenu.Enabled = private_node;
+            SpawnerMenu.Enabled = private_node;
+            BufferMenu.Enabled = wrapper != null;
+            switch (wrapper.GetType())
+            {
+            case PEDataWrapperType.EMITTER_FILE:
+                tree_view.ContextMenuStrip = EmitterPopUpMenuStrip;
+                break;
+            case PEDataWrapperType.GROUP:
+                tree_view.ContextMenuStrip = ParticleGroupPopUpMenuStrip;
+                break;
+            case PEDataWrapperType.MODEL:
+                tree_view.ContextMenuStrip = ModelPopUpMenuStrip;
+                break;
+            case PEDataWrapperType.SPAWNER:
+                tree_view.ContextMenuStrip = SpawnerPopUpMenuStrip;
+                break;
+            case PEDataWrapperType.BUFFER:
+                tree_view.ContextMenuStrip = BufferPopupMenuStrip;
+                break;
+            case PEDataWrapperType.BUFFER_NAME:
+                tree_view.ContextMenuStrip = BufferNamePopupMenuStrip;
+                break;
+            }
+        }
+
         // Shows the selected node's parameters in the parameter window.
         private void Do_Node_Display(PEDataWrapperClass wrapper, bool force)
         {
