@@ -182,6 +182,8 @@ namespace ParticleEditor
 
                 // Read-only state is taken only after the asset loaded.
                 FileReadOnlyVar = Module1.IsReadOnly(filename);
+                FilenameVar = filename;
+                Name = Module1.hub(filename, true);
 
                 Module1.FreeObject((void*)temp);
 
