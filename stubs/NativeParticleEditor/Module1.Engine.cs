@@ -99,4 +99,47 @@ internal partial class Module1
 		NativeHeap.Free(buffer->Name);
 		buffer->Name = NativeHeap.New_String(NativeHeap.Get_String(name));
 	}
+
+	// A new plug-in of the type from the engine's registry (Form1.Create_List_Of_Plugins lists one
+	// of each).
+	internal unsafe static alPGPPlugin* GetPluginByType(alPGPPlugin.Plugin type) => alPGPPlugin.Create((int)type);
+
+	// Each slot's setter frees the plug-in it replaces (the wrappers keep none of them).
+	internal unsafe static void AddSpawnerPlugin(alPGParticleSpawner* spawner, alPGPSpawnerPlugin* plugin)
+	{
+		alPGPPlugin.Destroy((alPGPPlugin*)spawner->Plugin);
+		spawner->Plugin = plugin;
+	}
+
+	internal unsafe static void AddBufferPlugin(alPGParticleBuffer* buffer, alPGPBufferPlugin* plugin) => Replace(&buffer->BufferPlugin, (alPGPPlugin*)plugin);
+
+	internal unsafe static void AddBufferVisualizer(alPGParticleBuffer* buffer, alPGPVisualizer* plugin) => Replace(&buffer->VisualizerPlugin, (alPGPPlugin*)plugin);
+
+	internal unsafe static void AddBufferTransformer(alPGParticleBuffer* buffer, alPGPTransformer* plugin) => Replace(&buffer->TransformerPlugin, (alPGPPlugin*)plugin);
+
+	internal unsafe static void AddBufferStomper(alPGParticleBuffer* buffer, alPGPStomper* plugin) => Replace(&buffer->StomperPlugin, (alPGPPlugin*)plugin);
+
+	private unsafe static void Replace(alPGPPlugin** slot, alPGPPlugin* plugin)
+	{
+		if (*slot != plugin)
+		{
+			alPGPPlugin.Destroy(*slot);
+		}
+		*slot = plugin;
+	}
+
+	// PEBufferWrapperClass.AddModifier: the modifier runs after the buffer's others.
+	internal unsafe static void RemoveBufferModifier(alPGParticleBuffer* buffer, alPGPModifier* modifier) => buffer->Modifiers.Add(modifier);
+
+	// PEBufferWrapperClass.RemoveModifier: the modifier leaves the buffer and is freed.
+	internal unsafe static void ApplyBufferModifier(alPGParticleBuffer* buffer, alPGPModifier* modifier)
+	{
+		if (buffer->Modifiers.Remove(modifier))
+		{
+			alPGPPlugin.Destroy((alPGPPlugin*)modifier);
+		}
+	}
+
+	// PEBufferWrapperClass.SwapModifiers.
+	internal unsafe static void SetBufferRange(alPGParticleBuffer* buffer, int index_1, int index_2) => buffer->Modifiers.Swap(index_1, index_2);
 }

@@ -54,7 +54,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseListElement(Standard.ListElement* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Word* CopyWordRangeChecked(Standard.Word* p0, Standard.Word* p1, Standard.Word* p2, Standard.OpaqueType32* p3, int p4, Standard._Nonscalar_ptr_iterator_tag p5);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignSubstring(Standard.StringValue* p0, Standard.StringValue* p1, uint p2, uint p3);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alPGPPlugin* GetPluginByType(alPGPPlugin.Plugin p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern float NormalizeFloat(float p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern float RoundFloat(float p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void HeapFree(int p0, uint p1, uint p2);
@@ -115,17 +114,9 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void HasRenderableModifier(alPGPRenderable* p0, alPGPRenderableModifier* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignRenderablePhysics(RenderablePhysicsRef* p0, alPGPRenderablePhysics* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetModelKiller(NativeKillerSlot* p0, alPGPRenderableKiller* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddSpawnerPlugin(alPGParticleSpawner* p0, alPGPSpawnerPlugin* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alTerrainTrackPreset.TerrainTexture* fqc(alTerrainTrackPreset.TerrainTexture* p0, alTerrainTrackPreset.TerrainTexture* p1, alTerrainTrackPreset.TerrainTexture* p2, Standard.OpaqueType10* p3, Standard._Nonscalar_ptr_iterator_tag p4);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RemoveBufferModifier(alPGParticleBuffer* p0, alPGPModifier* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddBufferPlugin(alPGParticleBuffer* p0, alPGPBufferPlugin* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddBufferVisualizer(alPGParticleBuffer* p0, alPGPVisualizer* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void _PG_free(int* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddBufferTransformer(alPGParticleBuffer* p0, alPGPTransformer* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddBufferStomper(alPGParticleBuffer* p0, alPGPStomper* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void* memmove(alMesh** p0, alMesh** p1, uint p2);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ApplyBufferModifier(alPGParticleBuffer* p0, alPGPModifier* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetBufferRange(alPGParticleBuffer* p0, int p1, int p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int memmove(alPGParticleEmitter** p0, alPGParticleEmitter** p1, uint p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.fh* fqq(Standard.fh* p0, Standard.fh* p1, Standard.fh* p2, Standard.OpaqueType32* p3, sbyte p4, Standard._Nonscalar_ptr_iterator_tag p5);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void fyi(Standard.afu* p0, uint p1);

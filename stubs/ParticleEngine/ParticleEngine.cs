@@ -16,6 +16,8 @@
 // follow its <Spawner> and <Visualizer> (which hold its LOD settings and heat visualizer) as
 //       <Buffer Name="trail" />
 //       <ParticleSpawner Name="puff" Buffer="trail" PublicBuffer="false" Hidden="false" />
+// and their plug-ins, by registry number, as <Plugin Slot="Modifier" Type="12" /> children (slots
+// Creator of a spawner; BufferPlugin, Modifier, Renderer, Translator and Killer of a buffer);
 // and flag bits go in Flags attributes (the emitter's, and a group's); readers that don't know
 // these elements skip them.
 using System;
@@ -272,7 +274,16 @@ public unsafe partial struct alPGParticleEmitter
                 group->Flags = Read_Flags(particle_node);
                 foreach (XmlElement buffer_node in particle_node.SelectNodes("Buffer"))
                 {
-                    alPGParticleGroup.Add_Buffer(group, alPGParticleBuffer.Create(buffer_node.GetAttribute("Name")));
+                    alPGParticleBuffer* buffer = alPGParticleBuffer.Create(buffer_node.GetAttribute("Name"));
+                    alPGParticleGroup.Add_Buffer(group, buffer);
+                    buffer->BufferPlugin = alPGPPlugin.Load_One(buffer_node, "BufferPlugin");
+                    foreach (IntPtr modifier in alPGPPlugin.Load(buffer_node, "Modifier"))
+                    {
+                        buffer->Modifiers.Add((void*)modifier);
+                    }
+                    buffer->VisualizerPlugin = alPGPPlugin.Load_One(buffer_node, "Renderer");
+                    buffer->TransformerPlugin = alPGPPlugin.Load_One(buffer_node, "Translator");
+                    buffer->StomperPlugin = alPGPPlugin.Load_One(buffer_node, "Killer");
                 }
                 foreach (XmlElement emit_node in particle_node.SelectNodes("ParticleSpawner"))
                 {
@@ -281,6 +292,7 @@ public unsafe partial struct alPGParticleEmitter
                     spawner->BufferName = NativeHeap.New_String(emit_node.GetAttribute("Buffer"));
                     spawner->Public = emit_node.GetAttribute("PublicBuffer") == "true";
                     spawner->Hidden = (byte)(emit_node.GetAttribute("Hidden") == "true" ? 1 : 0);
+                    spawner->Plugin = alPGPPlugin.Load_One(emit_node, "Creator");
                     alPGParticleGroup.Add_Spawner(group, spawner);
                 }
                 XmlElement spawner_node = particle_node["Spawner"];
@@ -367,7 +379,16 @@ public unsafe partial struct alPGParticleEmitter
             for (int j = 0; j < group->Buffers.Count; j++)
             {
                 XmlElement buffer_node = document.CreateElement("Buffer");
-                buffer_node.SetAttribute("Name", NativeHeap.Get_String(((alPGParticleBuffer*)group->Buffers.Items[j])->Name));
+                alPGParticleBuffer* buffer = (alPGParticleBuffer*)group->Buffers.Items[j];
+                buffer_node.SetAttribute("Name", NativeHeap.Get_String(buffer->Name));
+                alPGPPlugin.Save(buffer_node, "BufferPlugin", buffer->BufferPlugin);
+                for (int k = 0; k < buffer->Modifiers.Count; k++)
+                {
+                    alPGPPlugin.Save(buffer_node, "Modifier", (alPGPPlugin*)buffer->Modifiers.Items[k]);
+                }
+                alPGPPlugin.Save(buffer_node, "Renderer", buffer->VisualizerPlugin);
+                alPGPPlugin.Save(buffer_node, "Translator", buffer->TransformerPlugin);
+                alPGPPlugin.Save(buffer_node, "Killer", buffer->StomperPlugin);
                 particle_node.AppendChild(buffer_node);
             }
             for (int j = 0; j < group->Spawners.Count; j++)
@@ -378,6 +399,7 @@ public unsafe partial struct alPGParticleEmitter
                 spawner_node.SetAttribute("Buffer", NativeHeap.Get_String(spawner->BufferName));
                 spawner_node.SetAttribute("PublicBuffer", spawner->Public ? "true" : "false");
                 spawner_node.SetAttribute("Hidden", spawner->Hidden != 0 ? "true" : "false");
+                alPGPPlugin.Save(spawner_node, "Creator", (alPGPPlugin*)spawner->Plugin);
                 particle_node.AppendChild(spawner_node);
             }
         }
@@ -545,18 +567,26 @@ public unsafe partial struct alPGParticleSpawner
 
     internal static void Destroy(alPGParticleSpawner* spawner)
     {
+        alPGPPlugin.Destroy((alPGPPlugin*)spawner->Plugin);
         NativeHeap.Free(spawner->Name);
         NativeHeap.Free(spawner->BufferName);
         NativeHeap.Free(spawner);
     }
 }
 
-// A buffer of a particle group: its name, and whether it is public (it belongs to a public group).
-[StructLayout(LayoutKind.Explicit, Size = 48)]
+// A buffer of a particle group: its name, whether it is public (it belongs to a public group), its
+// plug-ins (the killer at 24 and the renderer at 32, where the editor reads them as stomper and
+// visualizer; its buffer plug-in and translator) and its list of modifiers, in the order they run.
+[StructLayout(LayoutKind.Explicit, Size = 80)]
 public unsafe partial struct alPGParticleBuffer
 {
     [FieldOffset(16)] public sbyte* Name;
+    [FieldOffset(24)] public alPGPPlugin* StomperPlugin;
+    [FieldOffset(32)] public alPGPPlugin* VisualizerPlugin;
     [FieldOffset(40)] public byte Public;
+    [FieldOffset(48)] public alPGPPlugin* BufferPlugin;
+    [FieldOffset(56)] public alPGPPlugin* TransformerPlugin;
+    [FieldOffset(64)] public NativeList Modifiers;
 
     public static alPGParticleBuffer* Create(string name)
     {
@@ -572,8 +602,89 @@ public unsafe partial struct alPGParticleBuffer
 
     internal static void Destroy(alPGParticleBuffer* buffer)
     {
+        alPGPPlugin.Destroy(buffer->StomperPlugin);
+        alPGPPlugin.Destroy(buffer->VisualizerPlugin);
+        alPGPPlugin.Destroy(buffer->BufferPlugin);
+        alPGPPlugin.Destroy(buffer->TransformerPlugin);
+        for (int i = 0; i < buffer->Modifiers.Count; i++)
+        {
+            alPGPPlugin.Destroy((alPGPPlugin*)buffer->Modifiers.Items[i]);
+        }
+        NativeHeap.Free(buffer->Modifiers.Items);
         NativeHeap.Free(buffer->Name);
         NativeHeap.Free(buffer);
+    }
+}
+
+// A plug-in of a spawner (its creator) or of a buffer: one of the engine's 137 plug-in types, given
+// by its number in the engine's registry, each of one of the 18 kinds (creator, modifier, killer,
+// renderer, translator, ...) by turns. Its parameter list is at byte 8.
+[StructLayout(LayoutKind.Explicit, Size = 32)]
+public unsafe partial struct alPGPPlugin
+{
+    [FieldOffset(0)] public sbyte* Name;
+    [FieldOffset(8)] public void* Parameters;
+    [FieldOffset(16)] public int Number;
+    [FieldOffset(20)] public int Kind;
+
+    public const int TypeCount = 137;
+    public const int KindCount = 18;
+
+    // A new plug-in of the type; null for a number outside the registry.
+    public static alPGPPlugin* Create(int number)
+    {
+        if (number < 0 || number >= TypeCount)
+        {
+            return null;
+        }
+        alPGPPlugin* plugin = (alPGPPlugin*)NativeHeap.Alloc(sizeof(alPGPPlugin));
+        plugin->Number = number;
+        plugin->Kind = number % KindCount;
+        plugin->Name = NativeHeap.New_String("Plug-in " + number.ToString(CultureInfo.InvariantCulture));
+        return plugin;
+    }
+
+    internal static void Destroy(alPGPPlugin* plugin)
+    {
+        if (plugin != null)
+        {
+            NativeHeap.Free(plugin->Name);
+            NativeHeap.Free(plugin);
+        }
+    }
+
+    // The plug-in as a child element of node; nothing for an empty slot.
+    internal static void Save(XmlElement node, string slot, alPGPPlugin* plugin)
+    {
+        if (plugin != null)
+        {
+            XmlElement plugin_node = node.OwnerDocument.CreateElement("Plugin");
+            plugin_node.SetAttribute("Slot", slot);
+            plugin_node.SetAttribute("Type", plugin->Number.ToString(CultureInfo.InvariantCulture));
+            node.AppendChild(plugin_node);
+        }
+    }
+
+    // The plug-ins in node's child elements of the slot, in their order.
+    internal static List<IntPtr> Load(XmlElement node, string slot)
+    {
+        List<IntPtr> plugins = new List<IntPtr>();
+        foreach (XmlElement plugin_node in node.SelectNodes("Plugin[@Slot='" + slot + "']"))
+        {
+            alPGPPlugin* plugin = Create(int.Parse(plugin_node.GetAttribute("Type"), CultureInfo.InvariantCulture));
+            if (plugin == null)
+            {
+                throw new FormatException("No plug-in type " + plugin_node.GetAttribute("Type"));
+            }
+            plugins.Add((IntPtr)plugin);
+        }
+        return plugins;
+    }
+
+    internal static alPGPPlugin* Load_One(XmlElement node, string slot)
+    {
+        List<IntPtr> plugins = Load(node, slot);
+        return plugins.Count == 0 ? null : (alPGPPlugin*)plugins[plugins.Count - 1];
     }
 }
 

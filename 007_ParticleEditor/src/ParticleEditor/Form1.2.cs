@@ -549,9 +549,9 @@ namespace ParticleEditor
 			// Every item starts disabled and is enabled only for the node types listed below.
 			AddParticleGroupMenuItem.Enabled = false;
 			DeleteParticleGroupMenuItem.Enabled = false;
-			if (SpawnerTreeView.SelectedNode != null)
+			if (SelectedTreeView != null && SelectedTreeView.SelectedNode != null)
 			{
-				switch (PEDataUIMapper.Get().GetData(SpawnerTreeView.SelectedNode).GetType())
+				switch (PEDataUIMapper.Get().GetData(SelectedTreeView.SelectedNode).GetType())
 				{
 				case PEDataWrapperType.EMITTER_FILE:
 					AddParticleGroupMenuItem.Enabled = true;
@@ -644,9 +644,9 @@ namespace ParticleEditor
 			DeleteParticleSpawnerMenuItem.Enabled = false;
 			AddParticleBufferMenuItem.Enabled = false;
 			DeleteParticleBufferMenuItem.Enabled = false;
-			if (SpawnerTreeView.SelectedNode != null)
+			if (SelectedTreeView != null && SelectedTreeView.SelectedNode != null)
 			{
-				switch (PEDataUIMapper.Get().GetData(SpawnerTreeView.SelectedNode).GetType())
+				switch (PEDataUIMapper.Get().GetData(SelectedTreeView.SelectedNode).GetType())
 				{
 				case PEDataWrapperType.GROUP:
 					AddParticleSpawnerMenuItem.Enabled = true;
@@ -889,9 +889,9 @@ namespace ParticleEditor
 			AddModifierPlugIn.Enabled = false;
 			DeletePlugInMenuItem.Enabled = false;
 			SetTransformerMenuItem.Enabled = false;
-			if (SpawnerTreeView.SelectedNode != null)
+			if (SelectedTreeView != null && SelectedTreeView.SelectedNode != null)
 			{
-				switch (PEDataUIMapper.Get().GetData(SpawnerTreeView.SelectedNode).GetType())
+				switch (PEDataUIMapper.Get().GetData(SelectedTreeView.SelectedNode).GetType())
 				{
 				case PEDataWrapperType.SPAWNER:
 					AddSpawnerMenuItem.Enabled = true;

@@ -11,15 +11,10 @@ namespace ParticleEditor
     {
         public void Start_Animation() { }
         public void Parameters_Modified(PEParameterWrapperClass parameter) { }
-        public void Call_Add_Plug_In_Dialog(PEDataWrapperClass wrapper, alPGPPlugin.PluginType type, alPGPPlugin.Category category) { }
-        public void Particle_Modifier_Deleted(PEPluginWrapperClass plugin) { }
         public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin) { }
         private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model) { return null; }
-        private void Make_Plugin_Nodes(PEBufferWrapperClass buffer, TreeNode parent) { }
         private PEEmitterWrapperClass Make_Public_Copy(alPGParticleBuffer* buffer) { return null; }
         private void AddModelMenuItem_Common() { }
-        private void MoveModifierUpMenuItem_Common() { }
-        private void MoveModifierDownMenuItem_Common() { }
 
         private void AddBufferNameMenuItem_Click(object sender, EventArgs e) { }
         private void AddBufferToolStripMenuItem1_Click(object sender, EventArgs e) { }

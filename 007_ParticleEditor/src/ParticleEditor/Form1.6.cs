@@ -64,6 +64,7 @@ namespace ParticleEditor
             ParticleGroupMenu.Enabled = private_node;
             SpawnerMenu.Enabled = private_node;
             BufferMenu.Enabled = wrapper != null;
+            PlugInMenu.Enabled = private_node;
             switch (wrapper.GetType())
             {
             case PEDataWrapperType.EMITTER_FILE:

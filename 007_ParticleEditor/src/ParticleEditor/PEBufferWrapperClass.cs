@@ -28,6 +28,15 @@ namespace ParticleEditor
             ParticleBuffer = buffer;
             ParentGroup = group;
             Modifiers = new List<PEPluginWrapperClass>();
+            // The plug-ins that the native buffer already holds (a loaded emitter's).
+            for (int index = 0; index < buffer->Modifiers.Count; index++)
+            {
+                Modifiers.Add(new PEPluginWrapperClass((alPGPPlugin*)buffer->Modifiers.Items[index], this));
+            }
+            if (buffer->BufferPlugin != null) { BufferPlugin = new PEPluginWrapperClass(buffer->BufferPlugin, this); }
+            if (buffer->VisualizerPlugin != null) { Visualizer = new PEPluginWrapperClass(buffer->VisualizerPlugin, this); }
+            if (buffer->TransformerPlugin != null) { Transformer = new PEPluginWrapperClass(buffer->TransformerPlugin, this); }
+            if (buffer->StomperPlugin != null) { Stomper = new PEPluginWrapperClass(buffer->StomperPlugin, this); }
         }
         // Written with the emitter data ([pe-data]): the parameters kept across plug-in changes, the release of the native buffer.
         public unsafe void StorePersistentParameters(ParameterListClass* definition, ParameterListClass* parameters, bool visualizer) { }

@@ -58,8 +58,7 @@ namespace ParticleEditor
             return null;
         }
 
-        // Written with the emitter data ([pe-data]).
-        public override string GetName() { throw new NotImplementedException(); }
-        public override string GetDescription() { throw new NotImplementedException(); }
+        public override unsafe string GetName() { return new string(Plugin->Name); }
+        public override unsafe string GetDescription() { return ((alPGPPlugin.PluginType)Plugin->Kind).ToString(); }
     }
 }

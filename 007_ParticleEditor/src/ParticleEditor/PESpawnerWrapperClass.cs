@@ -30,6 +30,10 @@ namespace ParticleEditor
             ParticleSpawner = spawner;
             ParentGroup = group;
             BufferNameReference = new PEBufferNameWrapperClass(this);
+            if (spawner->Plugin != null)
+            {
+                SpawnerPlugin = new PEPluginWrapperClass((alPGPPlugin*)spawner->Plugin, this);
+            }
         }
 
         // Written with the emitter data ([pe-data]): the parameters kept across plug-in changes, the release of the native spawner.
