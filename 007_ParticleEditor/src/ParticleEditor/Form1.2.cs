@@ -888,6 +888,8 @@ namespace ParticleEditor
 			AddVisualizerMenuItem.Enabled = false;
 			AddModifierPlugIn.Enabled = false;
 			DeletePlugInMenuItem.Enabled = false;
+			MoveModifierUpMenuItem.Enabled = false;
+			MoveModifierDownMenuItem.Enabled = false;
 			SetTransformerMenuItem.Enabled = false;
 			if (SelectedTreeView != null && SelectedTreeView.SelectedNode != null)
 			{
@@ -904,6 +906,8 @@ namespace ParticleEditor
 					break;
 				case PEDataWrapperType.PLUGIN:
 					DeletePlugInMenuItem.Enabled = true;
+					MoveModifierUpMenuItem.Enabled = true;
+					MoveModifierDownMenuItem.Enabled = true;
 					break;
 				}
 			}

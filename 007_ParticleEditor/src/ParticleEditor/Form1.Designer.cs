@@ -55,6 +55,8 @@ namespace ParticleEditor
             this.menuItem2 = new System.Windows.Forms.MenuItem();
             this.AddModifierPlugIn = new System.Windows.Forms.MenuItem();
             this.DeletePlugInMenuItem = new System.Windows.Forms.MenuItem();
+            this.MoveModifierUpMenuItem = new System.Windows.Forms.MenuItem();
+            this.MoveModifierDownMenuItem = new System.Windows.Forms.MenuItem();
             this.SettingsMenu = new System.Windows.Forms.MenuItem();
             this.BackgroundColorMenuItem = new System.Windows.Forms.MenuItem();
             this.menuItem9 = new System.Windows.Forms.MenuItem();
@@ -456,7 +458,9 @@ namespace ParticleEditor
             this.SetTransformerMenuItem,
             this.menuItem2,
             this.AddModifierPlugIn,
-            this.DeletePlugInMenuItem});
+            this.DeletePlugInMenuItem,
+            this.MoveModifierUpMenuItem,
+            this.MoveModifierDownMenuItem});
             this.PlugInMenu.Text = "Plug In";
             this.PlugInMenu.Popup += new System.EventHandler(this.PlugInMenu_Popup);
             // 
@@ -501,6 +505,18 @@ namespace ParticleEditor
             this.DeletePlugInMenuItem.Shortcut = System.Windows.Forms.Shortcut.Del;
             this.DeletePlugInMenuItem.Text = "Delete Modifier";
             this.DeletePlugInMenuItem.Click += new System.EventHandler(this.DeletePlugInMenuItem_Click);
+            // 
+            // MoveModifierUpMenuItem
+            // 
+            this.MoveModifierUpMenuItem.Index = 7;
+            this.MoveModifierUpMenuItem.Text = "Move Modifier Up";
+            this.MoveModifierUpMenuItem.Click += new System.EventHandler(this.MoveModifierUpMenuItem_Click);
+            // 
+            // MoveModifierDownMenuItem
+            // 
+            this.MoveModifierDownMenuItem.Index = 8;
+            this.MoveModifierDownMenuItem.Text = "Move Modifier Down";
+            this.MoveModifierDownMenuItem.Click += new System.EventHandler(this.MoveModifierDownMenuItem_Click);
             // 
             // SettingsMenu
             // 

@@ -345,6 +345,8 @@ namespace ParticleEditor
         private System.Windows.Forms.MenuItem DeleteParticleSpawnerMenuItem;
         private System.Windows.Forms.MenuItem PlugInMenu;
         private System.Windows.Forms.MenuItem DeletePlugInMenuItem;
+        private System.Windows.Forms.MenuItem MoveModifierUpMenuItem;
+        private System.Windows.Forms.MenuItem MoveModifierDownMenuItem;
         private System.Windows.Forms.MenuItem AddSpawnerMenuItem;
         private System.Windows.Forms.MenuItem AddStomperMenuItem;
         private System.Windows.Forms.MenuItem AddVisualizerMenuItem;
