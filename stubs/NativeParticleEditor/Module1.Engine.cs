@@ -100,6 +100,19 @@ internal partial class Module1
 		buffer->Name = NativeHeap.New_String(NativeHeap.Get_String(name));
 	}
 
+	// Form1.TreeView_AfterEdit: a group's or a spawner's new name.
+	internal unsafe static void RenameParticle(alPGParticle* particle, sbyte* name)
+	{
+		NativeHeap.Free(particle->Name);
+		particle->Name = NativeHeap.New_String(NativeHeap.Get_String(name));
+	}
+
+	internal unsafe static void RenameSpawner(alPGParticleSpawner* spawner, sbyte* name)
+	{
+		NativeHeap.Free(spawner->Name);
+		spawner->Name = NativeHeap.New_String(NativeHeap.Get_String(name));
+	}
+
 	// A new plug-in of the type from the engine's registry (Form1.Create_List_Of_Plugins lists one
 	// of each).
 	internal unsafe static alPGPPlugin* GetPluginByType(alPGPPlugin.Plugin type) => alPGPPlugin.Create((int)type);

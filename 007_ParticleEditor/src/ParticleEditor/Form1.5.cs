@@ -41,7 +41,6 @@ namespace ParticleEditor
         private void Paste_Renderable(object sender, EventArgs e) { }
         private void Paste_Spawner(object sender, EventArgs e) { }
         private void Paste_Spawner_And_Private_Buffer(object sender, EventArgs e) { }
-        private void PublicFilterBox_TextChanged(object sender, EventArgs e) { }
         private void RenderTimer_Tick(object sender, EventArgs e) { }
         private void SetShaderDirectoriesMenuItem_Click(object sender, EventArgs e) { }
         private void SetTextureDirectoriesMenuItem_Click(object sender, EventArgs e) { }
@@ -53,10 +52,8 @@ namespace ParticleEditor
         private void ParticleGroupPopUpMenuStrip_Opening(object sender, CancelEventArgs e) { }
         private void PrivateBufferTreeView_DragDrop(object sender, DragEventArgs e) { }
         private void PublicBufferTreeView_DragDrop(object sender, DragEventArgs e) { }
-        private void SpawnerTreeView_AfterCheck(object sender, TreeViewEventArgs e) { }
         private void SpawnerTreeView_DragDrop(object sender, DragEventArgs e) { }
         private void SpawnerTreeView_DragEnter(object sender, DragEventArgs e) { }
-        private void TreeView_AfterEdit(object sender, NodeLabelEditEventArgs e) { }
         private void TreeView_ItemDrag(object sender, ItemDragEventArgs e) { }
         private void TreeView_MouseMove(object sender, MouseEventArgs e) { }
     }

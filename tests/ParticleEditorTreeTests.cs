@@ -1,0 +1,183 @@
+extern alias ParticleEditorAssembly;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using ParticleEditorAssembly::ParticleEditor;
+using Xunit;
+
+namespace Tests
+{
+    // The particle editor's tree views (rename, show/hide by check box, public library filter,
+    // drag and drop) driven through the events Form1's designer wires.
+    public class ParticleEditorTreeTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "petree_" + Guid.NewGuid().ToString("N"));
+        private readonly Form1 form;
+        private readonly Timer answerer = new Timer { Interval = 50 };
+        private readonly Queue<string> names = new Queue<string>();
+
+        public ParticleEditorTreeTests()
+        {
+            Directory.CreateDirectory(folder);
+            File.Delete(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "ParticleEditorPreferences.xml"));
+            form = new Form1(new string[0]);
+            form.Show();
+            Application.DoEvents();
+            // The name dialogs get the queued names.
+            answerer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    if (names.Count > 0)
+                    {
+                        f.GetType().GetProperty(f is NewEmitterDialog ? "EmitterName" : "Name", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(f, names.Dequeue());
+                    }
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            answerer.Start();
+        }
+
+        public void Dispose()
+        {
+            answerer.Dispose();
+            foreach (PEEmitterWrapperClass emitter in Field<List<PEEmitterWrapperClass>>("EmitterList"))
+            {
+                emitter.Modified = false;
+            }
+            form.Close();
+            Directory.Delete(folder, true);
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, Any).GetValue(form);
+        }
+
+        private void Click(string handler)
+        {
+            typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        private TreeView Tree(string name)
+        {
+            return Field<TreeView>(name);
+        }
+
+        private void Select(string tree, TreeNode node)
+        {
+            Tree(tree).SelectedNode = null;
+            Tree(tree).SelectedNode = node;
+            Application.DoEvents();
+        }
+
+        // Raises a TreeView event as the control does.
+        private static void Raise(TreeView tree, string on, EventArgs e)
+        {
+            typeof(TreeView).GetMethod(on, Any, null, new[] { e.GetType() }, null).Invoke(tree, new object[] { e });
+        }
+
+        // Edits a node's label in the tree's edit box, as the Rename item starts it.
+        private static void Rename(TreeNode node, string label)
+        {
+            node.TreeView.LabelEdit = true;
+            node.BeginEdit();
+            Application.DoEvents();
+            ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(node.TreeView)).Text = label;
+            node.EndEdit(false);
+            Application.DoEvents();
+        }
+
+        private static string Show(TreeNodeCollection nodes)
+        {
+            return string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Text + (n.Nodes.Count > 0 ? "(" + Show(n.Nodes) + ")" : "")));
+        }
+
+        private PEEmitterWrapperClass NewEmitter(params string[] dialog_names)
+        {
+            foreach (string name in dialog_names)
+            {
+                names.Enqueue(name);
+            }
+            Click("NewMenuItem_Click");
+            return Field<List<PEEmitterWrapperClass>>("EmitterList").Last();
+        }
+
+        private XElement SaveAndReopen(PEEmitterWrapperClass emitter, string group)
+        {
+            string file = Path.Combine(folder, emitter.Name + ".alo");
+            Assert.True(emitter.Save_As(file, false));
+            Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0]);
+            emitter.Modified = false;
+            Click("CloseMenuItem_Click");
+            typeof(Form1).GetMethod("Open_File", Any).Invoke(form, new object[] { file });
+            return XDocument.Load(file).Root.Elements("Particle").Single(p => (string)p.Attribute("Name") == group);
+        }
+
+        [Fact]
+        public void RenamingGroupSpawnerAndBuffer_RenamesTheirObjects_TheSpawnerFollowsItsBuffer_EmitterNodeKeepsItsName()
+        {
+            PEEmitterWrapperClass emitter = NewEmitter("Fire", "Flames", "Sparks", "SparkTrail");
+            TreeNode group = Tree("SpawnerTreeView").Nodes[0].Nodes[0];
+            Rename(Tree("SpawnerTreeView").Nodes[0], "Other");
+            Rename(group, "Blaze");
+            Rename(group.Nodes[0], "Embers");
+            Rename(Tree("PrivateBufferTreeView").Nodes[0], "EmberTrail");
+            Assert.Equal("Fire(Blaze(Embers(EmberTrail)))", Show(Tree("SpawnerTreeView").Nodes));
+            Assert.Equal("Fire", emitter.Name);
+
+            XElement blaze = SaveAndReopen(emitter, "Blaze");
+            Assert.Equal("EmberTrail", (string)blaze.Element("Buffer").Attribute("Name"));
+            Assert.Equal("Embers=EmberTrail", (string)blaze.Element("ParticleSpawner").Attribute("Name") + "=" + (string)blaze.Element("ParticleSpawner").Attribute("Buffer"));
+            Assert.Equal("Fire(Blaze(Embers(EmberTrail)))", Show(Tree("SpawnerTreeView").Nodes));
+        }
+
+        [Fact]
+        public void UncheckingAGroup_HidesItsSpawners_CheckingASpawnerShowsIt_KeptInTheFile()
+        {
+            PEEmitterWrapperClass emitter = NewEmitter("Smoke", "Puffs", "Puff", "PuffTrail");
+            TreeNode group = Tree("SpawnerTreeView").Nodes[0].Nodes[0];
+            Select("SpawnerTreeView", group);
+            names.Enqueue("Ember"); names.Enqueue("EmberTrail");
+            Click("AddParticleSpawnerMenuItem_Click");
+
+            group.Checked = false;
+            Raise(Tree("SpawnerTreeView"), "OnAfterCheck", new TreeViewEventArgs(group, TreeViewAction.ByMouse));
+            Assert.False(group.Nodes[0].Checked);
+            group.Nodes[1].Checked = true;
+            Raise(Tree("SpawnerTreeView"), "OnAfterCheck", new TreeViewEventArgs(group.Nodes[1], TreeViewAction.ByMouse));
+            Assert.True(emitter.Modified);
+
+            XElement puffs = SaveAndReopen(emitter, "Puffs");
+            Assert.Equal("Puff=true,Ember=false", string.Join(",", puffs.Elements("ParticleSpawner").Select(s => s.Attribute("Name").Value + "=" + s.Attribute("Hidden").Value)));
+            group = Tree("SpawnerTreeView").Nodes[0].Nodes[0];
+            Assert.Equal("False,True", string.Join(",", group.Nodes.Cast<TreeNode>().Select(n => n.Checked)));
+        }
+
+        [Fact]
+        public void FilterBox_ShowsOnlyThePublicBuffersWhoseNamesHoldItsText()
+        {
+            PEEmitterWrapperClass emitter = NewEmitter("Rain", "Drops", "Drop", "DropTrail");
+            unsafe
+            {
+                ((byte*)((PEGroupWrapperClass)emitter.GetRenderable(0)).GetGroup())[581] |= 8;
+            }
+            Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0].Nodes[0]);
+            names.Enqueue("SharedMist");
+            Click("AddParticleBufferMenuItem_Click");
+            names.Enqueue("Splash");
+            Click("AddParticleBufferMenuItem_Click");
+            TextBox filter = Field<TextBox>("PublicFilterBox");
+
+            filter.Text = "mist";
+            Assert.Equal("SharedMist", Show(Tree("PublicBufferTreeView").Nodes));
+            filter.Text = "";
+            Assert.Equal("SharedMist,Splash", Show(Tree("PublicBufferTreeView").Nodes));
+        }
+    }
+}
