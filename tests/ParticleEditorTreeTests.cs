@@ -179,5 +179,37 @@ namespace Tests
             filter.Text = "";
             Assert.Equal("SharedMist,Splash", Show(Tree("PublicBufferTreeView").Nodes));
         }
+
+        // Drops a node on another as the tree does at the end of a drag.
+        private static DragDropEffects Drop(TreeNode dragged, TreeNode target)
+        {
+            System.Drawing.Point point = target.TreeView.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+            Raise(target.TreeView, "OnDragDrop", e);
+            return e.Effect;
+        }
+
+        [Fact]
+        public void DroppingABufferOnASpawner_AttachesIt_SpawnersAndBuffersOfAGroupSwapPlaces()
+        {
+            PEEmitterWrapperClass emitter = NewEmitter("Dust", "Clouds", "Puff", "PuffTrail");
+            TreeNode group = Tree("SpawnerTreeView").Nodes[0].Nodes[0];
+            Select("SpawnerTreeView", group);
+            names.Enqueue("Ember"); names.Enqueue("EmberTrail");
+            Click("AddParticleSpawnerMenuItem_Click");
+            TreeView buffers = Tree("PrivateBufferTreeView");
+
+            Assert.Equal(DragDropEffects.Link, Drop(buffers.Nodes[1], group.Nodes[0]));
+            Assert.Equal(DragDropEffects.Move, Drop(group.Nodes[1], group.Nodes[0]));
+            Assert.Equal(DragDropEffects.Move, Drop(buffers.Nodes[1], buffers.Nodes[0]));
+            Assert.Equal(DragDropEffects.None, Drop(group, group.Nodes[0]));
+            Assert.Equal("Dust(Clouds(Ember(EmberTrail),Puff(EmberTrail)))", Show(Tree("SpawnerTreeView").Nodes));
+            Assert.Equal("EmberTrail,PuffTrail", Show(buffers.Nodes));
+
+            XElement clouds = SaveAndReopen(emitter, "Clouds");
+            Assert.Equal("EmberTrail,PuffTrail", string.Join(",", clouds.Elements("Buffer").Select(b => b.Attribute("Name").Value)));
+            Assert.Equal("Ember=EmberTrail,Puff=EmberTrail", string.Join(",", clouds.Elements("ParticleSpawner").Select(s => s.Attribute("Name").Value + "=" + s.Attribute("Buffer").Value)));
+            Assert.Equal("Dust(Clouds(Ember(EmberTrail),Puff(EmberTrail)))", Show(Tree("SpawnerTreeView").Nodes));
+        }
     }
 }

@@ -48,13 +48,8 @@ namespace ParticleEditor
         private void SpawnerTreeViewPopUpMenu_Popup(object sender, EventArgs e) { }
         private void UniquePluginPopUpMenuStrip_Popup(object sender, EventArgs e) { }
         private void Wind_Settings_Changed(object sender, EventArgs e) { }
-        private void BufferTreeView_DragEnter(object sender, DragEventArgs e) { }
         private void ParticleGroupPopUpMenuStrip_Opening(object sender, CancelEventArgs e) { }
-        private void PrivateBufferTreeView_DragDrop(object sender, DragEventArgs e) { }
         private void PublicBufferTreeView_DragDrop(object sender, DragEventArgs e) { }
-        private void SpawnerTreeView_DragDrop(object sender, DragEventArgs e) { }
-        private void SpawnerTreeView_DragEnter(object sender, DragEventArgs e) { }
-        private void TreeView_ItemDrag(object sender, ItemDragEventArgs e) { }
         private void TreeView_MouseMove(object sender, MouseEventArgs e) { }
     }
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace ParticleEditor
 {
     // The tree views' own handlers: renaming a node, showing and hiding by its check box and
-    // filtering the public buffer library.
+    // filtering the public buffer library, dragging nodes.
     public unsafe partial class Form1
     {
         /// <summary>
@@ -121,6 +121,139 @@ namespace ParticleEditor
                 }
             }
             PublicBufferTreeView.EndUpdate();
+        }
+
+        /// <summary>
+        /// Spawner and buffer nodes can be dragged: a public buffer or one of its group's onto a
+        /// spawner (which then spawns into it), a spawner onto another of its group's, a private buffer onto another of its group's.
+        /// </summary>
+        private void TreeView_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            PEDataWrapperClass wrapper = PEDataUIMapper.Get().GetData((TreeNode)e.Item);
+            if (wrapper != null && (wrapper.GetType() == PEDataWrapperType.SPAWNER || wrapper.GetType() == PEDataWrapperType.BUFFER))
+            {
+                DoDragDrop(e.Item, DragDropEffects.Move | DragDropEffects.Link);
+            }
+        }
+
+        private void SpawnerTreeView_DragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = DragDropEffects.None;
+            PEDataWrapperClass dragged = Dragged_Wrapper(e);
+            PEDataWrapperClass target = Drop_Target(sender, e);
+            if (dragged == null || target == null || target.GetType() != PEDataWrapperType.SPAWNER)
+            {
+                return;
+            }
+            if (dragged.GetType() == PEDataWrapperType.BUFFER && (((PEBufferWrapperClass)dragged).IsPublic() || dragged.GetParent() == target.GetParent()))
+            {
+                e.Effect = DragDropEffects.Link;
+            }
+            else if (dragged.GetType() == PEDataWrapperType.SPAWNER && dragged != target && dragged.GetParent() == target.GetParent())
+            {
+                e.Effect = DragDropEffects.Move;
+            }
+        }
+
+        private void SpawnerTreeView_DragDrop(object sender, DragEventArgs e)
+        {
+            SpawnerTreeView_DragEnter(sender, e);
+            PEDataWrapperClass dragged = Dragged_Wrapper(e);
+            PESpawnerWrapperClass target = (PESpawnerWrapperClass)Drop_Target(sender, e);
+            if (e.Effect == DragDropEffects.Link)
+            {
+                target.SetBufferAndUpdateTreeNode((PEBufferWrapperClass)dragged);
+            }
+            else if (e.Effect == DragDropEffects.Move)
+            {
+                PEGroupWrapperClass group_wrapper = target.GetParentGroup();
+                int index_1 = -1;
+                int index_2 = -1;
+                for (int i = 0; i < group_wrapper.GetSpawnerCount(); i++)
+                {
+                    if (group_wrapper.GetSpawner(i) == dragged) index_1 = i;
+                    if (group_wrapper.GetSpawner(i) == target) index_2 = i;
+                }
+                group_wrapper.SwapSpawners(index_1, index_2);
+                Swap_Nodes(PEDataUIMapper.Get().GetTreeNode(dragged), PEDataUIMapper.Get().GetTreeNode(target));
+            }
+            else
+            {
+                return;
+            }
+            target.GetOwningEmitter().Modified = true;
+        }
+
+        private void BufferTreeView_DragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = DragDropEffects.None;
+            PEDataWrapperClass dragged = Dragged_Wrapper(e);
+            PEDataWrapperClass target = Drop_Target(sender, e);
+            if (sender == PrivateBufferTreeView && dragged != null && target != null && dragged != target
+                && dragged.GetType() == PEDataWrapperType.BUFFER && target.GetType() == PEDataWrapperType.BUFFER
+                && dragged.GetParent() == target.GetParent())
+            {
+                e.Effect = DragDropEffects.Move;
+            }
+        }
+
+        private void PrivateBufferTreeView_DragDrop(object sender, DragEventArgs e)
+        {
+            BufferTreeView_DragEnter(sender, e);
+            if (e.Effect != DragDropEffects.Move)
+            {
+                return;
+            }
+            PEDataWrapperClass dragged = Dragged_Wrapper(e);
+            PEDataWrapperClass target = Drop_Target(sender, e);
+            PEGroupWrapperClass group_wrapper = (PEGroupWrapperClass)target.GetParent();
+            int index_1 = -1;
+            int index_2 = -1;
+            for (int i = 0; i < group_wrapper.GetBufferCount(); i++)
+            {
+                if (group_wrapper.GetBuffer(i) == dragged) index_1 = i;
+                if (group_wrapper.GetBuffer(i) == target) index_2 = i;
+            }
+            group_wrapper.SwapBuffers(index_1, index_2);
+            Swap_Nodes(PEDataUIMapper.Get().GetTreeNode(dragged), PEDataUIMapper.Get().GetTreeNode(target));
+            target.GetOwningEmitter().Modified = true;
+        }
+
+        private PEDataWrapperClass Dragged_Wrapper(DragEventArgs e)
+        {
+            TreeNode node = (TreeNode)e.Data.GetData(typeof(TreeNode));
+            return node == null ? null : PEDataUIMapper.Get().GetData(node);
+        }
+
+        // The wrapper of the node under the mouse; a spawner's buffer name node stands for its spawner.
+        private PEDataWrapperClass Drop_Target(object sender, DragEventArgs e)
+        {
+            TreeView tree = (TreeView)sender;
+            DragHoverNode = tree.GetNodeAt(tree.PointToClient(new System.Drawing.Point(e.X, e.Y)));
+            PEDataWrapperClass wrapper = DragHoverNode == null ? null : PEDataUIMapper.Get().GetData(DragHoverNode);
+            if (wrapper != null && wrapper.GetType() == PEDataWrapperType.BUFFER_NAME)
+            {
+                wrapper = wrapper.GetParent();
+            }
+            return wrapper;
+        }
+
+        // Two nodes of one parent change places.
+        private static void Swap_Nodes(TreeNode node_1, TreeNode node_2)
+        {
+            TreeNodeCollection nodes = node_1.Parent == null ? node_1.TreeView.Nodes : node_1.Parent.Nodes;
+            if (node_1.Index > node_2.Index)
+            {
+                TreeNode node = node_1;
+                node_1 = node_2;
+                node_2 = node;
+            }
+            int index_1 = node_1.Index;
+            int index_2 = node_2.Index;
+            nodes.Remove(node_2);
+            nodes.Remove(node_1);
+            nodes.Insert(index_1, node_2);
+            nodes.Insert(index_2, node_1);
         }
     }
 }
