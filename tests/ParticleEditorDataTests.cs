@@ -34,7 +34,7 @@ namespace Tests
             Application.DoEvents();
             answerer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is Form1 || f is PlugInParameterWindow || f is PlugInGraphWindow || f is SimulationWindow)).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                 {
                     if (f.GetType().Name == "MessageBoxForm")
                     {
