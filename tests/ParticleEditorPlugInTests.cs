@@ -13,72 +13,8 @@ namespace Tests
 {
     // The particle editor's Plug In menu driven through Form1's handlers: the plug-ins picked land in
     // the buffer and spawner, in the tree, in the file written and back after reopening it.
-    public class ParticleEditorPlugInTests : IDisposable
+    public class ParticleEditorPlugInTests : ParticleEditorWindowTest
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "peedit_" + Guid.NewGuid().ToString("N"));
-        private readonly Form1 form;
-        private readonly Timer answerer = new Timer { Interval = 50 };
-        // Names for the new-item dialogs; the index to pick in each plug-in list.
-        private readonly Queue<string> names = new Queue<string>();
-        private readonly Queue<int> picks = new Queue<int>();
-        private readonly List<string> lists = new List<string>();
-
-        public ParticleEditorPlugInTests()
-        {
-            Directory.CreateDirectory(folder);
-            File.Delete(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "ParticleEditorPreferences.xml"));
-            form = new Form1(new string[0]);
-            form.Show();
-            Application.DoEvents();
-            answerer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
-                {
-                    if (f.Name == "AddPlugInDialog")
-                    {
-                        ListBox list = f.Controls.OfType<ListBox>().Single();
-                        lists.Add(string.Join(",", list.Items.Cast<object>()));
-                        list.SelectedIndex = picks.Dequeue();
-                    }
-                    else
-                    {
-                        f.GetType().GetProperty(f is NewEmitterDialog ? "EmitterName" : "Name", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(f, names.Dequeue());
-                    }
-                    f.DialogResult = DialogResult.OK;
-                }
-            };
-            answerer.Start();
-        }
-
-        public void Dispose()
-        {
-            answerer.Dispose();
-            foreach (PEEmitterWrapperClass emitter in (List<PEEmitterWrapperClass>)typeof(Form1).GetField("EmitterList", Any).GetValue(form))
-            {
-                emitter.Modified = false;
-            }
-            form.Close();
-            Directory.Delete(folder, true);
-        }
-
-        private void Click(string handler)
-        {
-            typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
-        private TreeView Tree(string name)
-        {
-            return (TreeView)typeof(Form1).GetField(name, Any).GetValue(form);
-        }
-
-        private void Select(TreeView tree, TreeNode node)
-        {
-            tree.SelectedNode = null;
-            tree.SelectedNode = node;
-            Application.DoEvents();
-        }
-
         private void Pick(string handler, TreeView tree, TreeNode node, int index)
         {
             Select(tree, node);

@@ -13,69 +13,8 @@ namespace Tests
 {
     // The particle editor's tree views (rename, show/hide by check box, public library filter,
     // drag and drop) driven through the events Form1's designer wires.
-    public class ParticleEditorTreeTests : IDisposable
+    public class ParticleEditorTreeTests : ParticleEditorWindowTest
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "petree_" + Guid.NewGuid().ToString("N"));
-        private readonly Form1 form;
-        private readonly Timer answerer = new Timer { Interval = 50 };
-        private readonly Queue<string> names = new Queue<string>();
-
-        public ParticleEditorTreeTests()
-        {
-            Directory.CreateDirectory(folder);
-            File.Delete(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "ParticleEditorPreferences.xml"));
-            form = new Form1(new string[0]);
-            form.Show();
-            Application.DoEvents();
-            // The name dialogs get the queued names.
-            answerer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
-                {
-                    if (names.Count > 0)
-                    {
-                        f.GetType().GetProperty(f is NewEmitterDialog ? "EmitterName" : "Name", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly).SetValue(f, names.Dequeue());
-                    }
-                    f.DialogResult = DialogResult.OK;
-                }
-            };
-            answerer.Start();
-        }
-
-        public void Dispose()
-        {
-            answerer.Dispose();
-            foreach (PEEmitterWrapperClass emitter in Field<List<PEEmitterWrapperClass>>("EmitterList"))
-            {
-                emitter.Modified = false;
-            }
-            form.Close();
-            Directory.Delete(folder, true);
-        }
-
-        private T Field<T>(string name)
-        {
-            return (T)typeof(Form1).GetField(name, Any).GetValue(form);
-        }
-
-        private void Click(string handler)
-        {
-            typeof(Form1).GetMethod(handler, Any).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
-        private TreeView Tree(string name)
-        {
-            return Field<TreeView>(name);
-        }
-
-        private void Select(string tree, TreeNode node)
-        {
-            Tree(tree).SelectedNode = null;
-            Tree(tree).SelectedNode = node;
-            Application.DoEvents();
-        }
-
         // Raises a TreeView event as the control does.
         private static void Raise(TreeView tree, string on, EventArgs e)
         {
@@ -91,32 +30,6 @@ namespace Tests
             ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(node.TreeView)).Text = label;
             node.EndEdit(false);
             Application.DoEvents();
-        }
-
-        private static string Show(TreeNodeCollection nodes)
-        {
-            return string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Text + (n.Nodes.Count > 0 ? "(" + Show(n.Nodes) + ")" : "")));
-        }
-
-        private PEEmitterWrapperClass NewEmitter(params string[] dialog_names)
-        {
-            foreach (string name in dialog_names)
-            {
-                names.Enqueue(name);
-            }
-            Click("NewMenuItem_Click");
-            return Field<List<PEEmitterWrapperClass>>("EmitterList").Last();
-        }
-
-        private XElement SaveAndReopen(PEEmitterWrapperClass emitter, string group)
-        {
-            string file = Path.Combine(folder, emitter.Name + ".alo");
-            Assert.True(emitter.Save_As(file, false));
-            Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0]);
-            emitter.Modified = false;
-            Click("CloseMenuItem_Click");
-            typeof(Form1).GetMethod("Open_File", Any).Invoke(form, new object[] { file });
-            return XDocument.Load(file).Root.Elements("Particle").Single(p => (string)p.Attribute("Name") == group);
         }
 
         [Fact]
