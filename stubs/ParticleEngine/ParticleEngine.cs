@@ -272,6 +272,7 @@ public unsafe partial struct alPGParticleEmitter
                 alPGParticle* particle = &group->Particle;
                 emitter->Particles[emitter->ParticleCount++] = particle;
                 group->Flags = Read_Flags(particle_node);
+                alPGPRenderable.Load(particle_node, (alPGPRenderable*)group);
                 foreach (XmlElement buffer_node in particle_node.SelectNodes("Buffer"))
                 {
                     alPGParticleBuffer* buffer = alPGParticleBuffer.Create(buffer_node.GetAttribute("Name"));
@@ -376,6 +377,7 @@ public unsafe partial struct alPGParticleEmitter
             alPGParticleGroup* group = (alPGParticleGroup*)emitter->Particles[i];
             XmlElement particle_node = (XmlElement)emitter_node.ChildNodes[i];
             Write_Flags(particle_node, group->Flags);
+            alPGPRenderable.Save(particle_node, (alPGPRenderable*)group);
             for (int j = 0; j < group->Buffers.Count; j++)
             {
                 XmlElement buffer_node = document.CreateElement("Buffer");
@@ -507,6 +509,7 @@ public unsafe partial struct alPGParticleGroup
     {
         alPGParticleGroup* group = (alPGParticleGroup*)NativeHeap.Alloc(sizeof(alPGParticleGroup));
         alPGParticle.Initialize(&group->Particle, name, RefCountClass.GroupKind);
+        alPGPRenderable.Initialize((alPGPRenderable*)group);
         return group;
     }
 
@@ -534,6 +537,7 @@ public unsafe partial struct alPGParticleGroup
         }
         NativeHeap.Free(group->Spawners.Items);
         NativeHeap.Free(group->Buffers.Items);
+        alPGPRenderable.Destroy_Plugins((alPGPRenderable*)group);
         NativeHeap.Free(group->LightPlugins.Items);
         alPGParticle.Destroy(&group->Particle);
     }

@@ -49,14 +49,15 @@ namespace ParticleEditor
             }
             PESpawnerWrapperClass spawner_wrapper = wrapper as PESpawnerWrapperClass;
             PEBufferWrapperClass buffer_wrapper = wrapper as PEBufferWrapperClass;
+            PERenderableWrapperClass renderable_wrapper = wrapper as PERenderableWrapperClass;
             foreach (PEPluginWrapperClass plugin_wrapper in plugin_list.Items)
             {
-                if (plugin_wrapper != picked || (spawner_wrapper == null && buffer_wrapper == null))
+                if (plugin_wrapper != picked || (spawner_wrapper == null && buffer_wrapper == null && renderable_wrapper == null))
                 {
                     alPGPPlugin.Destroy(plugin_wrapper.GetPlugin());
                 }
             }
-            if (picked == null || (spawner_wrapper == null && buffer_wrapper == null))
+            if (picked == null || (spawner_wrapper == null && buffer_wrapper == null && renderable_wrapper == null))
             {
                 return;
             }
@@ -83,6 +84,14 @@ namespace ParticleEditor
             case alPGPPlugin.PluginType.TRANSFORMER:
             case alPGPPlugin.PluginType.PGS_Emit_Transformer:
                 buffer_wrapper.SetTransformer((alPGPTransformer*)plugin);
+                break;
+            case alPGPPlugin.PluginType.GROUP_LIGHT_TYPE:
+                ((PEGroupWrapperClass)renderable_wrapper).AddLightPlugin((alPGPLightPlugin*)plugin);
+                break;
+            case alPGPPlugin.PluginType.GROUP_COLOR_TYPE:
+            case alPGPPlugin.PluginType.GROUP_SCALE_TYPE:
+            case alPGPPlugin.PluginType.GROUP_OPACITY_TYPE:
+                Add_Renderable_Modifier(renderable_wrapper, plugin);
                 break;
             default:
                 alPGPPlugin.Destroy(plugin);
@@ -189,6 +198,10 @@ namespace ParticleEditor
             if (buffer_wrapper != null)
             {
                 Make_Plugin_Nodes(buffer_wrapper, null);
+            }
+            else if (wrapper is PERenderableWrapperClass)
+            {
+                Renderable_Plugins_Changed(wrapper);
             }
             wrapper.GetOwningEmitter().Modified = true;
             Stop_Animation();

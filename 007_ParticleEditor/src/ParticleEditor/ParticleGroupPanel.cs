@@ -1305,12 +1305,147 @@ namespace ParticleEditor
         }
 
         #endregion
+        /// <summary>
+        /// Shows the renderable's values and plug-ins, on the tabs that fit its type (a group's
+        /// plug-in and light tabs, a model's model tab), and maps the panel to it for the change
+        /// handlers. A null renderable leaves the panel as it is.
+        /// </summary>
+        public unsafe void Display_Parameters(PERenderableWrapperClass renderable)
+        {
+            if (renderable == null)
+            {
+                return;
+            }
+            PEDataUIMapper.Get().MapDataToUI(renderable, this);
+            PEGroupWrapperClass group_wrapper = renderable as PEGroupWrapperClass;
+            // A group has no model tab, a model no plug-in or light tab.
+            foreach (TabPage page in group_wrapper != null ? new TabPage[] { ModelTab } : new TabPage[] { PluginTab, LightPluginTab })
+            {
+                RenderableTabControl.TabPages.Remove(page);
+            }
+            if (group_wrapper == null && !RenderableTabControl.TabPages.Contains(ModelTab))
+            {
+                RenderableTabControl.TabPages.Insert(1, ModelTab);
+            }
+            else if (group_wrapper != null && !RenderableTabControl.TabPages.Contains(PluginTab))
+            {
+                RenderableTabControl.TabPages.Insert(1, PluginTab);
+                RenderableTabControl.TabPages.Insert(2, LightPluginTab);
+            }
+
+            if (group_wrapper != null)
+            {
+                if (CategoryTabControl.TabPages.Count == 0)
+                {
+                    CategoryTabControl.TabPages.Add(Create_Plugin_Tab_Page(alPGPPlugin.Category.COLOR_CONTROLLER));
+                    CategoryTabControl.TabPages.Add(Create_Plugin_Tab_Page(alPGPPlugin.Category.OPACITY_MODIFIER));
+                    CategoryTabControl.TabPages.Add(Create_Plugin_Tab_Page(alPGPPlugin.Category.SCALE_CONTROLLER));
+                }
+                for (int i = 0; i < renderable.GetModifierCount(); ++i)
+                {
+                    PEPluginWrapperClass plugin_wrapper = renderable.GetModifier(i);
+                    alPGPPlugin.Category category = Get_Modifier_Category(plugin_wrapper);
+                    foreach (TabPage tab in CategoryTabControl.TabPages)
+                    {
+                        if (((PEPluginPanelTag)tab.Tag).Category == category)
+                        {
+                            ControlFactory.Add_Plugin_Parameters(tab, plugin_wrapper, DynamicToolTip);
+                        }
+                    }
+                }
+                CategoryTabControl_SelectedIndexChanged(null, null);
+                Display_Light_Plugin_Parameters(group_wrapper);
+            }
+            else
+            {
+                Display_Model_Parameters((PEModelWrapperClass)renderable);
+            }
+
+            LockEvents = true;
+            alPGPRenderable* native = renderable.GetRenderable();
+            Show_Value(GroupTranslationXUpDown, (decimal)native->translation[0]);
+            Show_Value(GroupTranslationYUpDown, (decimal)native->translation[1]);
+            Show_Value(GroupTranslationZUpDown, (decimal)native->translation[2]);
+            Show_Value(GroupRotationXUpDown, (decimal)native->rotation[0]);
+            Show_Value(GroupRotationYUpDown, (decimal)native->rotation[1]);
+            Show_Value(GroupRotationZUpDown, (decimal)native->rotation[2]);
+            Show_Value(GroupScaleUpDown, (decimal)native->scale);
+            Show_Value(GroupStartDelayUpDown, (decimal)native->start_delay);
+            Show_Value(GroupStartDelayVariationUpDown, (decimal)native->start_delay_variation);
+            Show_Value(GroupRandomSeedUpDown, native->random_seed);
+            Show_Value(SortBiasUpDown, (decimal)native->sort_bias);
+            GroupVelocityAlignedCheckBox.Checked = (native->velocity_aligned & 4) != 0;
+            GroupRotationXUpDown.Enabled = !GroupVelocityAlignedCheckBox.Checked;
+            GroupRotationYUpDown.Enabled = !GroupVelocityAlignedCheckBox.Checked;
+            GroupRotationZUpDown.Enabled = !GroupVelocityAlignedCheckBox.Checked;
+            Display_Renderable_Other_Parameters(renderable);
+        }
+
+        // A value from the file that lies outside the control's range shows at the nearest end.
+        private static void Show_Value(NumericUpDown control, decimal value)
+        {
+            control.Value = Math.Max(control.Minimum, Math.Min(control.Maximum, value));
+        }
+
+        // The plug-in tab page that a group's colour, opacity or scale plug-in shows on.
+        private static unsafe alPGPPlugin.Category Get_Modifier_Category(PEPluginWrapperClass plugin_wrapper)
+        {
+            switch ((alPGPPlugin.PluginType)plugin_wrapper.GetPlugin()->Kind)
+            {
+                case alPGPPlugin.PluginType.GROUP_COLOR_TYPE:
+                    return alPGPPlugin.Category.COLOR_CONTROLLER;
+                case alPGPPlugin.PluginType.GROUP_SCALE_TYPE:
+                    return alPGPPlugin.Category.SCALE_CONTROLLER;
+                default:
+                    return alPGPPlugin.Category.OPACITY_MODIFIER;
+            }
+        }
+
+        private unsafe void SortBiasUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            if (!LockEvents)
+            {
+                PERenderableWrapperClass renderable_wrapper =
+                    (PERenderableWrapperClass)PEDataUIMapper.Get().GetData(this);
+                renderable_wrapper.GetOwningEmitter().Modified = true;
+                renderable_wrapper.GetRenderable()->sort_bias = (float)Convert.ToDouble(SortBiasUpDown.Value);
+                Parameters_Modified();
+            }
+        }
+
+        private unsafe void Group_Offset_Parameter_Changed(object sender, EventArgs e)
+        {
+            if (!LockEvents)
+            {
+                PERenderableWrapperClass renderable_wrapper =
+                    (PERenderableWrapperClass)PEDataUIMapper.Get().GetData(this);
+                renderable_wrapper.GetOwningEmitter().Modified = true;
+                alPGPRenderable* renderable = renderable_wrapper.GetRenderable();
+                renderable->translation[0] = (float)Convert.ToDouble(GroupTranslationXUpDown.Value);
+                renderable->translation[1] = (float)Convert.ToDouble(GroupTranslationYUpDown.Value);
+                renderable->translation[2] = (float)Convert.ToDouble(GroupTranslationZUpDown.Value);
+                renderable->rotation[0] = (float)Convert.ToDouble(GroupRotationXUpDown.Value);
+                renderable->rotation[1] = (float)Convert.ToDouble(GroupRotationYUpDown.Value);
+                renderable->rotation[2] = (float)Convert.ToDouble(GroupRotationZUpDown.Value);
+                renderable->scale = (float)Convert.ToDouble(GroupScaleUpDown.Value);
+                Parameters_Modified();
+            }
+        }
+
+        private unsafe void Group_Force_Always_Simulate_Check_Box_Clicked(object sender, EventArgs e)
+        {
+            if (!LockEvents)
+            {
+                PERenderableWrapperClass renderable_wrapper =
+                    (PERenderableWrapperClass)PEDataUIMapper.Get().GetData(this);
+                renderable_wrapper.GetOwningEmitter().Modified = true;
+                renderable_wrapper.GetRenderable()->force_offscreen = ForceAlwaysSimulateCheckbox.Checked ? 1 : 0;
+                Parameters_Modified();
+            }
+        }
+
             // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
-        public void Display_Parameters(PERenderableWrapperClass renderable) { }
-        private void SortBiasUpDown_ValueChanged(object sender, EventArgs e) { }
-        private void Group_Offset_Parameter_Changed(object sender, EventArgs e) { }
         private void AnimationCombo_SelectedIndexChanged(object sender, EventArgs e) { }
         private void ModelBrowseButton_Click(object sender, EventArgs e) { }
-        private void Group_Force_Always_Simulate_Check_Box_Clicked(object sender, EventArgs e) { }
 }
 }

@@ -343,6 +343,7 @@ namespace ParticleEditor
         {
             PEDataUIMapper.Get().RemoveMapping(GroupPropertiesTab);
             GroupPanel.Clear_Parameters();
+            GroupPanel.Enabled = false;
         }
 
         public void Clear_Spawner_Or_Buffer_Parameters()
@@ -404,6 +405,20 @@ namespace ParticleEditor
             if (force_update)
             {
                 GroupPanel.Display_Parameters(wrapper);
+            }
+            // The group page is shown for the renderable; cleared, its panel is disabled.
+            if (wrapper != null)
+            {
+                DisplayedWrapper = wrapper;
+                PEDataUIMapper.Get().MapDataToUI(wrapper, GroupPropertiesTab);
+                if (!HiddenTabControl.TabPages.Contains(GroupPropertiesTab))
+                {
+                    HiddenTabControl.TabPages.Add(GroupPropertiesTab);
+                }
+                HiddenTabControl.SelectedTab = GroupPropertiesTab;
+                // The panel fills the page, which was detached, and of another size, when the panel
+                // was put on it.
+                GroupPanel.Bounds = GroupPropertiesTab.ClientRectangle;
             }
         }
 

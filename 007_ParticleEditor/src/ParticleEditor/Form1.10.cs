@@ -1,0 +1,61 @@
+using System;
+
+namespace ParticleEditor
+{
+    // The group panel's members of the main window: a group's light plug-ins and its colour,
+    // opacity and scale plug-ins, added and deleted.
+    public unsafe partial class Form1
+    {
+        // A light plug-in leaves its group's lights, a colour, opacity or scale plug-in the
+        // renderable's modifiers; the panel shows the renderable again.
+        public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin)
+        {
+            PERenderableWrapperClass renderable_wrapper = plugin.GetParent() as PERenderableWrapperClass;
+            PEGroupWrapperClass group_wrapper = renderable_wrapper as PEGroupWrapperClass;
+            if (renderable_wrapper == null)
+            {
+                return;
+            }
+            alPGPPlugin.Category category = alPGPPlugin.Category.LIGHT_MODIFIER;
+            if (group_wrapper != null && group_wrapper.GetPlugins().IndexOf(plugin) >= renderable_wrapper.GetPlugins().Count)
+            {
+                group_wrapper.RemoveLightPlugin(plugin);
+                alPGPPlugin.Destroy(plugin.GetPlugin());
+            }
+            else if (renderable_wrapper.GetPlugins().IndexOf(plugin) >= 0 && plugin != renderable_wrapper.GetPhysics())
+            {
+                category = alPGPPlugin.Category.PARTICLE;
+                renderable_wrapper.RemoveModifier(plugin);
+            }
+            else
+            {
+                return;
+            }
+            if (SelectedWrapper == plugin)
+            {
+                SelectedWrapper = renderable_wrapper;
+            }
+            Modifier_Delete_Common(renderable_wrapper, category);
+        }
+
+        // A colour or scale plug-in takes the place of the renderable's one of that kind; opacity
+        // plug-ins add up.
+        private void Add_Renderable_Modifier(PERenderableWrapperClass renderable_wrapper, alPGPPlugin* plugin)
+        {
+            for (int i = renderable_wrapper.GetModifierCount() - 1; i >= 0; i--)
+            {
+                if (plugin->Kind != (int)alPGPPlugin.PluginType.GROUP_OPACITY_TYPE && renderable_wrapper.GetModifier(i).GetPlugin()->Kind == plugin->Kind)
+                {
+                    renderable_wrapper.RemoveModifier(renderable_wrapper.GetModifier(i));
+                }
+            }
+            renderable_wrapper.AddModifier((alPGPRenderableModifier*)plugin);
+        }
+
+        private void Renderable_Plugins_Changed(PEDataWrapperClass wrapper)
+        {
+            PlugInWindow.Clear_Parameters();
+            Do_Node_Display(wrapper, true);
+        }
+    }
+}
