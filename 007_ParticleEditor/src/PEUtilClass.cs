@@ -97,7 +97,21 @@ public static PEUtilClass GlobalUtil;
 
 
 	// Written with the emitter data and the simulation window ([pe-data], [pe-windows]): a buffer's
-	// heat shader, a model's animations listed in a combo box.
+	// heat shader.
 	public unsafe void UpdateHeatShader( alPGParticleBuffer* buffer, bool enable) { }
-	public unsafe void Populate_Animation_Combo( alRenderable* model, System.Windows.Forms.ComboBox combo, string selected) { }
+
+	/// Lists the model's animations in the combo box (none without a model) and selects the named
+	/// one when it is there.
+	public unsafe void Populate_Animation_Combo( alRenderable* model, System.Windows.Forms.ComboBox combo, string selected)
+	{
+		combo.Items.Clear();
+		for ( int i = 0; model != null && i < Module1.GetModelAnimationCount( model ); i++ )
+		{
+			combo.Items.Add( new string( Module1.GetModelAnimationName( model, i ) ) );
+		}
+		if ( combo.Items.Contains( selected ) )
+		{
+			combo.SelectedItem = selected;
+		}
+	}
 }

@@ -73,9 +73,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hha(Standard.AzeIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hhb(Standard.AzeIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void CopyColor(RGBAClass* p0, RGBAClass* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool RawExportMemoryCrashTest(alPGPModel* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int GetModelParameterCount(alPGPAttachedModelParameters* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetModelVisible(alPGPModel* p0, bool p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ShellUtil.P4ActionType GetFileActionType(string p0);
 	internal unsafe static int dqi;
 	internal unsafe static int dqm;
@@ -92,7 +89,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern string GetMovedFileName(string p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RemoveNameTableEntry(int p0, NameTable_V2.NameTableManager.NameTableEntry* p1);
 	internal unsafe static int eeb;
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetModelParameter(alPGPAttachedModelParameters* p0, int p1);
 	internal unsafe static int dtu;
 	internal unsafe static int dty;
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal static extern void hrg();
@@ -182,5 +178,4 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ThreadPoolClass* gaq(ThreadPoolClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetThreadPoolSize(ThreadPoolClass* p0, int p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void esb(Standard.BasicString* p0, Standard.BasicString* p1, uint p2, uint p3);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.BasicString* AssignCString(Standard.BasicString* p0, sbyte* p1, uint p2);
 }

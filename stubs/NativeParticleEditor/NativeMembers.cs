@@ -8,18 +8,6 @@ public unsafe partial struct alPGParticleBuffer
 	[System.Runtime.InteropServices.FieldOffset(24)] public alPGPStomper* Stomper;
 	[System.Runtime.InteropServices.FieldOffset(32)] public alPGPVisualizer* Visualizer;
 }
-public unsafe partial struct alPGPAttachedModelParameters
-{
-	public int attached;
-	public BasicString animation_str;
-	public alRenderable* model;
-	public BasicString model_name;
-	public int affected_by_fow;
-}
-public unsafe partial struct alPGPModel
-{
-	public alPGPAttachedModelParameters* attached_params;
-}
 public unsafe partial struct alPGPRenderable
 {
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublic();

@@ -268,6 +268,11 @@ public unsafe partial struct alPGParticleEmitter
             emitter->Flags = Read_Flags(document.DocumentElement);
             foreach (XmlElement particle_node in particle_nodes)
             {
+                if (alPGPModel.Is_Model(particle_node))
+                {
+                    emitter->Particles[emitter->ParticleCount++] = alPGPModel.Load(particle_node);
+                    continue;
+                }
                 alPGParticleGroup* group = alPGParticleGroup.Create(particle_node.GetAttribute("Name"));
                 alPGParticle* particle = &group->Particle;
                 emitter->Particles[emitter->ParticleCount++] = particle;
@@ -370,6 +375,7 @@ public unsafe partial struct alPGParticleEmitter
         }
         for (int i = 0; i < emitter->ParticleCount; i++)
         {
+            alPGPModel.Save((XmlElement)emitter_node.ChildNodes[i], emitter->Particles[i]);
             if (emitter->Particles[i]->RefCountClass.Kind != RefCountClass.GroupKind)
             {
                 continue;

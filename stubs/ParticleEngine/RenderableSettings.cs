@@ -121,3 +121,187 @@ public unsafe partial struct alPGPRenderable
         }
     }
 }
+
+// A model of an emitter (the editor's model renderable): a renderable with a group's settings and
+// no spawners or buffers, its killer plug-in at 884 and the parameters of the model that it shows.
+// In the emitter file it is a <Particle Type="Model"> element with an <AttachedModel> child:
+//   <AttachedModel Attached="1" Model="/art/models/tree.alo" Animation="IDLE_00" AffectedByFOW="1" LOD="2" />
+[StructLayout(LayoutKind.Explicit, Size = 944)]
+public unsafe partial struct alPGPModel
+{
+    [FieldOffset(0)] public alPGParticle Particle;
+    [FieldOffset(120)] public alPGPAttachedModelParameters* attached_params;
+    [FieldOffset(884)] public alPGPPlugin* Killer;
+
+    public const int ModelKind = 4;
+
+    public static alPGPModel* Create(string name)
+    {
+        alPGPModel* model = (alPGPModel*)NativeHeap.Alloc(sizeof(alPGPModel));
+        alPGParticle.Initialize(&model->Particle, name, ModelKind);
+        alPGPRenderable.Initialize((alPGPRenderable*)model);
+        model->attached_params = (alPGPAttachedModelParameters*)NativeHeap.Alloc(sizeof(alPGPAttachedModelParameters));
+        return model;
+    }
+
+    internal static bool Is_Model(XmlElement node)
+    {
+        return node.GetAttribute("Type") == "Model";
+    }
+
+    // Writes the model's settings into its <Particle> element; other particles are left alone.
+    internal static void Save(XmlElement node, alPGParticle* particle)
+    {
+        if (particle->RefCountClass.Kind != ModelKind)
+        {
+            return;
+        }
+        alPGPAttachedModelParameters* attached = ((alPGPModel*)particle)->attached_params;
+        node.SetAttribute("Type", "Model");
+        alPGPRenderable.Save(node, (alPGPRenderable*)particle);
+        XmlElement attached_node = node.OwnerDocument.CreateElement("AttachedModel");
+        attached_node.SetAttribute("Attached", attached->attached.ToString(CultureInfo.InvariantCulture));
+        attached_node.SetAttribute("Model", BasicString.Get(&attached->model_name));
+        attached_node.SetAttribute("Animation", BasicString.Get(&attached->animation_str));
+        attached_node.SetAttribute("AffectedByFOW", attached->affected_by_fow.ToString(CultureInfo.InvariantCulture));
+        attached_node.SetAttribute("LOD", attached->lod.ToString(CultureInfo.InvariantCulture));
+        node.AppendChild(attached_node);
+    }
+
+    // Throws FormatException or OverflowException for a value that isn't a number of its kind.
+    internal static alPGParticle* Load(XmlElement node)
+    {
+        alPGPModel* model = Create(node.GetAttribute("Name"));
+        alPGPAttachedModelParameters* attached = model->attached_params;
+        try
+        {
+            alPGPRenderable.Load(node, (alPGPRenderable*)model);
+            XmlElement attached_node = node["AttachedModel"];
+            if (attached_node != null)
+            {
+                attached->attached = int.Parse(attached_node.GetAttribute("Attached"), CultureInfo.InvariantCulture);
+                attached->affected_by_fow = int.Parse(attached_node.GetAttribute("AffectedByFOW"), CultureInfo.InvariantCulture);
+                attached->lod = int.Parse(attached_node.GetAttribute("LOD"), CultureInfo.InvariantCulture);
+                BasicString.Set(&attached->animation_str, attached_node.GetAttribute("Animation"));
+                alPGPAttachedModelParameters.Set_Model(attached, attached_node.GetAttribute("Model"));
+            }
+        }
+        catch (Exception)
+        {
+            RefCountClass.Release_Ref(&model->Particle.RefCountClass);
+            throw;
+        }
+        return &model->Particle;
+    }
+}
+
+// The model that a model renderable shows: whether it is shown, the model file, the animation it
+// plays, fog of war and the lowest detail level it is drawn at. The model itself (its file once
+// loaded) is a ModelAsset.
+public unsafe partial struct alPGPAttachedModelParameters
+{
+    public int attached;
+    public BasicString animation_str;
+    public alRenderable* model;
+    public BasicString model_name;
+    public int affected_by_fow;
+    public int lod;
+
+    // The model file the parameters name, loaded in place of the one before.
+    public static void Set_Model(alPGPAttachedModelParameters* attached, string file_name)
+    {
+        BasicString.Set(&attached->model_name, file_name);
+        ModelAsset.Free((ModelAsset*)attached->model);
+        attached->model = (alRenderable*)ModelAsset.Load(file_name);
+    }
+}
+
+public unsafe partial struct alRenderable { }
+
+// A model file as the engine holds it once loaded: its path and its animations, which are the
+// animation files (.ala) beside it named after it: model TREE.alo has animations TREE_SWAY.ala, ...
+// (animation SWAY). The renderer's mesh data is not read.
+public unsafe struct ModelAsset
+{
+    public sbyte* FileName;
+    public int AnimationCount;
+    public sbyte** Animations;
+
+    // Null for a name that names no file.
+    public static ModelAsset* Load(string file_name)
+    {
+        if (!System.IO.File.Exists(file_name))
+        {
+            return null;
+        }
+        string prefix = System.IO.Path.GetFileNameWithoutExtension(file_name) + "_";
+        System.Collections.Generic.List<string> animations = new System.Collections.Generic.List<string>();
+        foreach (string file in System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file_name))))
+        {
+            string name = System.IO.Path.GetFileNameWithoutExtension(file);
+            if (System.IO.Path.GetExtension(file).ToUpperInvariant() == ".ALA" && name.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+            {
+                animations.Add(name.Substring(prefix.Length));
+            }
+        }
+        animations.Sort(StringComparer.Ordinal);
+        ModelAsset* asset = (ModelAsset*)NativeHeap.Alloc(sizeof(ModelAsset));
+        asset->FileName = NativeHeap.New_String(file_name);
+        asset->Animations = (sbyte**)NativeHeap.Alloc(sizeof(sbyte*) * animations.Count);
+        foreach (string animation in animations)
+        {
+            asset->Animations[asset->AnimationCount++] = NativeHeap.New_String(animation);
+        }
+        return asset;
+    }
+
+    public static void Free(ModelAsset* asset)
+    {
+        if (asset == null)
+        {
+            return;
+        }
+        for (int i = 0; i < asset->AnimationCount; i++)
+        {
+            NativeHeap.Free(asset->Animations[i]);
+        }
+        NativeHeap.Free(asset->Animations);
+        NativeHeap.Free(asset->FileName);
+        NativeHeap.Free(asset);
+    }
+}
+
+// The engine's string as its 32-bit build lays it out: up to 15 characters in place, a longer one
+// on the heap with its pointer first; the length at 16 and the capacity at 20.
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+public unsafe partial struct BasicString
+{
+    [FieldOffset(0)] public fixed sbyte Chars[16];
+    [FieldOffset(0)] public sbyte* Heap;
+    [FieldOffset(16)] public int Length;
+    [FieldOffset(20)] public int Capacity;
+
+    public static void Set(BasicString* str, string text)
+    {
+        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+        if (str->Capacity >= 16)
+        {
+            NativeHeap.Free(str->Heap);
+        }
+        sbyte* chars = (sbyte*)str;
+        str->Capacity = 15;
+        if (bytes.Length > 15)
+        {
+            str->Heap = chars = (sbyte*)NativeHeap.Alloc(bytes.Length + 1);
+            str->Capacity = bytes.Length;
+        }
+        Marshal.Copy(bytes, 0, (IntPtr)chars, bytes.Length);
+        chars[bytes.Length] = 0;
+        str->Length = bytes.Length;
+    }
+
+    public static string Get(BasicString* str)
+    {
+        return str->Length == 0 ? "" : NativeHeap.Get_String(str->Capacity >= 16 ? str->Heap : (sbyte*)str);
+    }
+}

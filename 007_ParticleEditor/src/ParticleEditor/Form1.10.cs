@@ -1,9 +1,10 @@
 using System;
+using System.Windows.Forms;
 
 namespace ParticleEditor
 {
     // The group panel's members of the main window: a group's light plug-ins and its colour,
-    // opacity and scale plug-ins, added and deleted.
+    // opacity and scale plug-ins, added and deleted; a model added to the emitter.
     public unsafe partial class Form1
     {
         // A light plug-in leaves its group's lights, a colour, opacity or scale plug-in the
@@ -56,6 +57,36 @@ namespace ParticleEditor
         {
             PlugInWindow.Clear_Parameters();
             Do_Node_Display(wrapper, true);
+        }
+
+        // Adds a model, named in the dialog, to the selected emitter and selects it.
+        private void AddModelMenuItem_Common()
+        {
+            if (SelectedPrivateEmitter == null)
+            {
+                return;
+            }
+            NewParticleGroupDialog dialog = new NewParticleGroupDialog();
+            dialog.Text = "New Model";
+            dialog.Name = "Model";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                SelectedPrivateEmitter.Modified = true;
+                PERenderableWrapperClass model_wrapper = SelectedPrivateEmitter.AddRenderable((alPGPRenderable*)alPGPModel.Create(dialog.Name));
+                TreeNode tree_node = Make_Model_Tree_Node(model_wrapper);
+                PEDataUIMapper.Get().GetTreeNode(SelectedPrivateEmitter).Nodes.Add(tree_node);
+                SpawnerTreeView.SelectedNode = tree_node;
+            }
+        }
+
+        private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model)
+        {
+            TreeNode tree_node = new TreeNode(model.GetName());
+            tree_node.ImageIndex = (int)TreeViewIconEnum.MODEL;
+            tree_node.SelectedImageIndex = (int)TreeViewIconEnum.MODEL;
+            tree_node.Checked = true;
+            PEDataUIMapper.Get().MapDataToUI(model, tree_node);
+            return tree_node;
         }
     }
 }

@@ -11,9 +11,7 @@ namespace ParticleEditor
     {
         public void Start_Animation() { }
         public void Parameters_Modified(PEParameterWrapperClass parameter) { }
-        private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model) { return null; }
         private PEEmitterWrapperClass Make_Public_Copy(alPGParticleBuffer* buffer) { return null; }
-        private void AddModelMenuItem_Common() { }
 
         private void AddBufferNameMenuItem_Click(object sender, EventArgs e) { }
         private void AddBufferToolStripMenuItem1_Click(object sender, EventArgs e) { }

@@ -312,7 +312,7 @@ namespace ParticleEditor
         public unsafe PERenderableWrapperClass AddRenderable(alPGPRenderable* renderable)
         {
             alPGParticleEmitter.Add_Particle(Emitter, (alPGParticle*)renderable);
-            PERenderableWrapperClass wrapper = new PEGroupWrapperClass((alPGParticleGroup*)renderable, this);
+            PERenderableWrapperClass wrapper = Make_Renderable_Wrapper((alPGParticle*)renderable);
             Renderables.Add(wrapper);
             return wrapper;
         }
@@ -327,11 +327,21 @@ namespace ParticleEditor
             Renderables.Clear();
             for (int index = 0; index < emitter->ParticleCount; index++)
             {
-                Renderables.Add(new PEGroupWrapperClass((alPGParticleGroup*)emitter->Particles[index], this));
+                Renderables.Add(Make_Renderable_Wrapper(emitter->Particles[index]));
             }
             NewFileVar = false;
             ModifiedVar = false;
             return true;
+        }
+
+        // A model's wrapper for a model, a group's for a group.
+        private unsafe PERenderableWrapperClass Make_Renderable_Wrapper(alPGParticle* particle)
+        {
+            if (particle->RefCountClass.Kind == alPGPModel.ModelKind)
+            {
+                return new PEModelWrapperClass((alPGPModel*)particle, this);
+            }
+            return new PEGroupWrapperClass((alPGParticleGroup*)particle, this);
         }
     }
 }

@@ -41,8 +41,10 @@ namespace ParticleEditor
             return "Model - Geometry loaded from a \".alo\" file.";
         }
 
-        // Written with the emitter data ([pe-data]).
-        public override string GetName() { throw new NotImplementedException(); }
+        public override unsafe string GetName()
+        {
+            return new string(GetModel()->Particle.Name);
+        }
 
         public PEPluginWrapperClass? GetKiller()
         {

@@ -1326,11 +1326,13 @@ namespace ParticleEditor
             if (group_wrapper == null && !RenderableTabControl.TabPages.Contains(ModelTab))
             {
                 RenderableTabControl.TabPages.Insert(1, ModelTab);
+                RenderableTabControl.SelectedTab = CommonTab;
             }
             else if (group_wrapper != null && !RenderableTabControl.TabPages.Contains(PluginTab))
             {
                 RenderableTabControl.TabPages.Insert(1, PluginTab);
                 RenderableTabControl.TabPages.Insert(2, LightPluginTab);
+                RenderableTabControl.SelectedTab = CommonTab;
             }
 
             if (group_wrapper != null)
@@ -1444,8 +1446,35 @@ namespace ParticleEditor
             }
         }
 
-            // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
-        private void AnimationCombo_SelectedIndexChanged(object sender, EventArgs e) { }
-        private void ModelBrowseButton_Click(object sender, EventArgs e) { }
+        private unsafe void AnimationCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!LockEvents && AnimationCombo.SelectedItem != null)
+            {
+                PEModelWrapperClass model_wrapper = (PEModelWrapperClass)PEDataUIMapper.Get().GetData(this);
+                model_wrapper.GetOwningEmitter().Modified = true;
+                Module1.AssignCString((Standard.BasicString*)&model_wrapper.GetModel()->attached_params->animation_str,
+                    Module1.ConvertStringToSbyte((string)AnimationCombo.SelectedItem));
+                Parameters_Modified();
+            }
+        }
+
+        // Picks the model file to attach; the model tab then shows it and its animations.
+        private unsafe void ModelBrowseButton_Click(object sender, EventArgs e)
+        {
+            PEModelWrapperClass model_wrapper = (PEModelWrapperClass)PEDataUIMapper.Get().GetData(this);
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Title = "Attach Model";
+                dialog.Filter = "Model Files (*.alo)|*.alo";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                model_wrapper.GetOwningEmitter().Modified = true;
+                Module1.LoadAttachedModel(model_wrapper.GetModel()->attached_params, Module1.ConvertStringToSbyte(dialog.FileName));
+            }
+            Display_Model_Parameters(model_wrapper);
+            Parameters_Modified();
+        }
 }
 }
