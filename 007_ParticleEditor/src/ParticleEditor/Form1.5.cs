@@ -22,25 +22,12 @@ namespace ParticleEditor
         private void BackgroundColorMenuItem_Click(object sender, EventArgs e) { }
         private void BufferPopupMenuStrip_Opened(object sender, EventArgs e) { }
         private void CopyBufferNameMenuItem_Click(object sender, EventArgs e) { }
-        private void Copy_Buffer(object sender, EventArgs e) { }
-        private void Copy_Plugin(object sender, EventArgs e) { }
-        private void Copy_Renderable(object sender, EventArgs e) { }
-        private void Copy_Spawner(object sender, EventArgs e) { }
         private void CubemapSphLightingMenuItem_Click(object sender, EventArgs e) { }
-        private void Cut_Buffer(object sender, EventArgs e) { }
-        private void Cut_Plugin(object sender, EventArgs e) { }
-        private void Cut_Renderable(object sender, EventArgs e) { }
-        private void Cut_Spawner(object sender, EventArgs e) { }
         private void Dynamic_Settings_Changed(object sender, EventArgs e) { }
         private void GridSettingsMenuItem_Click(object sender, EventArgs e) { }
         private void HideAllOthersMenuItem_Click(object sender, EventArgs e) { }
         private void ParticleGroupPopUpMenuStrip_Popup(object sender, EventArgs e) { }
         private void PasteBufferNameMenuItem_Click(object sender, EventArgs e) { }
-        private void Paste_Buffer(object sender, EventArgs e) { }
-        private void Paste_Plugin(object sender, EventArgs e) { }
-        private void Paste_Renderable(object sender, EventArgs e) { }
-        private void Paste_Spawner(object sender, EventArgs e) { }
-        private void Paste_Spawner_And_Private_Buffer(object sender, EventArgs e) { }
         private void RenderTimer_Tick(object sender, EventArgs e) { }
         private void SetShaderDirectoriesMenuItem_Click(object sender, EventArgs e) { }
         private void SetTextureDirectoriesMenuItem_Click(object sender, EventArgs e) { }
