@@ -52,6 +52,10 @@ namespace Tests
             // its name) into the other group.
             Select(Spawners, fire.Nodes[0].Nodes[0]);
             Click("CutMenuItem_Click");
+            // Its group is selected, and the Edit menu offers the paste.
+            Assert.Same(flames, Field<PEDataWrapperClass>("SelectedWrapper"));
+            Click("EditMenu_Popup");
+            Assert.True(Field<MenuItem>("PasteMenuItem").Enabled);
             Select(Spawners, fire.Nodes[1]);
             Click("Paste_Spawner_And_Private_Buffer");
             Assert.Equal("Fire(Flames,Flames(Sparks(SparkTrail),Sparks(SparkTrail1)))", Show(Spawners.Nodes));

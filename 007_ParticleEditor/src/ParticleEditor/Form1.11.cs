@@ -56,6 +56,18 @@ namespace ParticleEditor
             Start_Animation();
         }
 
+        // After a cut the node of what held the cut object is selected (when it is in a tree), so
+        // the selection and the menus follow it.
+        private void Select_Node_Of(PEDataWrapperClass wrapper)
+        {
+            TreeNode tree_node = PEDataUIMapper.Get().GetTreeNode(wrapper);
+            if (tree_node != null && tree_node.TreeView != null)
+            {
+                tree_node.TreeView.SelectedNode = null;
+                tree_node.TreeView.SelectedNode = tree_node;
+            }
+        }
+
         private void Copy_Renderable(object sender, EventArgs e)
         {
             PEGroupWrapperClass group_wrapper = SelectedWrapper as PEGroupWrapperClass;
@@ -90,6 +102,7 @@ namespace ParticleEditor
             SelectedPrivateRenderable = null;
             emitter.Modified = true;
             Update_Buffer_References();
+            Select_Node_Of(emitter);
             Stop_Animation();
             Start_Animation();
         }
@@ -145,6 +158,7 @@ namespace ParticleEditor
             SelectedWrapper = null;
             SelectedPrivateSpawner = null;
             spawner_wrapper.GetOwningEmitter().Modified = true;
+            Select_Node_Of(spawner_wrapper.GetParentGroup());
             Stop_Animation();
             Start_Animation();
         }
@@ -215,6 +229,7 @@ namespace ParticleEditor
             }
             SelectedWrapper = null;
             Update_Buffer_References();
+            Select_Node_Of(buffer_wrapper.GetParentGroup());
             Stop_Animation();
             Start_Animation();
         }
@@ -277,6 +292,7 @@ namespace ParticleEditor
                     if (CopySuccess)
                     {
                         Particle_Modifier_Deleted(plugin_wrapper);
+                        Select_Node_Of(buffer_wrapper);
                     }
                     return;
                 }
