@@ -76,7 +76,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool RawExportMemoryCrashTest(alPGPModel* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int GetModelParameterCount(alPGPAttachedModelParameters* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetModelVisible(alPGPModel* p0, bool p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ShellUtil.P4ActionType GetFileActionType(string p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseRenderable(alPGPRenderable* p0);
 	internal unsafe static int dqi;
 	internal unsafe static int dqm;
@@ -110,8 +109,6 @@ internal partial class Module1
 	internal unsafe static int dyx;
 	internal unsafe static int dzb;
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal static extern void htc();
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddRenderableModifier(alPGPRenderable* p0, alPGPRenderableModifier* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void HasRenderableModifier(alPGPRenderable* p0, alPGPRenderableModifier* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignRenderablePhysics(RenderablePhysicsRef* p0, alPGPRenderablePhysics* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetModelKiller(NativeKillerSlot* p0, alPGPRenderableKiller* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alTerrainTrackPreset.TerrainTexture* fqc(alTerrainTrackPreset.TerrainTexture* p0, alTerrainTrackPreset.TerrainTexture* p1, alTerrainTrackPreset.TerrainTexture* p2, Standard.OpaqueType10* p3, Standard._Nonscalar_ptr_iterator_tag p4);

@@ -22,7 +22,6 @@ public unsafe partial struct alPGPModel
 }
 public unsafe partial struct alPGPRenderable
 {
-	public int force_offscreen;
 	public byte velocity_aligned;
 	public float start_delay;
 	public float start_delay_variation;

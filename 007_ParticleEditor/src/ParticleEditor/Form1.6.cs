@@ -85,6 +85,9 @@ namespace ParticleEditor
             case PEDataWrapperType.BUFFER_NAME:
                 tree_view.ContextMenuStrip = BufferNamePopupMenuStrip;
                 break;
+            case PEDataWrapperType.PLUGIN:
+                tree_view.ContextMenuStrip = Is_Modifier((PEPluginWrapperClass)wrapper) ? ModifierPluginPopUpMenuStrip : UniquePluginPopUpMenuStrip;
+                break;
             }
         }
 

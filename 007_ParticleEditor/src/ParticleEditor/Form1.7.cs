@@ -102,7 +102,10 @@ namespace ParticleEditor
             {
                 SelectedWrapper = buffer_wrapper;
             }
-            buffer_wrapper.RemoveModifier(plugin);
+            if (!buffer_wrapper.RemoveSlotPlugin(plugin))
+            {
+                buffer_wrapper.RemoveModifier(plugin);
+            }
             Plugins_Changed(buffer_wrapper);
         }
 

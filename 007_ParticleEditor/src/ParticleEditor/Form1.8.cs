@@ -125,14 +125,15 @@ namespace ParticleEditor
 
         /// <summary>
         /// Spawner and buffer nodes can be dragged: a public buffer or one of its group's onto a
-        /// spawner (which then spawns into it), a spawner onto another of its group's, a private buffer onto another of its group's.
+        /// spawner (which then spawns into it), a spawner onto another of its group's, a private buffer onto another of its group's
+        /// or onto the public library (a public copy of it), a public buffer onto another (it moves before it) or below them.
         /// </summary>
         private void TreeView_ItemDrag(object sender, ItemDragEventArgs e)
         {
             PEDataWrapperClass wrapper = PEDataUIMapper.Get().GetData((TreeNode)e.Item);
             if (wrapper != null && (wrapper.GetType() == PEDataWrapperType.SPAWNER || wrapper.GetType() == PEDataWrapperType.BUFFER))
             {
-                DoDragDrop(e.Item, DragDropEffects.Move | DragDropEffects.Link);
+                DoDragDrop(e.Item, DragDropEffects.Move | DragDropEffects.Link | DragDropEffects.Copy);
             }
         }
 
@@ -194,6 +195,11 @@ namespace ParticleEditor
                 && dragged.GetParent() == target.GetParent())
             {
                 e.Effect = DragDropEffects.Move;
+            }
+            else if (sender == PublicBufferTreeView && dragged != null && dragged.GetType() == PEDataWrapperType.BUFFER)
+            {
+                PEBufferWrapperClass library_buffer = Library_Buffer(dragged);
+                e.Effect = !((PEBufferWrapperClass)dragged).IsPublic() ? DragDropEffects.Copy : library_buffer != null && library_buffer != Library_Buffer(target) ? DragDropEffects.Move : DragDropEffects.None;
             }
         }
 
