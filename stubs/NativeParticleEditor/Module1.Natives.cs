@@ -73,7 +73,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hha(Standard.AzeIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hhb(Standard.AzeIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void CopyColor(RGBAClass* p0, RGBAClass* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ShellUtil.P4ActionType GetFileActionType(string p0);
 	internal unsafe static int dqi;
 	internal unsafe static int dqm;
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void _atexit_m(delegate*<void> p0);

@@ -3,21 +3,9 @@
 // renderable settings and models (stubs/ParticleEngine/RenderableSettings.cs).
 internal partial class Module1
 {
-    // ParticleGroupPanel: after the start delay, its variation and the seed change. The renderer
-    // restarts the group's particles with them; the plain renderer stand-in has none to restart.
-    internal unsafe static void ReleaseRenderable(alPGPRenderable* renderable) { }
-
-    // PERenderableWrapperClass.AddModifier: the modifier runs after the renderable's others.
-    internal unsafe static void AddRenderableModifier(alPGPRenderable* renderable, alPGPRenderableModifier* modifier) => renderable->Modifiers.Add(modifier);
-
-    // PERenderableWrapperClass.RemoveModifier: the modifier leaves the renderable and is freed.
-    internal unsafe static void HasRenderableModifier(alPGPRenderable* renderable, alPGPRenderableModifier* modifier)
-    {
-        if (renderable->Modifiers.Remove(modifier))
-        {
-            alPGPPlugin.Destroy((alPGPPlugin*)modifier);
-        }
-    }
+	// ParticleGroupPanel: after the start delay, its variation and the seed change. The renderer
+	// restarts the group's particles with them; the plain renderer stand-in has none to restart.
+	internal unsafe static void ReleaseRenderable(alPGPRenderable* renderable) { }
 
 	// ParticleGroupPanel.Display_Model_Parameters: a model that can be read.
 	internal unsafe static bool RawExportMemoryCrashTest(alPGPModel* model) => model != null;

@@ -1,11 +1,11 @@
 // Stand-in for the particle engine's renderable settings (stubs/ParticleEngine): what the particle
 // editor's group panel edits on a particle group, laid over the group (alPGParticleGroup) in its
-// free bytes: start delay, seed, sort bias, velocity alignment, off-screen simulation, the group's
-// offset transform, its renderable modifiers (group colour, opacity and scale plug-ins) beside its
-// light plug-ins. In the emitter file they are attributes of the group's <Particle> element and its
+// free bytes: start delay, seed, sort bias, velocity alignment and the group's offset transform;
+// with the group's renderable modifiers (group colour, opacity and scale plug-ins, at 856) and light
+// plug-ins. In the emitter file they are attributes of the group's <Particle> element and its
 // <Plugin Slot="Light"> and <Plugin Slot="RenderableModifier"> children:
 //   <Particle Name="spark" StartDelay="0.5" StartDelayVariation="0.1" RandomSeed="7" SortBias="2"
-//             VelocityAligned="4" ForceOffscreen="1" Translation="1 2 3" Rotation="0 90 0" Scale="1">
+//             VelocityAligned="4" Translation="1 2 3" Rotation="0 90 0" Scale="1">
 // A missing attribute keeps the engine's default.
 using System;
 using System.Globalization;
@@ -15,7 +15,6 @@ using System.Xml;
 [StructLayout(LayoutKind.Explicit, Size = 944)]
 public unsafe partial struct alPGPRenderable
 {
-    [FieldOffset(40)] public int force_offscreen;
     // Bit 2 (value 4): particles face along their velocity.
     [FieldOffset(44)] public byte velocity_aligned;
     [FieldOffset(48)] public float start_delay;
@@ -25,7 +24,7 @@ public unsafe partial struct alPGPRenderable
     [FieldOffset(64)] public fixed float translation[3];
     [FieldOffset(76)] public fixed float rotation[3];
     [FieldOffset(88)] public float scale;
-    [FieldOffset(96)] public NativeList Modifiers;
+    [FieldOffset(856)] public NativeList Modifiers;
     [FieldOffset(928)] public NativeList LightPlugins;
 
     internal static void Initialize(alPGPRenderable* renderable)
@@ -53,7 +52,6 @@ public unsafe partial struct alPGPRenderable
         node.SetAttribute("RandomSeed", renderable->random_seed.ToString(CultureInfo.InvariantCulture));
         Write(node, "SortBias", renderable->sort_bias);
         node.SetAttribute("VelocityAligned", renderable->velocity_aligned.ToString(CultureInfo.InvariantCulture));
-        node.SetAttribute("ForceOffscreen", renderable->force_offscreen.ToString(CultureInfo.InvariantCulture));
         node.SetAttribute("Translation", Vector(renderable->translation));
         node.SetAttribute("Rotation", Vector(renderable->rotation));
         Write(node, "Scale", renderable->scale);
@@ -75,7 +73,6 @@ public unsafe partial struct alPGPRenderable
         renderable->random_seed = node.HasAttribute("RandomSeed") ? int.Parse(node.GetAttribute("RandomSeed"), CultureInfo.InvariantCulture) : renderable->random_seed;
         renderable->sort_bias = Read(node, "SortBias", renderable->sort_bias);
         renderable->velocity_aligned = node.HasAttribute("VelocityAligned") ? byte.Parse(node.GetAttribute("VelocityAligned"), CultureInfo.InvariantCulture) : renderable->velocity_aligned;
-        renderable->force_offscreen = node.HasAttribute("ForceOffscreen") ? int.Parse(node.GetAttribute("ForceOffscreen"), CultureInfo.InvariantCulture) : renderable->force_offscreen;
         Read_Vector(node, "Translation", renderable->translation);
         Read_Vector(node, "Rotation", renderable->rotation);
         renderable->scale = Read(node, "Scale", renderable->scale);

@@ -7,36 +7,21 @@ namespace ParticleEditor
     // opacity and scale plug-ins, added and deleted; a model added to the emitter.
     public unsafe partial class Form1
     {
-        // A light plug-in leaves its group's lights, a colour, opacity or scale plug-in the
-        // renderable's modifiers; the panel shows the renderable again.
-        public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin)
+        // A group's light plug-in leaves the group (Renderable_Modifier_Deleted); false for
+        // another plug-in.
+        private bool Remove_Light_Plugin(PEPluginWrapperClass plugin)
         {
-            PERenderableWrapperClass renderable_wrapper = plugin.GetParent() as PERenderableWrapperClass;
-            PEGroupWrapperClass group_wrapper = renderable_wrapper as PEGroupWrapperClass;
-            if (renderable_wrapper == null)
+            PEGroupWrapperClass group_wrapper = plugin.GetParent() as PEGroupWrapperClass;
+            for (int i = 0; group_wrapper != null && i < group_wrapper.GetLightPluginCount(); i++)
             {
-                return;
+                if (group_wrapper.GetLightPlugin(i) == plugin)
+                {
+                    group_wrapper.RemoveLightPlugin(plugin);
+                    alPGPPlugin.Destroy(plugin.GetPlugin());
+                    return true;
+                }
             }
-            alPGPPlugin.Category category = alPGPPlugin.Category.LIGHT_MODIFIER;
-            if (group_wrapper != null && group_wrapper.GetPlugins().IndexOf(plugin) >= renderable_wrapper.GetPlugins().Count)
-            {
-                group_wrapper.RemoveLightPlugin(plugin);
-                alPGPPlugin.Destroy(plugin.GetPlugin());
-            }
-            else if (renderable_wrapper.GetPlugins().IndexOf(plugin) >= 0 && plugin != renderable_wrapper.GetPhysics())
-            {
-                category = alPGPPlugin.Category.PARTICLE;
-                renderable_wrapper.RemoveModifier(plugin);
-            }
-            else
-            {
-                return;
-            }
-            if (SelectedWrapper == plugin)
-            {
-                SelectedWrapper = renderable_wrapper;
-            }
-            Modifier_Delete_Common(renderable_wrapper, category);
+            return false;
         }
 
         // A colour or scale plug-in takes the place of the renderable's one of that kind; opacity

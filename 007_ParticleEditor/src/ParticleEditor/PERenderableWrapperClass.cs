@@ -20,6 +20,10 @@ namespace ParticleEditor
             Renderable = renderable;
             ParentEmitter = parent;
             Modifiers = new List<PEPluginWrapperClass>();
+            for (int index = 0; index < renderable->Modifiers.Count; ++index)
+            {
+                Modifiers.Add(new PEPluginWrapperClass((alPGPPlugin*)renderable->Modifiers.Items[index], this));
+            }
         }
         public unsafe alPGPRenderable* GetRenderable() { return Renderable; }
         public override PEEmitterWrapperClass GetOwningEmitter() { return ParentEmitter; }
