@@ -8,8 +8,9 @@ using System.Xml;
 
 public unsafe partial struct alPGParticleGroup
 {
-    // A new group like the group, with new spawners, buffers and plug-ins; the caller holds its one
-    // reference. Null when the copy can't be written or read.
+    // A new group like the group, with new spawners, buffers and plug-ins (or a new model like a
+    // model given as a group); the caller holds its one reference. Null when the copy can't be
+    // written or read.
     public static alPGParticleGroup* Copy(alPGParticleGroup* group)
     {
         alPGParticleEmitter* holder = alPGParticleEmitter.Create();

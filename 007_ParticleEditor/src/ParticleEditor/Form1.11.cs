@@ -4,9 +4,10 @@ using System.Windows.Forms;
 namespace ParticleEditor
 {
     // The Edit menu's members of the main window (and the trees' Cut, Copy and Paste items): the
-    // clipboard holds engine copies (new native objects) of the group, spawner, buffer or plug-in
-    // last copied or cut, a spawner with the private buffer it spawns into. Each paste puts a new
-    // copy where the selection takes it; a cut copies, then takes the original out as Delete does.
+    // clipboard holds engine copies (new native objects) of the group or model, spawner, buffer or
+    // plug-in last copied or cut, a spawner with the private buffer it spawns into. Each paste puts
+    // a new copy where the selection takes it; a cut copies, then takes the original out as Delete
+    // does.
     public unsafe partial class Form1
     {
         // Empties the clipboard, freeing the copies it held.
@@ -70,12 +71,12 @@ namespace ParticleEditor
 
         private void Copy_Renderable(object sender, EventArgs e)
         {
-            PEGroupWrapperClass group_wrapper = SelectedWrapper as PEGroupWrapperClass;
+            PERenderableWrapperClass renderable_wrapper = SelectedWrapper as PERenderableWrapperClass;
             CopySuccess = false;
-            if (group_wrapper != null)
+            if (renderable_wrapper != null)
             {
                 Clear_Clipboard();
-                CopiedRenderable = (alPGPRenderable*)alPGParticleGroup.Copy(group_wrapper.GetGroup());
+                CopiedRenderable = (alPGPRenderable*)alPGParticleGroup.Copy((alPGParticleGroup*)renderable_wrapper.GetRenderable());
                 CopySuccess = CopiedRenderable != null;
             }
         }
@@ -87,14 +88,15 @@ namespace ParticleEditor
             {
                 return;
             }
-            PEGroupWrapperClass group_wrapper = (PEGroupWrapperClass)SelectedWrapper;
-            PEEmitterWrapperClass emitter = group_wrapper.GetOwningEmitter();
-            for (int index = group_wrapper.GetBufferCount() - 1; index >= 0; index--)
+            PERenderableWrapperClass renderable_wrapper = (PERenderableWrapperClass)SelectedWrapper;
+            PEGroupWrapperClass group_wrapper = renderable_wrapper as PEGroupWrapperClass;
+            PEEmitterWrapperClass emitter = renderable_wrapper.GetOwningEmitter();
+            for (int index = group_wrapper == null ? -1 : group_wrapper.GetBufferCount() - 1; index >= 0; index--)
             {
                 RemoveAndCleanup(group_wrapper.GetBuffer(index));
             }
-            emitter.RemoveRenderable(group_wrapper);
-            TreeNode tree_node = PEDataUIMapper.Get().GetTreeNode(group_wrapper);
+            emitter.RemoveRenderable(renderable_wrapper);
+            TreeNode tree_node = PEDataUIMapper.Get().GetTreeNode(renderable_wrapper);
             PEDataUIMapper.Get().RemoveMapping(tree_node);
             tree_node.Remove();
             SelectedWrapper = null;
@@ -107,7 +109,7 @@ namespace ParticleEditor
             Start_Animation();
         }
 
-        // The copied group goes at the end of the selection's emitter.
+        // The copied group or model goes at the end of the selection's emitter.
         private void Paste_Renderable(object sender, EventArgs e)
         {
             PEEmitterWrapperClass emitter = (PEEmitterWrapperClass)Paste_Target(PEDataWrapperType.EMITTER_FILE);
@@ -120,7 +122,8 @@ namespace ParticleEditor
             {
                 return;
             }
-            TreeNode tree_node = Make_Particle_Group_Tree_Node(emitter.AddRenderable((alPGPRenderable*)group));
+            PERenderableWrapperClass renderable_wrapper = emitter.AddRenderable((alPGPRenderable*)group);
+            TreeNode tree_node = renderable_wrapper.GetType() == PEDataWrapperType.MODEL ? Make_Model_Tree_Node(renderable_wrapper) : Make_Particle_Group_Tree_Node(renderable_wrapper);
             PEDataUIMapper.Get().GetTreeNode(emitter).Nodes.Add(tree_node);
             tree_node.ExpandAll();
             Select_Pasted(tree_node, emitter);

@@ -1,0 +1,61 @@
+extern alias ParticleEditorAssembly;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using ParticleEditorAssembly::ParticleEditor;
+using Xunit;
+
+namespace Tests
+{
+    // A model, the emitter's other renderable, driven through Form1's handlers: added to an emitter,
+    // copied, pasted and cut through the model's tree menu and the Edit menu, saved and reopened.
+    public unsafe class ParticleEditorModelTests : ParticleEditorWindowTest
+    {
+        private TreeView Spawners => Tree("SpawnerTreeView");
+
+        [Fact]
+        public void Model_IsAddedCopiedPastedAndCut_TheCopyKeepsItsSettingsThroughSaveAndReopen()
+        {
+            PEEmitterWrapperClass emitter = NewEmitter("Forest", "Flames", "Sparks", "Trail");
+            TreeNode forest = Spawners.Nodes[0];
+            Select(Spawners, forest);
+            names.Enqueue("Oak");
+            Click("AddModelPopupMenuItem_Click");
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak)", Show(Spawners.Nodes));
+            PEModelWrapperClass oak = (PEModelWrapperClass)emitter.GetRenderable(1);
+            Assert.Same(oak, Field<PEDataWrapperClass>("SelectedWrapper"));
+            oak.GetModel()->attached_params->affected_by_fow = 1;
+            oak.GetModel()->attached_params->lod = 2;
+
+            // Copy Model, then Paste on the emitter: a new model with the same settings.
+            Click("Copy_Renderable");
+            Select(Spawners, forest);
+            Click("PasteMenuItem_Click");
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Oak)", Show(Spawners.Nodes));
+            PEModelWrapperClass copy = (PEModelWrapperClass)emitter.GetRenderable(2);
+            Assert.True(copy.GetModel() != oak.GetModel() && copy.GetModel()->attached_params != oak.GetModel()->attached_params);
+            Assert.Equal(1, copy.GetModel()->attached_params->affected_by_fow);
+            Assert.Equal(2, copy.GetModel()->attached_params->lod);
+
+            // Cut Model takes the original out (the group's buffers stay) and selects the emitter;
+            // the emitter's Paste Group item puts it back at the end.
+            Select(Spawners, forest.Nodes[1]);
+            Click("Cut_Renderable");
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak)", Show(Spawners.Nodes));
+            Assert.Equal("Trail", Show(Tree("PrivateBufferTreeView").Nodes));
+            Assert.Same(emitter, Field<PEDataWrapperClass>("SelectedWrapper"));
+            Assert.Equal(new PERenderableWrapperClass[] { emitter.GetRenderable(0), copy }, Enumerable.Range(0, emitter.GetRenderableCount()).Select(emitter.GetRenderable));
+            Click("Paste_Renderable");
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Oak)", Show(Spawners.Nodes));
+            Assert.True(emitter.Modified);
+
+            SaveAndReopen(emitter, "Flames");
+            XElement[] models = XDocument.Load(Path.Combine(folder, "Forest.alo")).Root.Elements("Particle").Where(p => (string)p.Attribute("Type") == "Model").ToArray();
+            Assert.Equal("Oak:1:2,Oak:1:2", string.Join(",", models.Select(m => m.Attribute("Name").Value + ":" + m.Element("AttachedModel").Attribute("AffectedByFOW").Value + ":" + m.Element("AttachedModel").Attribute("LOD").Value)));
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Oak)", Show(Spawners.Nodes));
+            PEEmitterWrapperClass reopened = Field<System.Collections.Generic.List<PEEmitterWrapperClass>>("EmitterList").Single();
+            Assert.Equal(2, ((PEModelWrapperClass)reopened.GetRenderable(2)).GetModel()->attached_params->lod);
+        }
+    }
+}
