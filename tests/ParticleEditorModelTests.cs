@@ -1,5 +1,5 @@
 extern alias ParticleEditorAssembly;
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -9,13 +9,14 @@ using Xunit;
 namespace Tests
 {
     // A model, the emitter's other renderable, driven through Form1's handlers: added to an emitter,
-    // copied, pasted and cut through the model's tree menu and the Edit menu, saved and reopened.
+    // copied, pasted, cut and renamed through the model's tree menu and the Edit menu, saved and
+    // reopened.
     public unsafe class ParticleEditorModelTests : ParticleEditorWindowTest
     {
         private TreeView Spawners => Tree("SpawnerTreeView");
 
         [Fact]
-        public void Model_IsAddedCopiedPastedAndCut_TheCopyKeepsItsSettingsThroughSaveAndReopen()
+        public void Model_IsAddedCopiedPastedCutAndRenamed_TheCopyKeepsItsSettingsThroughSaveAndReopen()
         {
             PEEmitterWrapperClass emitter = NewEmitter("Forest", "Flames", "Sparks", "Trail");
             TreeNode forest = Spawners.Nodes[0];
@@ -47,14 +48,21 @@ namespace Tests
             Assert.Same(emitter, Field<PEDataWrapperClass>("SelectedWrapper"));
             Assert.Equal(new PERenderableWrapperClass[] { emitter.GetRenderable(0), copy }, Enumerable.Range(0, emitter.GetRenderableCount()).Select(emitter.GetRenderable));
             Click("Paste_Renderable");
-            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Oak)", Show(Spawners.Nodes));
             Assert.True(emitter.Modified);
 
-            SaveAndReopen(emitter, "Flames");
-            XElement[] models = XDocument.Load(Path.Combine(folder, "Forest.alo")).Root.Elements("Particle").Where(p => (string)p.Attribute("Type") == "Model").ToArray();
-            Assert.Equal("Oak:1:2,Oak:1:2", string.Join(",", models.Select(m => m.Attribute("Name").Value + ":" + m.Element("AttachedModel").Attribute("AffectedByFOW").Value + ":" + m.Element("AttachedModel").Attribute("LOD").Value)));
-            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Oak)", Show(Spawners.Nodes));
-            PEEmitterWrapperClass reopened = Field<System.Collections.Generic.List<PEEmitterWrapperClass>>("EmitterList").Single();
+            // Rename (the model's tree menu) names the pasted model.
+            Click("RenameTreeViewPopUpMenuItem_Click");
+            Application.DoEvents();
+            ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(Spawners)).Text = "Elm";
+            forest.Nodes[2].EndEdit(false);
+            Application.DoEvents();
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Elm)", Show(Spawners.Nodes));
+
+            XElement elm = SaveAndReopen(emitter, "Elm");
+            Assert.Equal("Model", (string)elm.Attribute("Type"));
+            Assert.Equal("1:2", elm.Element("AttachedModel").Attribute("AffectedByFOW").Value + ":" + elm.Element("AttachedModel").Attribute("LOD").Value);
+            Assert.Equal("Forest(Flames(Sparks(Trail)),Oak,Elm)", Show(Spawners.Nodes));
+            PEEmitterWrapperClass reopened = Field<List<PEEmitterWrapperClass>>("EmitterList").Single();
             Assert.Equal(2, ((PEModelWrapperClass)reopened.GetRenderable(2)).GetModel()->attached_params->lod);
         }
     }

@@ -9,8 +9,9 @@ namespace ParticleEditor
     public unsafe partial class Form1
     {
         /// <summary>
-        /// A new label renames the node's group, spawner or buffer; a public buffer is renamed with
-        /// its file. Spawners that spawn into a renamed buffer follow it. Other nodes keep their text.
+        /// A new label renames the node's group, model, spawner or buffer; a public buffer is renamed
+        /// with its file. Spawners that spawn into a renamed buffer follow it. Other nodes keep their
+        /// text.
         /// </summary>
         private void TreeView_AfterEdit(object sender, NodeLabelEditEventArgs e)
         {
@@ -25,7 +26,8 @@ namespace ParticleEditor
             switch (wrapper.GetType())
             {
                 case PEDataWrapperType.GROUP:
-                    Module1.RenameParticle(&((PEGroupWrapperClass)wrapper).GetGroup()->Particle, name);
+                case PEDataWrapperType.MODEL:
+                    Module1.RenameParticle((alPGParticle*)((PERenderableWrapperClass)wrapper).GetRenderable(), name);
                     break;
                 case PEDataWrapperType.SPAWNER:
                     Module1.RenameSpawner(((PESpawnerWrapperClass)wrapper).GetSpawner(), name);
