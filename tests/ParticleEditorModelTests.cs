@@ -65,5 +65,21 @@ namespace Tests
             PEEmitterWrapperClass reopened = Field<List<PEEmitterWrapperClass>>("EmitterList").Single();
             Assert.Equal(2, ((PEModelWrapperClass)reopened.GetRenderable(2)).GetModel()->attached_params->lod);
         }
+
+        // A model whose settings aren't numbers makes the file refused (the model and the groups read
+        // before it freed), as a group's do.
+        [Fact]
+        public void Open_ModelWithSettingThatIsNoNumber_FileIsRefused()
+        {
+            string file = System.IO.Path.Combine(folder, "Bad.alo");
+            new XElement("Emitter",
+                new XElement("Particle", new XAttribute("Name", "Flames")),
+                new XElement("Particle", new XAttribute("Name", "Oak"), new XAttribute("Type", "Model"),
+                    new XElement("AttachedModel", new XAttribute("Attached", "1"), new XAttribute("AffectedByFOW", "0"), new XAttribute("LOD", "high")))).Save(file);
+            Call("Open_File", file);
+            Assert.Equal(new[] { "Error Loading File" }, asked);
+            Assert.Empty(Field<List<PEEmitterWrapperClass>>("EmitterList"));
+            Assert.Equal("", Show(Spawners.Nodes));
+        }
     }
 }

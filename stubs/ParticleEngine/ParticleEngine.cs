@@ -270,7 +270,9 @@ public unsafe partial struct alPGParticleEmitter
             {
                 if (alPGPModel.Is_Model(particle_node))
                 {
-                    emitter->Particles[emitter->ParticleCount++] = alPGPModel.Load(particle_node);
+                    // Read before it takes a slot: one that can't be read leaves no empty slot.
+                    alPGParticle* model = alPGPModel.Load(particle_node);
+                    emitter->Particles[emitter->ParticleCount++] = model;
                     continue;
                 }
                 alPGParticleGroup* group = alPGParticleGroup.Create(particle_node.GetAttribute("Name"));
