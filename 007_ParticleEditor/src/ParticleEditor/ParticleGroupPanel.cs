@@ -1279,8 +1279,10 @@ namespace ParticleEditor
 
             PEModelWrapperClass model_wrapper =
                             (PEModelWrapperClass)PEDataUIMapper.Get().GetData(this);
-            if (model_wrapper != null)
+            // Shown from the model under LockEvents; a change by the user marks its emitter changed.
+            if (model_wrapper != null && !LockEvents)
             {
+                model_wrapper.GetOwningEmitter().Modified = true;
                 unsafe
                 {
                     alPGPModel* model = model_wrapper.GetModel();
