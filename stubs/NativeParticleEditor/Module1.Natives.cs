@@ -12,7 +12,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool ReadVector3(ChunkFile.ChunkFileReaderClass* p0, Vector3* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool ReadFloatValue(ChunkFile.ChunkFileReaderClass* p0, float* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReadChunkStatus(ChunkFile.ChunkFileReaderClass* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void egm(Vector3* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseParameter(ParameterClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool WriteInt(ChunkFile.ChunkFileWriterClass* p0, int p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern bool ReadIntValue(ChunkFile.ChunkFileReaderClass* p0, int* p1);
@@ -35,8 +34,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void gzv(Standard.AynTree* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hab(Standard.AypTree* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int hay(Standard.SizeLimitAllocator4* p0, float* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetParameterValue(ParameterClass* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetParameterName(ParameterClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hdx(Standard.AfhIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ggx(Standard.AyiVector* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void FillWordsChecked(Standard.Word* p0, uint p1, Standard.Word* p2, Standard.OpaqueType32* p3, int p4, Standard._Nonscalar_ptr_iterator_tag p5);
@@ -54,14 +51,10 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseListElement(Standard.ListElement* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Word* CopyWordRangeChecked(Standard.Word* p0, Standard.Word* p1, Standard.Word* p2, Standard.OpaqueType32* p3, int p4, Standard._Nonscalar_ptr_iterator_tag p5);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignSubstring(Standard.StringValue* p0, Standard.StringValue* p1, uint p2, uint p3);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern float NormalizeFloat(float p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern float RoundFloat(float p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void HeapFree(int p0, uint p1, uint p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int GetProcessHeap();
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int HeapAlloc(int p0, uint p1, uint p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int HeapReAlloc(int p0, uint p1, uint p2, uint p3);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetParameterCategoryLabel(alPGPPlugin.ParameterCategory p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetStringData(Standard.BasicString* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseColor(RGBAClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hgc(Standard.AfhIterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void hgu(Standard.BntIterator* p0);
@@ -185,5 +178,4 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern ThreadPoolClass* gaq(ThreadPoolClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetThreadPoolSize(ThreadPoolClass* p0, int p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void esb(Standard.BasicString* p0, Standard.BasicString* p1, uint p2, uint p3);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.BasicString* AssignCString(Standard.BasicString* p0, sbyte* p1, uint p2);
 }

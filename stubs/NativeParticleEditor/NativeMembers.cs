@@ -29,47 +29,9 @@ public unsafe partial struct alPGPRenderable
 	public int random_seed;
 	[MethodImpl(MethodImplOptions.Unmanaged)] public unsafe extern bool IsPublic();
 }
-public unsafe partial struct BitfieldParameterData
-{
-	public int Value;
-	public int _value;
-}
-public unsafe partial struct BoolParameterData
-{
-	public sbyte Value;
-	public int _value;
-}
-public unsafe partial struct BufferReferenceParameterClass
-{
-	public int _buffer;
-}
 public unsafe partial struct EnumParameterData
 {
 	public int Value;
-}
-public unsafe partial struct FloatParameterData
-{
-	public float MinVal;
-	public float MaxVal;
-	public float Value;
-	public float _value;
-	public float _min_extent;
-	public float _max_extent;
-}
-public unsafe partial struct IntParameterData
-{
-	public int Value;
-	public int _min_extent;
-	public int _max_extent;
-	public int _value;
-}
-public unsafe partial struct StringParameterClass
-{
-	public int _value;
-}
-public unsafe partial struct TextureNameParameterClass
-{
-	public int _texture_name;
 }
 public unsafe partial struct alPGPVisualizer
 {

@@ -67,7 +67,7 @@ public unsafe partial struct PGPlatform
 public unsafe partial struct PGProfileData { }
 public unsafe partial struct ParameterClass
 {
-	public enum ParameterType { Enum, TimeFloat, Float, Int, Bitfield, Bool, Color, Vector3, TimeBool, TimeInt, TimeColor, TimeVector4, Vector4, Vector4Array, Float4 }
+	public enum ParameterType { Enum, TimeFloat, Float, Int, Bitfield, Bool, Color, Vector3, TimeBool, TimeInt, TimeColor, TimeVector4, Vector4, Vector4Array, Float4, String, TextureName, Shape, UVDUVList, BufferReference }
 }
 public unsafe partial struct ParameterListClass { }
 public unsafe partial struct RGBAClass { }
@@ -83,7 +83,7 @@ public unsafe partial struct RunTimeTypeClass { }
 public unsafe partial struct ScheduledTaskClass { }
 public unsafe partial struct ShapeParameterClass
 {
-	public enum ShapeType { }
+	public enum ShapeType { POINT, SPHERE, BOX, CYLINDER }
 }
 public unsafe partial struct SingletonManager { }
 public unsafe partial struct SmallBlockA { }
@@ -321,8 +321,8 @@ public unsafe partial struct alPGPModelHandle { }
 public unsafe partial struct alPGPModifier { }
 public unsafe partial struct alPGPPlugin
 {
-	public enum Category { Spawner, LIGHT_MODIFIER, SPAWNER, DEFAULT, BUFFER, ANIMATION, COLORIZATION, MOTION, ROTATION, SCALE, EMISSIONQUALIFIER, EMISSIONQUANTITY, EMISSIONRATE, DESPAWN, WIND, INTERFACTORFORCE, GRAVITY, DRAG, COLOR_CONTROLLER, CONTROLLER, OPACITY_MODIFIER, SCALE_CONTROLLER, PARTICLE }
-	public enum ParameterCategory { }
+	public enum Category { SPAWNER, BUFFER, ANIMATION, COLORIZATION, MOTION, ROTATION, SCALE, EMISSIONQUALIFIER, EMISSIONQUANTITY, EMISSIONRATE, DESPAWN, WIND, INTERFACTORFORCE, GRAVITY, DRAG, LIGHT_MODIFIER, COLOR_CONTROLLER, CONTROLLER, OPACITY_MODIFIER, SCALE_CONTROLLER, DEFAULT, PARTICLE, Spawner }
+	public enum ParameterCategory { BASIC, ADVANCED }
 	public enum Plugin { }
 	public enum PluginType { PGS_Emit_Creation, PGS_Particle_Modifier, PGS_Emit_Visualizer, PGS_Emit_Stomper, PGS_Emit_Transformer, CREATOR, MODIFIER, EMISSIONQUALIFIER, EMISSIONQUANTITY, EMISSIONRATE, GROUP_LIGHT_TYPE, GROUP_COLOR_TYPE, GROUP_OPACITY_TYPE, GROUP_SCALE_TYPE, SPAWNER, STOMPER, VISUALIZER, TRANSFORMER }
 }

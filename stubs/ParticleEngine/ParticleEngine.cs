@@ -18,6 +18,8 @@
 //       <ParticleSpawner Name="puff" Buffer="trail" PublicBuffer="false" Hidden="false" />
 // and their plug-ins, by registry number, as <Plugin Slot="Modifier" Type="12" /> children (slots
 // Creator of a spawner; BufferPlugin, Modifier, Renderer, Translator and Killer of a buffer);
+// the editor's plug-ins hold their parameter values as <Parameter> children (described in
+// stubs/NativeParticleEditor/PluginParameters.cs);
 // and flag bits go in Flags attributes (the emitter's, and a group's); readers that don't know
 // these elements skip them.
 using System;
@@ -641,13 +643,21 @@ public unsafe partial struct alPGPPlugin
         plugin->Number = number;
         plugin->Kind = number % KindCount;
         plugin->Name = NativeHeap.New_String("Plug-in " + number.ToString(CultureInfo.InvariantCulture));
+        Create_Parameters(plugin);
         return plugin;
     }
+
+    // The particle editor's parameters of a plug-in (stubs/NativeParticleEditor/PluginParameters.cs).
+    static partial void Create_Parameters(alPGPPlugin* plugin);
+    static partial void Destroy_Parameters(alPGPPlugin* plugin);
+    static partial void Save_Parameters(XmlElement plugin_node, alPGPPlugin* plugin);
+    static partial void Load_Parameters(XmlElement plugin_node, alPGPPlugin* plugin);
 
     internal static void Destroy(alPGPPlugin* plugin)
     {
         if (plugin != null)
         {
+            Destroy_Parameters(plugin);
             NativeHeap.Free(plugin->Name);
             NativeHeap.Free(plugin);
         }
@@ -661,6 +671,7 @@ public unsafe partial struct alPGPPlugin
             XmlElement plugin_node = node.OwnerDocument.CreateElement("Plugin");
             plugin_node.SetAttribute("Slot", slot);
             plugin_node.SetAttribute("Type", plugin->Number.ToString(CultureInfo.InvariantCulture));
+            Save_Parameters(plugin_node, plugin);
             node.AppendChild(plugin_node);
         }
     }
@@ -676,6 +687,7 @@ public unsafe partial struct alPGPPlugin
             {
                 throw new FormatException("No plug-in type " + plugin_node.GetAttribute("Type"));
             }
+            Load_Parameters(plugin_node, plugin);
             plugins.Add((IntPtr)plugin);
         }
         return plugins;

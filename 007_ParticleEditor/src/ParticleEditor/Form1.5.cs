@@ -10,7 +10,6 @@ namespace ParticleEditor
     public unsafe partial class Form1
     {
         public void Start_Animation() { }
-        public void Parameters_Modified(PEParameterWrapperClass parameter) { }
         public void Renderable_Modifier_Deleted(PEPluginWrapperClass plugin) { }
         private TreeNode Make_Model_Tree_Node(PERenderableWrapperClass model) { return null; }
         private PEEmitterWrapperClass Make_Public_Copy(alPGParticleBuffer* buffer) { return null; }

@@ -105,6 +105,15 @@ namespace ParticleEditor
             case PEDataWrapperType.MODEL:
                 PlugInWindow.Display_Renderable_Parameters((PERenderableWrapperClass)wrapper, true);
                 break;
+            case PEDataWrapperType.SPAWNER:
+            case PEDataWrapperType.BUFFER:
+                PlugInWindow.Display_Spawner_Or_Buffer_Parameters(wrapper);
+                break;
+            case PEDataWrapperType.PLUGIN:
+                // The plug-in's spawner or buffer, on the plug-in's page.
+                Do_Node_Display(wrapper.GetParent(), force);
+                PlugInWindow.Select_Category_Tab(((PEPluginWrapperClass)wrapper).GetPlugin()->GetCategory());
+                break;
             }
         }
 

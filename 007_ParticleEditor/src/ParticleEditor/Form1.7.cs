@@ -182,7 +182,8 @@ namespace ParticleEditor
             }
         }
 
-        // The buffer's plug-in nodes follow its plug-ins, and its emitter is marked changed.
+        // The buffer's plug-in nodes and the parameter window follow its plug-ins, and its emitter
+        // is marked changed.
         private void Plugins_Changed(PEDataWrapperClass wrapper)
         {
             PEBufferWrapperClass buffer_wrapper = wrapper as PEBufferWrapperClass;
@@ -191,6 +192,7 @@ namespace ParticleEditor
                 Make_Plugin_Nodes(buffer_wrapper, null);
             }
             wrapper.GetOwningEmitter().Modified = true;
+            Do_Node_Display(wrapper, true);
             Stop_Animation();
             Start_Animation();
         }

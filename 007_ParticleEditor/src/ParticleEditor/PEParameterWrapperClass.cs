@@ -16,6 +16,12 @@ namespace ParticleEditor
         protected PEPluginWrapperClass ParentPlugin;
         protected bool LinkedControlUpdating;
 
+        public unsafe PEParameterWrapperClass(ParameterClass* parameter, PEPluginWrapperClass parent_plugin)
+        {
+            Parameter = parameter;
+            ParentPlugin = parent_plugin;
+        }
+
         public override PEDataWrapperType GetType()
         {
             return PEDataWrapperType.PARAMETER;

@@ -18,6 +18,11 @@ namespace ParticleEditor
             Plugin = plugin;
             Parent = parent;
             Parameters = new List<PEParameterWrapperClass>();
+            ParameterListClass* list = Module1.GetParameterList(plugin);
+            for (int index = 0; index < list->Get_Count(); index++)
+            {
+                Parameters.Add(new PEParameterWrapperClass(list->Get_Parameter(index), this));
+            }
         }
 
         public override PEDataWrapperType GetType()

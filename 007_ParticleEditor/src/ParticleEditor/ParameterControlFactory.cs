@@ -547,11 +547,16 @@ namespace ParticleEditor
                 byte is_set = ((1 << ((int)bit_position) & (*bitfield_parameter_ptr)) != 0)?((byte)1):((byte)0);
                 check_box.Checked = (is_set != 0);
                 check_box.CheckedChanged += new System.EventHandler(parameter_panel.Bitfield_CheckedChanged);
-                PEDataUIMapper.Get().MapDataToUI(param_wrapper, check_box);
                 // Add the check box to the panel.
                 parameter_panel.ParameterControls.Add(check_box);
                 check_list.Add(check_box);
                 tool_tip.SetToolTip(check_box, new string(Module1.GetParameterName((ParameterClass*)param)));
+            }
+            // Mapped from bit 0 up: the changed handler takes a box's place in the mapped list as
+            // its bit.
+            for (int bit = check_list.Count - 1; bit >= 0; bit--)
+            {
+                PEDataUIMapper.Get().MapDataToUI(param_wrapper, (CheckBox)check_list[bit]);
             }
             *y_position += 40; // Advance more than a normal element to accomodate the dual rows.
         }
@@ -613,7 +618,110 @@ namespace ParticleEditor
             // Advance Y
             *y_position += name_label.Height; // ADVANCE POSITION
         }
-        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
-        public PlugInParameterPanel Make_Plugin_Parameter_Panel(PEPluginWrapperClass plugin, int x, int y, System.Windows.Forms.Panel panel, System.Windows.Forms.ToolTip tool_tip) { return null; }
+        /// <summary>
+        /// Vector row: label, the vector's x, y, z in a read-only box and a "..." button that opens
+        /// the vector picker.
+        /// </summary>
+        public unsafe void Make_Vector_Parameter_Control(PlugInParameterPanel parameter_panel, PEParameterWrapperClass param_wrapper, int* x_position, int* y_position, System.Windows.Forms.ToolTip tool_tip)
+        {
+            Make_Button_Parameter_Control(parameter_panel, param_wrapper, x_position, y_position, tool_tip, parameter_panel.Vector_Button_Click).Text = "...";
+        }
+
+        /// <summary>
+        /// Colour row: label and a button of the colour that opens the colour picker.
+        /// </summary>
+        public unsafe void Make_Color_Parameter_Control(PlugInParameterPanel parameter_panel, PEParameterWrapperClass param_wrapper, int* x_position, int* y_position, System.Windows.Forms.ToolTip tool_tip)
+        {
+            Make_Button_Parameter_Control(parameter_panel, param_wrapper, x_position, y_position, tool_tip, parameter_panel.Color_Button_Click);
+        }
+
+        private unsafe Button Make_Button_Parameter_Control(PlugInParameterPanel parameter_panel, PEParameterWrapperClass param_wrapper, int* x_position, int* y_position, System.Windows.Forms.ToolTip tool_tip, EventHandler click)
+        {
+            ParameterClass* param = param_wrapper.GetParameter();
+            Label name_label = new Label();
+            name_label.Text = new string(Module1.GetParameterValue(param));
+            name_label.Location = new System.Drawing.Point(*x_position, *y_position);
+            name_label.Width = 70;
+            name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            *x_position += name_label.Width + 6; // ADVANCE POSITION
+            parameter_panel.ParameterControls.Add(name_label);
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName(param)));
+
+            Button button = new Button();
+            button.Location = new System.Drawing.Point(*x_position, *y_position);
+            button.Size = new System.Drawing.Size(param->Type == ParameterClass.ParameterType.Color ? 60 : 22, 23);
+            button.Click += click;
+            parameter_panel.ParameterControls.Add(button);
+            PEDataUIMapper.Get().MapDataToUI(param_wrapper, button);
+            tool_tip.SetToolTip(button, new string(Module1.GetParameterName(param)));
+            if (param->Type == ParameterClass.ParameterType.Vector3)
+            {
+                TextBox value_box = new TextBox();
+                value_box.Location = new System.Drawing.Point(*x_position + button.Width + 6, *y_position);
+                value_box.Width = 150;
+                value_box.ReadOnly = true;
+                parameter_panel.ParameterControls.Add(value_box);
+                PEDataUIMapper.Get().MapDataToUI(param_wrapper, value_box);
+            }
+            parameter_panel.Show_Value(param_wrapper);
+            *y_position += button.Height + 4; // ADVANCE POSITION
+            return button;
+        }
+
+        /// <summary>
+        /// The plug-in's panel at (x, y): its name, a Del button for a modifier or a group's plug-in
+        /// (a Set button replaces the plug-in of a spawner's or buffer's slot with another of its
+        /// kind), and a row for each parameter under its category's header.
+        /// </summary>
+        public unsafe PlugInParameterPanel Make_Plugin_Parameter_Panel(PEPluginWrapperClass plugin, int x, int y, System.Windows.Forms.Panel panel, System.Windows.Forms.ToolTip tool_tip)
+        {
+            PlugInParameterPanel para_panel = new PlugInParameterPanel();
+            para_panel.Location = new System.Drawing.Point(x, y);
+            para_panel.PluginName = plugin.GetName();
+            tool_tip.SetToolTip(para_panel, plugin.GetDescription());
+            PEBufferWrapperClass buffer = plugin.GetParent() as PEBufferWrapperClass;
+            bool modifier = plugin.GetParent().GetType() != PEDataWrapperType.SPAWNER && buffer == null;
+            for (int i = 0; buffer != null && i < buffer.GetModifierCount(); i++)
+            {
+                modifier |= buffer.GetModifier(i) == plugin;
+            }
+            para_panel.Extendable = modifier;
+            para_panel.SuspendLayout();
+            int x_position;
+            int y_position = 0;
+            for (int i = 0; i < plugin.GetParameterCount(); i++)
+            {
+                PEParameterWrapperClass param_wrapper = plugin.GetParameter(i);
+                if (i == 0 || param_wrapper.GetCategory() != plugin.GetParameter(i - 1).GetCategory())
+                {
+                    Make_Parameter_Category_Header(para_panel, param_wrapper.GetCategory(), &y_position, panel.Width - 40);
+                }
+                x_position = 0;
+                switch (param_wrapper.GetParameter()->Type)
+                {
+                case ParameterClass.ParameterType.Int: Make_Int_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.Float: Make_Float_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.String: Make_String_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.TextureName: Make_TextureName_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.Bool: Make_Bool_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.Shape: Make_Shape_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.UVDUVList: Make_UVDUV_List_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.Bitfield: Make_Bitfield_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.BufferReference: Make_Buffer_Reference_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.Vector3: Make_Vector_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.Color: Make_Color_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                }
+                y_position += 4;
+            }
+            para_panel.ResumeLayout();
+            para_panel.Size_To_Control_Panel();
+            para_panel.Width = Math.Max(para_panel.Width, panel.Width - 30);
+            para_panel.ControlCollapsed += new EventHandler(para_panel.PlugInParameterPanel_Collapse);
+            para_panel.ControlExpanded += new EventHandler(para_panel.PlugInParameterPanel_Expand);
+            para_panel.DeleteClicked += new EventHandler(para_panel.PlugInParameterPanel_DeleteClick);
+            para_panel.SetClicked += (sender, e) => Call_Add_Plug_In_Dialog(plugin.GetParent(), (alPGPPlugin.PluginType)plugin.GetPlugin()->Kind, alPGPPlugin.Category.DEFAULT);
+            PEDataUIMapper.Get().MapDataToUI(plugin, para_panel);
+            return para_panel;
+        }
     }
 }

@@ -1,3 +1,4 @@
+extern alias ZenvoTiaAssembly;
 using System.Drawing;
 
 namespace ParticleEditor
@@ -454,11 +455,165 @@ namespace ParticleEditor
                 Parameters_Modified(param_wrapper);
             }
         }
-        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
-        public void String_TextBox_TextChanged(object sender, System.EventArgs e) { }
-        public void TextureName_Button_Click(object sender, System.EventArgs e) { }
-        public void UVDUV_List_Button_Clicked(object sender, System.EventArgs e) { }
-        public void Buffer_Reference_Button_Click(object sender, System.EventArgs e) { }
+        // A string's or texture name's box: its text is the parameter's engine string.
+        public void String_TextBox_TextChanged(object sender, System.EventArgs e)
+        {
+            System.Windows.Forms.TextBox text_box = (System.Windows.Forms.TextBox)sender;
+            PEParameterWrapperClass param_wrapper = (PEParameterWrapperClass)PEDataUIMapper.Get().GetData(text_box);
+            unsafe
+            {
+                param_wrapper.GetOwningEmitter().Modified = true;
+                Set_String(param_wrapper, text_box.Text);
+                Parameters_Modified(param_wrapper);
+            }
+        }
+
+        // The texture picked goes into the row's box, whose handler stores it.
+        public void TextureName_Button_Click(object sender, System.EventArgs e)
+        {
+            System.Windows.Forms.TextBox text_box = (System.Windows.Forms.TextBox)PEDataUIMapper.Get().GetLinkedComponent((System.Windows.Forms.Button)sender);
+            using (MegaFileResourceDialog dialog = new MegaFileResourceDialog(text_box.Text, ResourceType.Texture, ParticleEditorPreferencesClass.GlobalPrefs))
+            {
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    text_box.Text = dialog.SelectedResource;
+                }
+            }
+        }
+
+        // The texture slots, edited in the UV picker over the plug-in's texture.
+        public void UVDUV_List_Button_Clicked(object sender, System.EventArgs e)
+        {
+            PEParameterWrapperClass param_wrapper = (PEParameterWrapperClass)PEDataUIMapper.Get().GetData((System.Windows.Forms.Button)sender);
+            unsafe
+            {
+                UVDUVListParameterData* list = (UVDUVListParameterData*)param_wrapper.GetParameter();
+                string texture = "";
+                for (int i = 0; i < param_wrapper.GetParentPlugin().GetParameterCount(); i++)
+                {
+                    ParameterClass* parameter = param_wrapper.GetParentPlugin().GetParameter(i).GetParameter();
+                    if (parameter->Type == ParameterClass.ParameterType.TextureName)
+                    {
+                        texture = new System.String(Module1.GetStringData((Standard.BasicString*)&((TextureNameParameterClass*)parameter)->_texture_name));
+                    }
+                }
+                using (PriroNor.TextureUVPickerDialog picker = new PriroNor.TextureUVPickerDialog(texture, new Bitmap(256, 256)))
+                {
+                    picker.Slotted = true;
+                    for (int i = 0; i < list->Count; i++)
+                    {
+                        picker.Add_Slot(list->Slots[4 * i], list->Slots[4 * i + 1], list->Slots[4 * i + 2], list->Slots[4 * i + 3]);
+                    }
+                    if (list->Count == 0)
+                    {
+                        picker.Add_Slot(0.0f, 0.0f, 1.0f, 1.0f);
+                    }
+                    picker.Update_Slots(0);
+                    if (picker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        float[] slots = new float[4 * picker.Get_Num_Slots()];
+                        fixed (float* slot = slots)
+                        {
+                            for (int i = 0; i < picker.Get_Num_Slots(); i++)
+                            {
+                                picker.Get_Slot((ZenvoTiaAssembly::Vector4*)(slot + 4 * i), i);
+                            }
+                        }
+                        UVDUVListParameterData.Set_Slots(list, slots);
+                        param_wrapper.GetOwningEmitter().Modified = true;
+                        Parameters_Modified(param_wrapper);
+                    }
+                }
+            }
+        }
+
+        // One of the group's buffers, picked by name; a name that no buffer has is shown red.
+        public void Buffer_Reference_Button_Click(object sender, System.EventArgs e)
+        {
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
+            PEParameterWrapperClass param_wrapper = (PEParameterWrapperClass)PEDataUIMapper.Get().GetData(button);
+            System.Windows.Forms.TextBox name_box = (System.Windows.Forms.TextBox)PEDataUIMapper.Get().GetLinkedComponent(button);
+            PEGroupWrapperClass group_wrapper = (PEGroupWrapperClass)param_wrapper.Get_Best_Child_Or_Parent_Of_Type(PEDataWrapperType.GROUP);
+            using (BufferSelectionDialog dialog = new BufferSelectionDialog(name_box.Text, group_wrapper))
+            {
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && dialog.SelectedBuffer != null)
+                {
+                    param_wrapper.GetOwningEmitter().Modified = true;
+                    Set_String(param_wrapper, dialog.SelectedBuffer);
+                    name_box.Text = dialog.SelectedBuffer;
+                    name_box.BackColor = group_wrapper.GetBuffer(dialog.SelectedBuffer) == null ? Color.Red : SystemColors.Window;
+                    Parameters_Modified(param_wrapper);
+                }
+            }
+        }
+
+        public void Vector_Button_Click(object sender, System.EventArgs e)
+        {
+            PEParameterWrapperClass param_wrapper = (PEParameterWrapperClass)PEDataUIMapper.Get().GetData((System.Windows.Forms.Button)sender);
+            unsafe
+            {
+                Vector3* vector = (Vector3*)((vectorClass*)param_wrapper.GetParameter())->Value;
+                using (VectorPicker picker = new VectorPicker())
+                {
+                    picker.set_Vector(vector);
+                    if (picker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        picker.get_Vector(vector);
+                        param_wrapper.GetOwningEmitter().Modified = true;
+                        Show_Value(param_wrapper);
+                        Parameters_Modified(param_wrapper);
+                    }
+                }
+            }
+        }
+
+        public void Color_Button_Click(object sender, System.EventArgs e)
+        {
+            PEParameterWrapperClass param_wrapper = (PEParameterWrapperClass)PEDataUIMapper.Get().GetData((System.Windows.Forms.Button)sender);
+            PriroNor.RGBAColorPicker color_picker = new PriroNor.RGBAColorPicker(ParticleEditorPreferencesClass.GlobalPrefs.ColorSwatches);
+            unsafe
+            {
+                float* color = ((colorClass*)param_wrapper.GetParameter())->Value;
+                color_picker.R = color[0];
+                color_picker.G = color[1];
+                color_picker.B = color[2];
+                color_picker.A = color[3];
+                if (color_picker.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    color[0] = color_picker.R;
+                    color[1] = color_picker.G;
+                    color[2] = color_picker.B;
+                    color[3] = color_picker.A;
+                    param_wrapper.GetOwningEmitter().Modified = true;
+                    Show_Value(param_wrapper);
+                    Parameters_Modified(param_wrapper);
+                }
+            }
+        }
+
+        // A vector's row shows its x, y, z; a colour's button is of its colour.
+        public unsafe void Show_Value(PEParameterWrapperClass param_wrapper)
+        {
+            float* value = ((vectorClass*)param_wrapper.GetParameter())->Value;
+            foreach (System.ComponentModel.Component component in PEDataUIMapper.Get().GetComponents(param_wrapper))
+            {
+                if (component is System.Windows.Forms.TextBox)
+                {
+                    ((System.Windows.Forms.TextBox)component).Text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.###}, {1:0.###}, {2:0.###}", value[0], value[1], value[2]);
+                }
+                else if (param_wrapper.GetParameter()->Type == ParameterClass.ParameterType.Color)
+                {
+                    ((System.Windows.Forms.Button)component).BackColor = Color.FromArgb((int)(value[3] * 255), (int)(value[0] * 255), (int)(value[1] * 255), (int)(value[2] * 255));
+                }
+            }
+        }
+
+        private unsafe void Set_String(PEParameterWrapperClass param_wrapper, string text)
+        {
+            sbyte* characters = Module1.ConvertStringToSbyte(text);
+            Module1.AssignCString((Standard.BasicString*)&((StringParameterClass*)param_wrapper.GetParameter())->_value, characters);
+            Module1.FreeObject(characters);
+        }
     }
 }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
@@ -379,6 +380,41 @@ namespace ParticleEditor
             // keeping their tags.
             CategoryTabControl.TabPages.Clear();
             CategoryTabControl.ResumeLayout();
+        }
+
+        /// <summary>
+        /// Shows a spawner's creator on the spawner page, or each of a buffer's plug-ins on its
+        /// category's page.
+        /// </summary>
+        public void Display_Spawner_Or_Buffer_Parameters(PEDataWrapperClass wrapper)
+        {
+            List<TabPage> pages = wrapper.GetType() == PEDataWrapperType.SPAWNER ? SpawnerTabs : BufferTabs;
+            // The page is shown before the others go, so the window's focus always has a page.
+            if (!HiddenTabControl.TabPages.Contains(SpawnerOrBufferPropertiesTab))
+            {
+                HiddenTabControl.TabPages.Add(SpawnerOrBufferPropertiesTab);
+            }
+            HiddenTabControl.SelectedTab = SpawnerOrBufferPropertiesTab;
+            foreach (TabPage page in new List<TabPage>(HiddenTabControl.TabPages.Cast<TabPage>()))
+            {
+                if (page != SpawnerOrBufferPropertiesTab)
+                {
+                    HiddenTabControl.TabPages.Remove(page);
+                }
+            }
+            PEDataUIMapper.Get().MapDataToUI(wrapper, SpawnerOrBufferPropertiesTab);
+            DisplayedWrapper = wrapper;
+            CategoryTabControl.SuspendLayout();
+            CategoryTabControl.TabPages.AddRange(pages.ToArray());
+            foreach (PEPluginWrapperClass plugin in wrapper.GetPlugins())
+            {
+                alPGPPlugin.Category category = plugin.GetPlugin()->GetCategory();
+                TabPage page = pages.Find(p => ((PEPluginPanelTag)p.Tag).Category == category) ?? pages[0];
+                ControlFactory.Add_Plugin_Parameters(page, plugin, DynamicToolTip);
+            }
+            CategoryTabControl.ResumeLayout();
+            AddOrSetPluginButton.Enabled = wrapper.GetOwningEmitter().IsEditable();
+            CategoryTabControl_SelectedIndexChanged(null, null);
         }
 
         public void Display_Renderable_Parameters(PERenderableWrapperClass wrapper, bool force_update)

@@ -469,8 +469,48 @@ namespace ParticleEditor
             }
             base.Dispose(false);
         }
-        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
-        private void VectorPanel_Paint(object sender, System.Windows.Forms.PaintEventArgs e) { }
-        private void Update_UpDowns() { }
+        public VectorPicker()
+        {
+            this.InitializeComponent();
+            this.MasterToolTip = new ToolTip();
+        }
+
+        // The axes (x red, y green, z blue) and the vector from the panel's centre, placed as
+        // Project places them.
+        private unsafe void VectorPanel_Paint(object sender, PaintEventArgs e)
+        {
+            float* vector = stackalloc float[3];
+            Point centre = new Point(this.VectorPanel.Width / 2, this.VectorPanel.Height / 2);
+            Color[] colors = new Color[] { Color.Red, Color.Green, Color.Blue };
+            for (int axis = 0; axis < 3; axis++)
+            {
+                vector[0] = vector[1] = vector[2] = 0.0f;
+                vector[axis] = 1.0f;
+                using (Pen pen = new Pen(colors[axis]))
+                {
+                    e.Graphics.DrawLine(pen, centre, this.Project((Vector3*)vector));
+                }
+            }
+            this.get_Vector((Vector3*)vector);
+            using (Pen pen = new Pen(Color.Yellow, 3.0f))
+            {
+                e.Graphics.DrawLine(pen, centre, this.Project((Vector3*)vector));
+            }
+        }
+
+        // The angles in degrees in the up-downs, the vector's x, y, z in the boxes.
+        private unsafe void Update_UpDowns()
+        {
+            this.PreventRecursion = true;
+            this.AltitudeUpDown.Value = (decimal)Math.Max(-90.0, Math.Min(90.0, this.Altitude * 57.2957763671875));
+            double direction = this.Direction * 57.2957763671875;
+            this.DirectionUpDown.Value = (decimal)Math.Min(360.0, direction < 0.0 ? direction + 360.0 : direction);
+            float* vector = stackalloc float[3];
+            this.get_Vector((Vector3*)vector);
+            this.XTextBox.Text = vector[0].ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+            this.YTextBox.Text = vector[1].ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+            this.ZTextBox.Text = vector[2].ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+            this.PreventRecursion = false;
+        }
     }
 }
