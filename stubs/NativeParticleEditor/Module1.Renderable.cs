@@ -25,11 +25,4 @@ internal partial class Module1
 	internal unsafe static int GetModelAnimationCount(alRenderable* model) => ((ModelAsset*)model)->AnimationCount;
 
 	internal unsafe static sbyte* GetModelAnimationName(alRenderable* model, int index) => ((ModelAsset*)model)->Animations[index];
-
-	// The engine's string assignment (Module1.AssignCString without a length calls it).
-	internal unsafe static Standard.BasicString* AssignCString(Standard.BasicString* str, sbyte* text, uint length)
-	{
-		BasicString.Set((BasicString*)str, new string(text, 0, (int)length, System.Text.Encoding.UTF8));
-		return str;
-	}
 }
