@@ -121,7 +121,7 @@ public unsafe partial struct ParameterClass
 	internal static void Set_Text(ParameterClass* parameter, string text)
 	{
 		float* floats = (float*)((byte*)parameter + 28);
-		float[] values = text.Split(new[] { ' ', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+		Func<float[]> values = () => text.Split(new[] { ' ', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 		switch (parameter->Type)
 		{
 		case ParameterType.Int:
@@ -134,14 +134,15 @@ public unsafe partial struct ParameterClass
 		case ParameterType.Float:
 		case ParameterType.Vector3:
 		case ParameterType.Color:
-			Marshal.Copy(values, 0, (IntPtr)floats, values.Length);
+			Marshal.Copy(values(), 0, (IntPtr)floats, values().Length);
 			break;
 		case ParameterType.Shape:
-			*(int*)floats = (int)values[0];
-			Marshal.Copy(values, 1, (IntPtr)(floats + 1), values.Length - 1);
+			float[] shape = values();
+			*(int*)floats = (int)shape[0];
+			Marshal.Copy(shape, 1, (IntPtr)(floats + 1), shape.Length - 1);
 			break;
 		case ParameterType.UVDUVList:
-			UVDUVListParameterData.Set_Slots((UVDUVListParameterData*)parameter, values);
+			UVDUVListParameterData.Set_Slots((UVDUVListParameterData*)parameter, values());
 			break;
 		default:
 			Module1.Assign_String((Standard.BasicString*)floats, text);

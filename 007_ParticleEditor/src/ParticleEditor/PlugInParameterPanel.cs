@@ -541,7 +541,11 @@ namespace ParticleEditor
                     param_wrapper.GetOwningEmitter().Modified = true;
                     Set_String(param_wrapper, dialog.SelectedBuffer);
                     name_box.Text = dialog.SelectedBuffer;
-                    name_box.BackColor = group_wrapper.GetBuffer(dialog.SelectedBuffer) == null ? Color.Red : SystemColors.Window;
+                    name_box.ResetBackColor();
+                    if (group_wrapper.GetBuffer(dialog.SelectedBuffer) == null)
+                    {
+                        name_box.BackColor = Color.Red;
+                    }
                     Parameters_Modified(param_wrapper);
                 }
             }
