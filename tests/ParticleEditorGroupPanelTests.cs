@@ -1,5 +1,6 @@
 extern alias ParticleEditorAssembly;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -65,6 +66,12 @@ namespace Tests
                 + (Control<CheckBox>(panel, "ForceAlwaysSimulateCheckbox").Checked ? ",off screen" : "");
         }
 
+        // The parameter panels on the colour, opacity and scale pages and on the light tab.
+        private static string PluginsShown(ParticleGroupPanel panel)
+        {
+            return string.Join(",", Control<TabControl>(panel, "CategoryTabControl").TabPages.Cast<TabPage>().Select(t => t.Controls.Count).Concat(new[] { Control<Panel>(panel, "LightPluginPanel").Controls.Count }));
+        }
+
         private static string ShownModel(ParticleGroupPanel panel)
         {
             return string.Join(",", Control<CheckBox>(panel, "ModelCheckBox").Checked, Control<TextBox>(panel, "ModelName").Text,
@@ -95,6 +102,25 @@ namespace Tests
             Assert.Equal(new object[] { 1.5f, 0f, -2f, 90f, 2.25f, 0.5f, 0.25f, 77, -3f, 4, 1 }, new object[] { group->translation[0], group->translation[1], group->translation[2], group->rotation[1], group->scale, group->start_delay, group->start_delay_variation, group->random_seed, group->sort_bias, group->velocity_aligned & 4, group->force_offscreen });
             Assert.True(emitter.Modified);
 
+            // A light plug-in; colour and scale plug-ins take the place of their kind's, opacity ones add up.
+            TabControl tabs = Control<TabControl>(panel, "RenderableTabControl");
+            tabs.SelectedTab = tabs.TabPages[2];
+            picks.Enqueue(1);
+            Control<Button>(panel, "AddLightPluginButton").PerformClick();
+            tabs.SelectedTab = tabs.TabPages[1];
+            TabControl categories = Control<TabControl>(panel, "CategoryTabControl");
+            foreach (int[] page_pick in new[] { new[] { 0, 0 }, new[] { 0, 1 }, new[] { 1, 0 }, new[] { 1, 1 }, new[] { 2, 2 } })
+            {
+                categories.SelectedIndex = page_pick[0];
+                picks.Enqueue(page_pick[1]);
+                Control<Button>(panel, "AddOrSetPluginButton").PerformClick();
+            }
+            Assert.Equal("Plug-in 10,Plug-in 28,Plug-in 46,Plug-in 64,Plug-in 82,Plug-in 100,Plug-in 118,Plug-in 136", lists[0]);
+            PEGroupWrapperClass group_wrapper = (PEGroupWrapperClass)emitter.GetRenderable(0);
+            string plugins = "Plug-in 29,Plug-in 12,Plug-in 30,Plug-in 49,Plug-in 28";
+            Assert.Equal(plugins, string.Join(",", group_wrapper.GetPlugins().Select(p => p.GetName())));
+            Assert.Equal("1,2,1,1", PluginsShown(panel));
+
             // A model beside the group, showing a model file and one of its animations.
             File.WriteAllText(Path.Combine(folder, "TREE.alo"), "");
             File.WriteAllText(Path.Combine(folder, "TREE_SWAY.ala"), "");
@@ -121,6 +147,7 @@ namespace Tests
             Assert.Equal(shown, Shown(panel));
 
             XElement flames = SaveAndReopen(emitter, "Flames");
+            Assert.Equal("Light=28,RenderableModifier=29,RenderableModifier=12,RenderableModifier=30,RenderableModifier=49", string.Join(",", flames.Elements("Plugin").Select(p => (string)p.Attribute("Slot") + "=" + (string)p.Attribute("Type"))));
             Assert.Equal("0.5,0.25,77,-3,4,1.5 0 -2,0 90 0,2.25", string.Join(",", new[] { "StartDelay", "StartDelayVariation", "RandomSeed", "SortBias", "VelocityAligned", "Translation", "Rotation", "Scale" }.Select(a => (string)flames.Attribute(a))));
             XElement model = Particle(Path.Combine(folder, "Fire.alo"), "Tree");
             Assert.Equal("Model,1,1,SWAY,2,1", string.Join(",", (string)model.Attribute("Type"), (string)model.Attribute("StartDelay"), (string)model.Element("AttachedModel").Attribute("Attached"), (string)model.Element("AttachedModel").Attribute("Animation"), (string)model.Element("AttachedModel").Attribute("LOD"), (string)model.Element("AttachedModel").Attribute("AffectedByFOW")));
@@ -128,6 +155,14 @@ namespace Tests
             Assert.Equal("Fire(Flames(Sparks(SparkTrail)),Tree)", Show(tree.Nodes));
             Select(tree, tree.Nodes[0].Nodes[0]);
             Assert.Equal(shown, Shown(panel));
+            group_wrapper = (PEGroupWrapperClass)Field<List<PEEmitterWrapperClass>>("EmitterList").Single().GetRenderable(0);
+            Assert.Equal(plugins, string.Join(",", group_wrapper.GetPlugins().Select(p => p.GetName())));
+            Assert.Equal("1,2,1,1", PluginsShown(panel));
+            // The light plug-in's delete button takes it from the group.
+            Control light = Control<Panel>(panel, "LightPluginPanel").Controls[0];
+            light.GetType().GetMethod("PlugInParameterPanel_DeleteClick").Invoke(light, new object[] { light, EventArgs.Empty });
+            Assert.Equal(0, group_wrapper.GetLightPluginCount());
+            Assert.Equal("1,2,1,0", PluginsShown(panel));
             Select(tree, tree.Nodes[0].Nodes[1]);
             Assert.Equal(model_shown, ShownModel(panel));
             Assert.Equal(1m, Value(panel, "GroupStartDelayUpDown"));
