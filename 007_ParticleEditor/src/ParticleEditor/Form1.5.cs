@@ -10,7 +10,6 @@ namespace ParticleEditor
     public unsafe partial class Form1
     {
         public void Start_Animation() { }
-        public void Parameters_Modified(PEParameterWrapperClass parameter) { }
 
         private void BackgroundColorMenuItem_Click(object sender, EventArgs e) { }
         private void CubemapSphLightingMenuItem_Click(object sender, EventArgs e) { }
