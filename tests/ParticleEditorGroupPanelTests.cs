@@ -138,6 +138,7 @@ namespace Tests
             Set(panel, "LODNumericUpDown", 2m);
             Control<CheckBox>(panel, "ModelFOWCheckBox").Checked = true;
             Set(panel, "GroupStartDelayUpDown", 1m);
+            Control<CheckBox>(panel, "ForceAlwaysSimulateCheckbox").Checked = true;
             string model_shown = "True," + Path.Combine(folder, "TREE.alo") + ",IDLE/SWAY,SWAY,2,True";
             Assert.Equal(model_shown, ShownModel(panel));
 
@@ -166,6 +167,7 @@ namespace Tests
             Select(tree, tree.Nodes[0].Nodes[1]);
             Assert.Equal(model_shown, ShownModel(panel));
             Assert.Equal(1m, Value(panel, "GroupStartDelayUpDown"));
+            Assert.True(Control<CheckBox>(panel, "ForceAlwaysSimulateCheckbox").Checked);
         }
 
         // Values that the file holds beyond what the controls take show at the controls' ends, and

@@ -120,7 +120,8 @@ public unsafe partial struct alPGPRenderable
 }
 
 // A model of an emitter (the editor's model renderable): a renderable with a group's settings and
-// no spawners or buffers, its killer plug-in at 884 and the parameters of the model that it shows.
+// flags (at 581) and no spawners or buffers, its killer plug-in at 884 and the parameters of the
+// model that it shows.
 // In the emitter file it is a <Particle Type="Model"> element with an <AttachedModel> child:
 //   <AttachedModel Attached="1" Model="/art/models/tree.alo" Animation="IDLE_00" AffectedByFOW="1" LOD="2" />
 [StructLayout(LayoutKind.Explicit, Size = 944)]
@@ -128,6 +129,7 @@ public unsafe partial struct alPGPModel
 {
     [FieldOffset(0)] public alPGParticle Particle;
     [FieldOffset(120)] public alPGPAttachedModelParameters* attached_params;
+    [FieldOffset(581)] public byte Flags;
     [FieldOffset(884)] public alPGPPlugin* Killer;
 
     public const int ModelKind = 4;
@@ -155,6 +157,7 @@ public unsafe partial struct alPGPModel
         }
         alPGPAttachedModelParameters* attached = ((alPGPModel*)particle)->attached_params;
         node.SetAttribute("Type", "Model");
+        node.SetAttribute("Flags", ((alPGPModel*)particle)->Flags.ToString(CultureInfo.InvariantCulture));
         alPGPRenderable.Save(node, (alPGPRenderable*)particle);
         XmlElement attached_node = node.OwnerDocument.CreateElement("AttachedModel");
         attached_node.SetAttribute("Attached", attached->attached.ToString(CultureInfo.InvariantCulture));
@@ -173,6 +176,7 @@ public unsafe partial struct alPGPModel
         try
         {
             alPGPRenderable.Load(node, (alPGPRenderable*)model);
+            model->Flags = node.HasAttribute("Flags") ? byte.Parse(node.GetAttribute("Flags"), CultureInfo.InvariantCulture) : (byte)0;
             XmlElement attached_node = node["AttachedModel"];
             if (attached_node != null)
             {
