@@ -47,9 +47,17 @@ namespace Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                 {
-                    object owner = dialog.GetType().GetField("owner", Any).GetValue(dialog);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = file;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
+                    FieldInfo owner = dialog.GetType().GetField("owner", Any);
+                    if (owner != null && owner.GetValue(dialog) is FileDialog file_dialog)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(file_dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(file_dialog)).PerformClick();
+                    }
+                    else
+                    {
+                        asked.Add(dialog.Text);
+                        dialog.DialogResult = DialogResult.OK;
+                    }
                 }
             };
             picker.Start();

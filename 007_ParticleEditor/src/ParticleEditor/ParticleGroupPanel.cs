@@ -1468,6 +1468,7 @@ namespace ParticleEditor
             {
                 dialog.Title = "Attach Model";
                 dialog.Filter = "Model Files (*.alo)|*.alo";
+                dialog.InitialDirectory = PEPrefs.Get_Most_Recent_File_Path();
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
