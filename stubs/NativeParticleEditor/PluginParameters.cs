@@ -9,6 +9,7 @@
 // MinVal, MaxVal). The plug-in's list (at its byte 8) is a null-ended array of its parameters.
 // In the emitter file each value is a child element of the plug-in's <Plugin>:
 //   <Parameter Name="Count" Value="42" />
+// An int read back is kept within its extents; a number that doesn't parse fails the file's load.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,7 +29,7 @@ public unsafe partial struct ParameterClass
 
 	// The editor's kinds, in the order the registry deals them out, and their parameters' names.
 	internal static readonly ParameterType[] Kinds = { ParameterType.Int, ParameterType.Float, ParameterType.String, ParameterType.TextureName, ParameterType.Bool, ParameterType.Shape, ParameterType.UVDUVList, ParameterType.Bitfield, ParameterType.BufferReference, ParameterType.Vector3, ParameterType.Color };
-	private static readonly string[] Names = { "Count", "Speed", "Label", "Texture", "Enabled", "Emitter Shape", "Frames", "Flags", "Target Buffer", "Direction", "Tint" };
+	private static readonly string[] Names = { "Count", "Speed", "Label", "Texture", "Enabled", "Shape", "Frames", "Flags", "Target Buffer", "Direction", "Tint" };
 
 	public static ParameterClass* Create(int number, int index)
 	{
@@ -125,6 +126,10 @@ public unsafe partial struct ParameterClass
 		switch (parameter->Type)
 		{
 		case ParameterType.Int:
+			// Kept within the extents, as the editor's slider needs.
+			IntParameterData* int_parameter = (IntParameterData*)parameter;
+			int_parameter->Value = Math.Max(int_parameter->_min_extent, Math.Min(int_parameter->_max_extent, int.Parse(text, CultureInfo.InvariantCulture)));
+			break;
 		case ParameterType.Bitfield:
 			*(int*)floats = int.Parse(text, CultureInfo.InvariantCulture);
 			break;
