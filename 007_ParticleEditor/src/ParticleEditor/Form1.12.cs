@@ -269,6 +269,7 @@ namespace ParticleEditor
             if (TreeViewToolTip == null)
             {
                 TreeViewToolTip = new ToolTip(components);
+                TreeViewToolTip.ShowAlways = true;
             }
             if (TreeViewToolTip.GetToolTip(tree) != text)
             {
