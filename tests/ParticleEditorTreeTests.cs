@@ -246,6 +246,8 @@ namespace Tests
                 Assert.Equal("8", (string)copy.Attribute("Flags"));
                 Assert.Equal("Wisp", (string)copy.Element("Buffer").Attribute("Name"));
                 Assert.Contains("add", File.ReadAllText(log));
+                Drop(buffers.Nodes[0], library_tree, empty);
+                Assert.Contains("Unable to add emitter VeilTrail; a public emitter of that name already exists.", asked);
 
                 Assert.Equal(DragDropEffects.Move, Drop(library_tree.Nodes[1], library_tree, Center(library_tree.Nodes[0])));
                 Assert.Equal(DragDropEffects.None, Drop(library_tree.Nodes[0], library_tree, Center(library_tree.Nodes[0])));

@@ -80,12 +80,9 @@ namespace ParticleEditor
                     }
                     bool holds = selected == group_node || selected.Parent == group_node;
                     Set_Particle_Group_Visible(group_node, holds);
-                    foreach (TreeNode spawner_node in group_node.Nodes)
+                    for (int i = 0; holds && selected != group_node && i < group_node.Nodes.Count; i++)
                     {
-                        if (holds && selected != group_node)
-                        {
-                            Set_Spawner_Visible(spawner_node, spawner_node == selected);
-                        }
+                        Set_Spawner_Visible(group_node.Nodes[i], group_node.Nodes[i] == selected);
                     }
                 }
                 PEDataUIMapper.Get().GetData(emitter_node).GetOwningEmitter().Modified = true;
