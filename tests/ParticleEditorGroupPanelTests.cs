@@ -47,9 +47,17 @@ namespace Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                 {
-                    object owner = dialog.GetType().GetField("owner", Any).GetValue(dialog);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = file;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
+                    FieldInfo owner = dialog.GetType().GetField("owner", Any);
+                    if (owner != null && owner.GetValue(dialog) is FileDialog file_dialog)
+                    {
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(file_dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(file_dialog)).PerformClick();
+                    }
+                    else
+                    {
+                        asked.Add(dialog.Text);
+                        dialog.DialogResult = DialogResult.OK;
+                    }
                 }
             };
             picker.Start();
@@ -138,6 +146,7 @@ namespace Tests
             Set(panel, "LODNumericUpDown", 2m);
             Control<CheckBox>(panel, "ModelFOWCheckBox").Checked = true;
             Set(panel, "GroupStartDelayUpDown", 1m);
+            Control<CheckBox>(panel, "ForceAlwaysSimulateCheckbox").Checked = true;
             string model_shown = "True," + Path.Combine(folder, "TREE.alo") + ",IDLE/SWAY,SWAY,2,True";
             Assert.Equal(model_shown, ShownModel(panel));
 
@@ -166,6 +175,7 @@ namespace Tests
             Select(tree, tree.Nodes[0].Nodes[1]);
             Assert.Equal(model_shown, ShownModel(panel));
             Assert.Equal(1m, Value(panel, "GroupStartDelayUpDown"));
+            Assert.True(Control<CheckBox>(panel, "ForceAlwaysSimulateCheckbox").Checked);
         }
 
         // Values that the file holds beyond what the controls take show at the controls' ends, and
