@@ -164,6 +164,15 @@ namespace Tests
             Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0].Nodes[0]);
             Click("ParticleGroupPopUpMenuStrip_Popup");
             Assert.True(awake.Checked);
+
+            // The buffer-name items: Sparks' buffer copied and pasted for Ember, which spawns into the copy.
+            group = Tree("SpawnerTreeView").Nodes[0].Nodes[0];
+            Select("SpawnerTreeView", group.Nodes[0].Nodes[0]);
+            Click("CopyBufferNameMenuItem_Click");
+            Select("SpawnerTreeView", group.Nodes[1].Nodes[0]);
+            Click("PasteBufferNameMenuItem_Click");
+            Assert.Equal("Fire(Flames(Sparks(Glow),Ember(Glow1)))", Show(Tree("SpawnerTreeView").Nodes));
+            Assert.Equal("SparkTrail,EmberTrail,Glow,Smoke,Glow1", Show(Tree("PrivateBufferTreeView").Nodes));
         }
 
         [Fact]
