@@ -104,6 +104,9 @@ public class ParticleEditorPreferencesClass
 	public bool BloomEnabled;
     public bool WireframeEnabled;
 	public bool LPPRendererEnabled;
+	public bool ShowDebugLightMeshes;
+	public string CubemapSphTexture;
+	public float CubemapSphIntensity;
 
 	// Climate controls
 	public PrefsVector3Class WindDirection;
@@ -144,6 +147,8 @@ public class ParticleEditorPreferencesClass
 		ProjectileTargetPosition = new PrefsVector3Class();
 		WindDirection = new PrefsVector3Class(1.0f, 0.0f, 0.0f);
 		DirectionalLightIntensity = 1.0f;
+		CubemapSphTexture = "None";
+		CubemapSphIntensity = 1.0f;
 		RenderTimerMiliseconds = 33;
 		GridStep = 10.0f;
 		GridSize = 100.0f;

@@ -37,6 +37,7 @@ namespace ParticleEditor
             Menu = PEMainMenu;
             Update_Recently_Opened_Files_Menus();
             Update_Recent_Working_Directories_Menus();
+            Apply_Settings_Preferences();
 
             Create_Graph_Window();
             Create_Plug_In_Window();
