@@ -28,7 +28,12 @@ namespace Tests
             settingsAnswerer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (dialog != null && answered.Add(dialog))
+                if (dialog != null && dialog.GetType().Name == "MessageBoxForm")
+                {
+                    // The file dialog's note that its start folder is missing.
+                    ((Button[])dialog.GetType().GetField("buttons", Any).GetValue(dialog))[0].PerformClick();
+                }
+                else if (dialog != null && answered.Add(dialog))
                 {
                     answers.Dequeue()(dialog);
                 }
