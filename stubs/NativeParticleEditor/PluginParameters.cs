@@ -3,12 +3,15 @@
 // Each plug-in type N of the registry has six parameters, plainly derived from N: parameter j is
 // of the editor's kind (N + j) mod 11 (int, float, string, texture, bool, shape, UV list, bit
 // field, buffer reference, vector, colour), in category BASIC for j < 3 and ADVANCED after, with
-// values derived from N. A parameter is a native struct: its name, description, kind and category
+// values derived from N; a float of the BASIC category is keyed (timeValueClass, KeyedParameters.cs),
+// with a key at time 0 and one at time 1 of the same value. A parameter is a native struct: its name, description, kind and category
 // (at byte 20, where the editor reads it) and its value from byte 28, under both names the editor's
 // code uses (the control factory reads _value, _min_extent, _max_extent; the panel writes Value,
 // MinVal, MaxVal). The plug-in's list (at its byte 8) is a null-ended array of its parameters.
 // In the emitter file each value is a child element of the plug-in's <Plugin>:
 //   <Parameter Name="Count" Value="42" />
+// a keyed float's keys as time and value, the keys separated by ';':
+//   <Parameter Name="Speed" Value="0 1;0.5 3;1 1" />
 // An int read back is kept within its extents; a number that doesn't parse fails the file's load.
 using System;
 using System.Collections.Generic;
@@ -35,10 +38,10 @@ public unsafe partial struct ParameterClass
 	{
 		ParameterClass* parameter = (ParameterClass*)NativeHeap.Alloc(Size);
 		int kind = (number + index) % Kinds.Length;
-		parameter->Type = Kinds[kind];
+		parameter->Type = Kinds[kind] == ParameterType.Float && index < 3 ? ParameterType.TimeFloat : Kinds[kind];
 		parameter->Category = index < 3 ? alPGPPlugin.ParameterCategory.BASIC : alPGPPlugin.ParameterCategory.ADVANCED;
 		parameter->Name = NativeHeap.New_String(Names[kind]);
-		parameter->Description = NativeHeap.New_String(Names[kind] + " (" + Kinds[kind] + ") of Plug-in " + number.ToString(CultureInfo.InvariantCulture));
+		parameter->Description = NativeHeap.New_String(Names[kind] + " (" + parameter->Type + ") of Plug-in " + number.ToString(CultureInfo.InvariantCulture));
 		float* floats = (float*)((byte*)parameter + 28);
 		switch (parameter->Type)
 		{
@@ -49,6 +52,9 @@ public unsafe partial struct ParameterClass
 		case ParameterType.Float:
 			((FloatParameterData*)parameter)->MaxVal = 10.0f;
 			((FloatParameterData*)parameter)->Value = number % 100 / 10.0f;
+			break;
+		case ParameterType.TimeFloat:
+			timeValueClass.Set_Keys((timeValueClass*)parameter, new float[] { 0.0f, number % 10, 1.0f, number % 10 });
 			break;
 		case ParameterType.String:
 			Module1.Assign_String((Standard.BasicString*)&((StringParameterClass*)parameter)->_value, "Plug-in " + number.ToString(CultureInfo.InvariantCulture));
@@ -87,6 +93,10 @@ public unsafe partial struct ParameterClass
 		{
 			NativeHeap.Free(((UVDUVListParameterData*)parameter)->Slots);
 		}
+		else if (parameter->Type == ParameterType.TimeFloat)
+		{
+			NativeHeap.Free(((timeValueClass*)parameter)->Keys);
+		}
 		NativeHeap.Free(parameter->Name);
 		NativeHeap.Free(parameter->Description);
 		NativeHeap.Free(parameter);
@@ -114,6 +124,9 @@ public unsafe partial struct ParameterClass
 		case ParameterType.UVDUVList:
 			UVDUVListParameterData* list = (UVDUVListParameterData*)parameter;
 			return string.Join(";", Enumerable.Range(0, list->Count).Select(i => Join(list->Slots + 4 * i, 4)));
+		case ParameterType.TimeFloat:
+			timeValueClass* keyed = (timeValueClass*)parameter;
+			return string.Join(";", Enumerable.Range(0, keyed->Count).Select(i => Join(keyed->Keys + 2 * i, 2)));
 		default:
 			return new string(Module1.GetStringData((Standard.BasicString*)floats));
 		}
@@ -148,6 +161,9 @@ public unsafe partial struct ParameterClass
 			break;
 		case ParameterType.UVDUVList:
 			UVDUVListParameterData.Set_Slots((UVDUVListParameterData*)parameter, values());
+			break;
+		case ParameterType.TimeFloat:
+			timeValueClass.Set_Keys((timeValueClass*)parameter, values());
 			break;
 		default:
 			Module1.Assign_String((Standard.BasicString*)floats, text);

@@ -20,6 +20,10 @@ namespace ParticleEditor
         {
             Parameter = parameter;
             ParentPlugin = parent_plugin;
+            if (parameter->Type == ParameterClass.ParameterType.TimeFloat)
+            {
+                KeyData = new PEParameterKeyData(this);
+            }
         }
 
         public override PEDataWrapperType GetType()

@@ -635,6 +635,16 @@ namespace ParticleEditor
             Make_Button_Parameter_Control(parameter_panel, param_wrapper, x_position, y_position, tool_tip, parameter_panel.Color_Button_Click);
         }
 
+        /// <summary>
+        /// Keyed float row: label and a button of the colour of its curve, which picks that colour;
+        /// the curve goes on the graph window.
+        /// </summary>
+        public unsafe void Make_Keyed_Float_Parameter_Control(PlugInParameterPanel parameter_panel, PEParameterWrapperClass param_wrapper, int* x_position, int* y_position, System.Windows.Forms.ToolTip tool_tip)
+        {
+            Make_Button_Parameter_Control(parameter_panel, param_wrapper, x_position, y_position, tool_tip, parameter_panel.Keyed_Float_Button_Clicked).BackColor = param_wrapper.GetUIColor();
+            GraphWindow.Add_Parameter(param_wrapper);
+        }
+
         private unsafe Button Make_Button_Parameter_Control(PlugInParameterPanel parameter_panel, PEParameterWrapperClass param_wrapper, int* x_position, int* y_position, System.Windows.Forms.ToolTip tool_tip, EventHandler click)
         {
             ParameterClass* param = param_wrapper.GetParameter();
@@ -649,7 +659,7 @@ namespace ParticleEditor
 
             Button button = new Button();
             button.Location = new System.Drawing.Point(*x_position, *y_position);
-            button.Size = new System.Drawing.Size(param->Type == ParameterClass.ParameterType.Color ? 60 : 22, 23);
+            button.Size = new System.Drawing.Size(param->Type != ParameterClass.ParameterType.Vector3 ? 60 : 22, 23);
             button.Click += click;
             parameter_panel.ParameterControls.Add(button);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, button);
@@ -701,6 +711,7 @@ namespace ParticleEditor
                 {
                 case ParameterClass.ParameterType.Int: Make_Int_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
                 case ParameterClass.ParameterType.Float: Make_Float_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
+                case ParameterClass.ParameterType.TimeFloat: Make_Keyed_Float_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
                 case ParameterClass.ParameterType.String: Make_String_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
                 case ParameterClass.ParameterType.TextureName: Make_TextureName_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
                 case ParameterClass.ParameterType.Bool: Make_Bool_Parameter_Control(para_panel, param_wrapper, &x_position, &y_position, tool_tip); break;
