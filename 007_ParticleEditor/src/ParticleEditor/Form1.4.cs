@@ -35,6 +35,7 @@ namespace ParticleEditor
 
             InitializeComponent();
             Menu = PEMainMenu;
+            Load_Public_Buffers(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PublicParticleBuffers.xml"));
             Update_Recently_Opened_Files_Menus();
             Update_Recent_Working_Directories_Menus();
 

@@ -202,7 +202,7 @@ namespace ParticleEditor
                 return false; // already exists
             }
 
-            string new_filename = Module1.GetDirectoryPath(emitter_wrapper.Filename) + "\\" + new_name + ".alo";
+            string new_filename = Path.Combine(Module1.GetDirectoryPath(emitter_wrapper.Filename), new_name + ".alo");
 
             // Checks whether the target name is already known to the depot before moving anything.
             if (Module1.RunP4FileStat(new_filename))

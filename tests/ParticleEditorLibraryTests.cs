@@ -1,0 +1,158 @@
+extern alias ParticleEditorAssembly;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using ParticleEditorAssembly::ParticleEditor;
+using Xunit;
+
+namespace Tests
+{
+    // The public buffer library: its buffers added, renamed, removed and reordered through Form1's
+    // handlers, the emitter files and PublicParticleBuffers.xml written beside the program, Perforce
+    // asked through stubs/p4, and the library read again by a new Form1.
+    public class ParticleEditorLibraryTests : ParticleEditorWindowTest
+    {
+        private readonly string library = AppDomain.CurrentDomain.BaseDirectory;
+        private readonly string log;
+        private readonly string path = Environment.GetEnvironmentVariable("PATH");
+
+        public ParticleEditorLibraryTests()
+        {
+            string dir = Path.GetDirectoryName(typeof(ParticleEditorLibraryTests).Assembly.Location);
+            while (!File.Exists(Path.Combine(dir, "Games.sln")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            log = Path.Combine(folder, "p4.log");
+            Environment.SetEnvironmentVariable("P4STUB_LOG", log);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(dir, "stubs", "p4") + ":" + path);
+        }
+
+        public override void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+            Environment.SetEnvironmentVariable("P4STUB_LOG", null);
+            foreach (string file in new[] { "Drift.alo", "VeilTrail.alo", "Wisp.alo", "PublicParticleBuffers.xml" })
+            {
+                if (File.Exists(Path.Combine(library, file)))
+                {
+                    File.SetAttributes(Path.Combine(library, file), FileAttributes.Normal);
+                    File.Delete(Path.Combine(library, file));
+                }
+            }
+            base.Dispose();
+        }
+
+        // The library holding copies of a new emitter's buffers VeilTrail and Wisp, dropped onto it.
+        private TreeView Make_Library()
+        {
+            NewEmitter("Mist", "Veils", "Veil", "VeilTrail");
+            Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0].Nodes[0]);
+            names.Enqueue("Wisp");
+            Click("AddParticleBufferMenuItem_Click");
+            TreeView library_tree = Tree("PublicBufferTreeView");
+            foreach (TreeNode node in Tree("PrivateBufferTreeView").Nodes)
+            {
+                Drop(node, library_tree, new System.Drawing.Point(5, library_tree.Height - 5));
+            }
+            return library_tree;
+        }
+
+        private static DragDropEffects Drop(TreeNode dragged, TreeView tree, System.Drawing.Point at)
+        {
+            at = tree.PointToScreen(at);
+            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.None);
+            typeof(TreeView).GetMethod("OnDragDrop", Any).Invoke(tree, new object[] { e });
+            return e.Effect;
+        }
+
+        // Edits a node's label in the tree's edit box, as the Rename item starts it.
+        private static void Rename(TreeNode node, string label)
+        {
+            node.TreeView.LabelEdit = true;
+            node.BeginEdit();
+            Application.DoEvents();
+            ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(node.TreeView)).Text = label;
+            node.EndEdit(false);
+            Application.DoEvents();
+        }
+
+        private string[] Listed()
+        {
+            return XDocument.Load(Path.Combine(library, "PublicParticleBuffers.xml")).Root.Elements("File").Select(f => f.Value).ToArray();
+        }
+
+        [Fact]
+        public void LibraryBuffers_AddedRenamedMovedAndRemoved_KeepTheirFilesAndTheXml_ANewWindowReadsThemBack()
+        {
+            TreeView library_tree = Make_Library();
+            Rename(library_tree.Nodes[1], "Drift");
+            Assert.False(File.Exists(Path.Combine(library, "Wisp.alo")));
+            Assert.Equal("Drift", (string)Particle(Path.Combine(library, "Drift.alo"), "Wisp").Element("Buffer").Attribute("Name"));
+
+            Drop(library_tree.Nodes[1], library_tree, new System.Drawing.Point(library_tree.Nodes[0].Bounds.X + 2, library_tree.Nodes[0].Bounds.Y + 2));
+            Assert.Equal(new[] { "Drift.alo", "VeilTrail.alo" }, Listed());
+
+            // Buffer > Add on a library buffer adds to its public group; File > Save Public Buffers writes it.
+            Select(library_tree, library_tree.Nodes[1]);
+            names.Enqueue("Haze");
+            Click("AddParticleBufferMenuItem_Click");
+            Click("SavePublicBuffersMenuItem_Click");
+            Assert.Equal(new[] { "VeilTrail", "Haze" }, Particle(Path.Combine(library, "VeilTrail.alo"), "VeilTrail").Elements("Buffer").Select(b => (string)b.Attribute("Name")));
+
+            Select(library_tree, library_tree.Nodes[0]);
+            Click("DeleteParticleBufferMenuItem_Click");
+            Assert.Equal("VeilTrail,Haze", Show(library_tree.Nodes));
+            Assert.False(File.Exists(Path.Combine(library, "Drift.alo")));
+            Assert.Equal(new[] { "VeilTrail.alo" }, Listed());
+            string[] p4 = File.ReadAllLines(log).Select(l => l.Split(' ')[0]).Distinct().ToArray();
+            Assert.Equal(new[] { "fstat", "add", "edit", "move", "delete" }, p4);
+
+            using (Form1 again = new Form1(new string[0]))
+            {
+                Assert.Equal("VeilTrail,Haze", Show(((TreeView)typeof(Form1).GetField("PublicBufferTreeView", Any).GetValue(again)).Nodes));
+            }
+        }
+
+        [Fact]
+        public void RenamingToANameInTheLibrary_IsRefused_TheFileKeepsItsName()
+        {
+            TreeView library_tree = Make_Library();
+            Rename(library_tree.Nodes[1], "veiltrail");
+            Assert.Contains("Unable to rename emitter veiltrail; a public emitter of that name already exists.", asked);
+            Assert.Equal("VeilTrail,Wisp", Show(library_tree.Nodes));
+            Assert.True(File.Exists(Path.Combine(library, "Wisp.alo")));
+        }
+
+        [Fact]
+        public void ReadOnlyLibraryFile_IsCheckedOutWhenAnswered_ElseLeftUnwritten()
+        {
+            TreeView library_tree = Make_Library();
+            string xml = Path.Combine(library, "PublicParticleBuffers.xml");
+            File.SetAttributes(xml, FileAttributes.ReadOnly);
+            boxAnswer = 1;
+            Drop(library_tree.Nodes[1], library_tree, new System.Drawing.Point(library_tree.Nodes[0].Bounds.X + 2, library_tree.Nodes[0].Bounds.Y + 2));
+            Assert.Equal(new[] { "VeilTrail.alo", "Wisp.alo" }, Listed());
+
+            boxAnswer = 0;
+            Click("SavePublicBuffersMenuItem_Click");
+            Assert.Contains(asked, a => a.StartsWith("File " + xml + " is Read Only, Open for Edit from Perforce?"));
+            Assert.Contains("edit " + xml, File.ReadAllText(log));
+            Assert.Equal(new[] { "Wisp.alo", "VeilTrail.alo" }, Listed());
+        }
+
+        [Fact]
+        public void ListedFileThatCantBeLoaded_IsLeftOutOfTheLibrary()
+        {
+            Make_Library();
+            File.Delete(Path.Combine(library, "VeilTrail.alo"));
+            using (Form1 again = new Form1(new string[0]))
+            {
+                Assert.Equal("Wisp", Show(((TreeView)typeof(Form1).GetField("PublicBufferTreeView", Any).GetValue(again)).Nodes));
+            }
+            Assert.Contains("Unable to load public emitter file VeilTrail.alo", asked);
+        }
+    }
+}
