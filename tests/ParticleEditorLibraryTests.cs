@@ -89,6 +89,7 @@ namespace Tests
         {
             TreeView library_tree = Make_Library();
             Rename(library_tree.Nodes[1], "Drift");
+            Assert.Equal("VeilTrail,Drift", Show(library_tree.Nodes));
             Assert.False(File.Exists(Path.Combine(library, "Wisp.alo")));
             Assert.Equal("Drift", (string)Particle(Path.Combine(library, "Drift.alo"), "Wisp").Element("Buffer").Attribute("Name"));
 
@@ -100,6 +101,8 @@ namespace Tests
             names.Enqueue("Haze");
             Click("AddParticleBufferMenuItem_Click");
             Click("SavePublicBuffersMenuItem_Click");
+            // A library buffer dropped on another of its own file's stays where it is.
+            Assert.Equal(DragDropEffects.None, Drop(library_tree.Nodes[2], library_tree, new System.Drawing.Point(library_tree.Nodes[1].Bounds.X + 2, library_tree.Nodes[1].Bounds.Y + 2)));
             Assert.Equal(new[] { "VeilTrail", "Haze" }, Particle(Path.Combine(library, "VeilTrail.alo"), "VeilTrail").Elements("Buffer").Select(b => (string)b.Attribute("Name")));
 
             Select(library_tree, library_tree.Nodes[0]);

@@ -201,7 +201,7 @@ namespace ParticleEditor
             else if (sender == PublicBufferTreeView && dragged != null && dragged.GetType() == PEDataWrapperType.BUFFER)
             {
                 PEBufferWrapperClass library_buffer = Library_Buffer(dragged);
-                e.Effect = !((PEBufferWrapperClass)dragged).IsPublic() ? DragDropEffects.Copy : library_buffer != null && library_buffer != Library_Buffer(target) ? DragDropEffects.Move : DragDropEffects.None;
+                e.Effect = !((PEBufferWrapperClass)dragged).IsPublic() ? DragDropEffects.Copy : library_buffer != null && library_buffer.GetOwningEmitter() != Library_Buffer(target)?.GetOwningEmitter() ? DragDropEffects.Move : DragDropEffects.None;
             }
         }
 
