@@ -84,7 +84,7 @@ namespace Tests
             Form answered = null;
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != form).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f != form).ToList())
                 {
                     if (++ticks > 100) { boxes.Add("stuck: " + f.Text); f.DialogResult = DialogResult.Cancel; continue; }
                     if (f.GetType().Name == "MessageBoxForm")

@@ -279,7 +279,7 @@ namespace Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (box != null)
                 {
                     shown = box.GetType().Name;
