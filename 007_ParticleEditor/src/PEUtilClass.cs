@@ -109,7 +109,7 @@ public static PEUtilClass GlobalUtil;
 		{
 			combo.Items.Add( new string( Module1.GetModelAnimationName( model, i ) ) );
 		}
-		if ( combo.Items.Contains( selected ) )
+		if ( selected != null && combo.Items.Contains( selected ) )
 		{
 			combo.SelectedItem = selected;
 		}

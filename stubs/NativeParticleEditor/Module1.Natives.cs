@@ -116,7 +116,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Point2D* ftn(uint p0, void* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ftp(SortNode* p0, SortNode* p1, SortNode* p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern Standard.Point2D* fui(Standard.gf p0, Standard.gf p1, Standard.Point2D* p2, Standard.OpaqueType12* p3, Standard._Nonscalar_ptr_iterator_tag p4);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alPGParticleEmitter* GetShellEmitter(int p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyException(Standard.exception* p0);
@@ -137,11 +136,8 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignQueueIterator2(tbb.@internal.concurrent_queue_iterator_base_v3* p0, tbb.@internal.concurrent_queue_iterator_base_v3* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseCamera(alCamera* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyCamera(alCamera* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern alHModel* GetShellModel(int p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int GetModelCount(alHModel* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetModelString(alHModel* p0, int p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignNameTableRef(NameTable_V2.NameTableRef* p0, NameTable_V2.NameTableRef* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetShellSmoothing(int p0, float p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ClearBlobList(rf* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ResizeBlobVector(Standard.rg* p0, uint p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void SetLineSegmentEndpoints(LineSegmentClass* p0, Vector3SIMD* p1, Vector3SIMD* p2);

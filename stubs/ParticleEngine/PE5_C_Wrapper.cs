@@ -6,7 +6,7 @@
 // relative to the current folder.
 using System;
 
-public static unsafe class PE5_C_Wrapper
+public static unsafe partial class PE5_C_Wrapper
 {
     public static void SetShellAnimated(AlamoShellClass* p0, bool p1) { }
     public static void SetShellTrail(AlamoShellClass* p0, bool p1) { }

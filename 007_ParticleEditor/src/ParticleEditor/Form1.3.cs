@@ -435,7 +435,7 @@ namespace ParticleEditor
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.DefaultExt = "ter";
                 dialog.Filter     = "ter files(*.ter)|*.ter";
-                dialog.InitialDirectory = Preferences.WorkingDirectory + @"\Art\Maps";
+                dialog.InitialDirectory = Preferences.WorkingDirectory + Path.Combine("Art", "Maps");
                 if ( dialog.ShowDialog() == DialogResult.OK )
                 {
                     Stop_Animation();

@@ -83,6 +83,7 @@ namespace ParticleEditor
             AddOwnedForm(SimulationControlWindow);
             SimulationControlWindow.KeyPreview = true;
             SimulationControlWindow.KeyDown += OwnedWindow_KeyDown;
+            Restore_Simulation_Settings();
             SimulationControlWindow.Show();
         }
 
@@ -98,6 +99,7 @@ namespace ParticleEditor
                 Preferences.MainWindowLocation = Location;
                 Preferences.MainWindowSize = Size;
             }
+            Keep_Simulation_Settings();
             Destroy_Graph_Window();
             Destroy_Plug_In_Window();
             Destroy_Simulation_Window();

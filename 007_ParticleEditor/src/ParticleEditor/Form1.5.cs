@@ -9,16 +9,11 @@ namespace ParticleEditor
     // the form compiles. They do nothing yet; README lists them.
     public unsafe partial class Form1
     {
-        public void Start_Animation() { }
-
         private void BackgroundColorMenuItem_Click(object sender, EventArgs e) { }
         private void CubemapSphLightingMenuItem_Click(object sender, EventArgs e) { }
-        private void Dynamic_Settings_Changed(object sender, EventArgs e) { }
         private void GridSettingsMenuItem_Click(object sender, EventArgs e) { }
-        private void RenderTimer_Tick(object sender, EventArgs e) { }
         private void SetShaderDirectoriesMenuItem_Click(object sender, EventArgs e) { }
         private void SetTextureDirectoriesMenuItem_Click(object sender, EventArgs e) { }
         private void ShowDebugLightMeshesMenuItem_Click(object sender, EventArgs e) { }
-        private void Wind_Settings_Changed(object sender, EventArgs e) { }
     }
 }

@@ -2637,10 +2637,52 @@ namespace ParticleEditor
                 this.z = _z;
             }
         }
-        // Written with the parameter and simulation windows ([pe-edit], [pe-windows]).
-        private void AnimationCombo_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void BoneCombo_SelectedIndexChanged(object sender, System.EventArgs e) { }
-        private void ModelBrowseButton_Click(object sender, System.EventArgs e) { }
-        private void Set_Parent_Object_Type(ParentTypeEnum type) { }
+
+        // The animation the parent model plays, kept in the preferences.
+        private void AnimationCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.AnimationCombo.SelectedItem != null)
+            {
+                this.PEPrefs.AnimationName = (string)this.AnimationCombo.SelectedItem;
+                Module1.SetShellAnimation(Module1.CreateShell(), this.PEPrefs.AnimationName);
+            }
+        }
+
+        // The bone of the parent model that the emitter is attached to, kept in the preferences.
+        private void BoneCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.BoneCombo.SelectedItem != null)
+            {
+                this.PEPrefs.BoneName = (string)this.BoneCombo.SelectedItem;
+                Module1.SetShellBone(Module1.CreateShell(), this.PEPrefs.BoneName);
+            }
+        }
+
+        // Picks the parent model's file (.alo or .apf); the model is loaded and its bones and animations listed.
+        private void ModelBrowseButton_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Model Files (*.alo;*.apf)|*.alo;*.apf";
+                dialog.InitialDirectory = this.PEPrefs.Get_Most_Recent_File_Path();
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                this.ModelName.Text = dialog.FileName;
+                this.PEPrefs.BaseModelName = dialog.FileName;
+            }
+            this.Set_Parent_Object_Type(ParentTypeEnum.HIERARCHICAL_MODEL);
+        }
+
+        // Kept in the preferences; the shell gets the model named there for a hierarchical model, no
+        // parent for none, and the bone and animation lists follow it.
+        private void Set_Parent_Object_Type(ParentTypeEnum type)
+        {
+            this.PEPrefs.ParentType = (int)type;
+            Module1.SetShellModel(Module1.CreateShell(), type == ParentTypeEnum.HIERARCHICAL_MODEL ? this.PEPrefs.BaseModelName : null);
+            this.Populate_Bone_Combo();
+            this.Populate_Animation_Combo();
+        }
     }
 }
