@@ -14,6 +14,10 @@ namespace ParticleEditor
         /// </summary>
         public void Start_Animation()
         {
+            if (PlayState == StateEnum.SHUTDOWN)
+            {
+                return;
+            }
             if (PlayState == StateEnum.INIT)
             {
                 PEEmitterWrapperClass emitter = SelectedPublicEmitter ?? SelectedPrivateEmitter;
@@ -99,9 +103,12 @@ namespace ParticleEditor
             Sleep_Simulation_Settings_Changed(window, null);
         }
 
-        // The simulation window's settings into the preferences (saved with them at exit).
-        private void Keep_Simulation_Settings()
+        // At exit: the loop ends for good, and the simulation window's settings go into the
+        // preferences (saved with them).
+        private void Shut_Down_Simulation()
         {
+            Stop_Animation();
+            PlayState = StateEnum.SHUTDOWN;
             SimulationWindow window = SimulationControlWindow;
             Preferences.RestartOnInterval = window.RestartOnInterval;
             Preferences.RestartOnZeroParticles = window.RestartOnZeroParticles;

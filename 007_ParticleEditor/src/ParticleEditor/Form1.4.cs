@@ -99,7 +99,7 @@ namespace ParticleEditor
                 Preferences.MainWindowLocation = Location;
                 Preferences.MainWindowSize = Size;
             }
-            Keep_Simulation_Settings();
+            Shut_Down_Simulation();
             Destroy_Graph_Window();
             Destroy_Plug_In_Window();
             Destroy_Simulation_Window();
