@@ -176,6 +176,13 @@ namespace Tests
             Directory.CreateDirectory(maps);
             File.WriteAllText(Path.Combine(maps, "hills.ter"), "");
             Preferences preferences = Field<Preferences>("Preferences");
+
+            // No working directory: the dialog opens in the current folder (a folder that isn't
+            // there would leave Mono's dialog unable to open a file).
+            AnswerFileDialog(Path.Combine(maps, "hills.ter"), () => Click("LoadTerrainFileMenuItem_Click"));
+            Assert.Equal(Path.Combine(maps, "hills.ter"), preferences.TerrainFileName);
+            Click("Simulation_Stop_Button_Clicked");
+            preferences.TerrainFileName = null;
             preferences.WorkingDirectory = folder + Path.DirectorySeparatorChar;
 
             // The bare name is found in the folder the dialog opens in.

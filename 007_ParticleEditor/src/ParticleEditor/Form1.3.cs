@@ -435,7 +435,8 @@ namespace ParticleEditor
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.DefaultExt = "ter";
                 dialog.Filter     = "ter files(*.ter)|*.ter";
-                dialog.InitialDirectory = Preferences.WorkingDirectory + Path.Combine("Art", "Maps");
+                string maps = Preferences.WorkingDirectory + Path.Combine("Art", "Maps");
+                dialog.InitialDirectory = Directory.Exists(maps) ? maps : old_path;
                 if ( dialog.ShowDialog() == DialogResult.OK )
                 {
                     Stop_Animation();
