@@ -84,6 +84,7 @@ namespace ParticleEditor
             AddOwnedForm(SimulationControlWindow);
             SimulationControlWindow.KeyPreview = true;
             SimulationControlWindow.KeyDown += OwnedWindow_KeyDown;
+            Restore_Simulation_Settings();
             SimulationControlWindow.Show();
         }
 
@@ -99,6 +100,7 @@ namespace ParticleEditor
                 Preferences.MainWindowLocation = Location;
                 Preferences.MainWindowSize = Size;
             }
+            Shut_Down_Simulation();
             Destroy_Graph_Window();
             Destroy_Plug_In_Window();
             Destroy_Simulation_Window();
