@@ -35,6 +35,7 @@ namespace ParticleEditor
 
             InitializeComponent();
             Menu = PEMainMenu;
+            Load_Public_Buffers(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PublicParticleBuffers.xml"));
             Update_Recently_Opened_Files_Menus();
             Update_Recent_Working_Directories_Menus();
             Apply_Settings_Preferences();
@@ -84,6 +85,7 @@ namespace ParticleEditor
             AddOwnedForm(SimulationControlWindow);
             SimulationControlWindow.KeyPreview = true;
             SimulationControlWindow.KeyDown += OwnedWindow_KeyDown;
+            Restore_Simulation_Settings();
             SimulationControlWindow.Show();
         }
 
@@ -99,6 +101,7 @@ namespace ParticleEditor
                 Preferences.MainWindowLocation = Location;
                 Preferences.MainWindowSize = Size;
             }
+            Shut_Down_Simulation();
             Destroy_Graph_Window();
             Destroy_Plug_In_Window();
             Destroy_Simulation_Window();
