@@ -87,9 +87,15 @@ namespace Tests
             });
             Answer(d => { d.Controls.OfType<TextBox>().Single().Lines = new[] { "/shaders/a", "", " /shaders/b " }; d.DialogResult = result; });
             Answer(d => { d.Controls.OfType<TextBox>().Single().Lines = new[] { "/textures" }; d.DialogResult = result; });
+            Answer(d => Pick(d, 0.4f, 0.2f, 0f, result));
+            Answer(d => { Set(d, "Intensity", 2.5f); d.DialogResult = result; });
             foreach (string handler in new[] { "BackgroundColorMenuItem_Click", "CubemapSphLightingMenuItem_Click", "RenderTimerMilisecondsMenuItem_Click", "GridSettingsMenuItem_Click", "SetBackgroundImageMenuItem_Click", "SetShaderDirectoriesMenuItem_Click", "SetTextureDirectoriesMenuItem_Click" })
             {
                 Click(handler);
+            }
+            foreach (string item in new[] { "Ambient Light Color...", "Directional Light Intensity..." })
+            {
+                Field<MenuItem>("SettingsMenu").MenuItems.Cast<MenuItem>().Single(m => m.Text == item).PerformClick();
             }
             Assert.Empty(answers);
         }
@@ -104,7 +110,7 @@ namespace Tests
         private static string Kept(ParticleEditorPreferencesClass p)
         {
             return string.Join(";", p.RenderTimerMiliseconds, p.BackgroundColor.Get_Color(), p.CubemapSphTexture, p.CubemapSphIntensity, p.GridStep, p.GridSize, p.GridColor.Get_Color(), p.BackgroundImage,
-                string.Join(",", p.AdditionalShaderDirectories.Cast<string>()), string.Join(",", p.AdditionalTextureDirectories.Cast<string>()));
+                string.Join(",", p.AdditionalShaderDirectories.Cast<string>()), string.Join(",", p.AdditionalTextureDirectories.Cast<string>()), p.AmbientColor.Get_Color(), p.DirectionalLightIntensity);
         }
 
         [Fact]
@@ -120,7 +126,7 @@ namespace Tests
             Assert.True(Field<MenuItem>("ShowDebugLightMeshesMenuItem").Enabled);
             AnswerAll(DialogResult.OK);
             Assert.Equal(45, Field<Timer>("RenderTimer").Interval);
-            string kept = "45;Color [A=255, R=51, G=102, B=153];sky.dds;1.5;2.5;50;Color [A=255, R=255, G=0, B=0];" + image + ";/shaders/a,/shaders/b;/textures";
+            string kept = "45;Color [A=255, R=51, G=102, B=153];sky.dds;1.5;2.5;50;Color [A=255, R=255, G=0, B=0];" + image + ";/shaders/a,/shaders/b;/textures;Color [A=255, R=102, G=51, B=0];2.5";
             Assert.Equal(kept, Kept(Field<ParticleEditorPreferencesClass>("Preferences")));
 
             // Exit writes the preferences; the next start reads them back.

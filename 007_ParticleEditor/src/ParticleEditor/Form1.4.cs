@@ -35,6 +35,9 @@ namespace ParticleEditor
 
             InitializeComponent();
             Menu = PEMainMenu;
+            // Form1.3.cs's light handlers have no item in the designer's Settings menu.
+            SettingsMenu.MenuItems.Add("Ambient Light Color...", LightDirectionMenuItem_Click);
+            SettingsMenu.MenuItems.Add("Directional Light Intensity...", DirectionalLightIntensityMenuItem_Click);
             Load_Public_Buffers(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PublicParticleBuffers.xml"));
             Update_Recently_Opened_Files_Menus();
             Update_Recent_Working_Directories_Menus();
