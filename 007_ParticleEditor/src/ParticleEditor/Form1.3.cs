@@ -140,7 +140,8 @@ namespace ParticleEditor
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.DefaultExt = "tga";
                 dialog.Filter     = "tga files(*.tga)|*.tga";
-                dialog.InitialDirectory = Preferences.WorkingDirectory + @"..\Art\Textures";
+                string textures = Preferences.WorkingDirectory + Path.Combine("..", "Art", "Textures");
+                dialog.InitialDirectory = Directory.Exists(textures) ? textures : old_path;
                 if ( dialog.ShowDialog() == DialogResult.OK )
                 {
 				    Directory.SetCurrentDirectory(old_path);
