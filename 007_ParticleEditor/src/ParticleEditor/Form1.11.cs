@@ -324,32 +324,8 @@ namespace ParticleEditor
             {
                 return;
             }
-            alPGPPlugin* plugin = alPGPPlugin.Copy(CopiedPlugin);
-            switch (kind)
+            if (!Place_Plugin(kind, alPGPPlugin.Copy(CopiedPlugin), spawner_wrapper, buffer_wrapper, null))
             {
-            case alPGPPlugin.PluginType.SPAWNER:
-            case alPGPPlugin.PluginType.CREATOR:
-            case alPGPPlugin.PluginType.PGS_Emit_Creation:
-                spawner_wrapper.SetPlugin((alPGPSpawnerPlugin*)plugin);
-                break;
-            case alPGPPlugin.PluginType.MODIFIER:
-            case alPGPPlugin.PluginType.PGS_Particle_Modifier:
-                buffer_wrapper.AddModifier((alPGPModifier*)plugin);
-                break;
-            case alPGPPlugin.PluginType.VISUALIZER:
-            case alPGPPlugin.PluginType.PGS_Emit_Visualizer:
-                buffer_wrapper.SetVisualizer((alPGPVisualizer*)plugin);
-                break;
-            case alPGPPlugin.PluginType.STOMPER:
-            case alPGPPlugin.PluginType.PGS_Emit_Stomper:
-                buffer_wrapper.SetStomper((alPGPStomper*)plugin);
-                break;
-            case alPGPPlugin.PluginType.TRANSFORMER:
-            case alPGPPlugin.PluginType.PGS_Emit_Transformer:
-                buffer_wrapper.SetTransformer((alPGPTransformer*)plugin);
-                break;
-            default:
-                alPGPPlugin.Destroy(plugin);
                 return;
             }
             Plugins_Changed(target);

@@ -61,7 +61,17 @@ namespace ParticleEditor
             {
                 return;
             }
-            alPGPPlugin* plugin = picked.GetPlugin();
+            if (!Place_Plugin(type, picked.GetPlugin(), spawner_wrapper, buffer_wrapper, renderable_wrapper))
+            {
+                return;
+            }
+            Plugins_Changed(wrapper);
+        }
+
+        // Puts the plug-in into the slot of its kind of the spawner, buffer or group; false, and the
+        // plug-in freed, when none of them has a slot of that kind.
+        private bool Place_Plugin(alPGPPlugin.PluginType type, alPGPPlugin* plugin, PESpawnerWrapperClass spawner_wrapper, PEBufferWrapperClass buffer_wrapper, PERenderableWrapperClass renderable_wrapper)
+        {
             switch (type)
             {
             case alPGPPlugin.PluginType.SPAWNER:
@@ -85,19 +95,19 @@ namespace ParticleEditor
             case alPGPPlugin.PluginType.PGS_Emit_Transformer:
                 buffer_wrapper.SetTransformer((alPGPTransformer*)plugin);
                 break;
-            case alPGPPlugin.PluginType.GROUP_LIGHT_TYPE:
+            case alPGPPlugin.PluginType.GROUP_LIGHT_TYPE when renderable_wrapper != null:
                 ((PEGroupWrapperClass)renderable_wrapper).AddLightPlugin((alPGPLightPlugin*)plugin);
                 break;
-            case alPGPPlugin.PluginType.GROUP_COLOR_TYPE:
-            case alPGPPlugin.PluginType.GROUP_SCALE_TYPE:
-            case alPGPPlugin.PluginType.GROUP_OPACITY_TYPE:
+            case alPGPPlugin.PluginType.GROUP_COLOR_TYPE when renderable_wrapper != null:
+            case alPGPPlugin.PluginType.GROUP_SCALE_TYPE when renderable_wrapper != null:
+            case alPGPPlugin.PluginType.GROUP_OPACITY_TYPE when renderable_wrapper != null:
                 Add_Renderable_Modifier(renderable_wrapper, plugin);
                 break;
             default:
                 alPGPPlugin.Destroy(plugin);
-                return;
+                return false;
             }
-            Plugins_Changed(wrapper);
+            return true;
         }
 
         public void Particle_Modifier_Deleted(PEPluginWrapperClass plugin)
