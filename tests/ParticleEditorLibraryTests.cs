@@ -55,28 +55,9 @@ namespace Tests
             TreeView library_tree = Tree("PublicBufferTreeView");
             foreach (TreeNode node in Tree("PrivateBufferTreeView").Nodes)
             {
-                Drop(node, library_tree, new System.Drawing.Point(5, library_tree.Height - 5));
+                Drop(node, library_tree, library_tree.PointToScreen(new System.Drawing.Point(5, library_tree.Height - 5)));
             }
             return library_tree;
-        }
-
-        private static DragDropEffects Drop(TreeNode dragged, TreeView tree, System.Drawing.Point at)
-        {
-            at = tree.PointToScreen(at);
-            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.None);
-            typeof(TreeView).GetMethod("OnDragDrop", Any).Invoke(tree, new object[] { e });
-            return e.Effect;
-        }
-
-        // Edits a node's label in the tree's edit box, as the Rename item starts it.
-        private static void Rename(TreeNode node, string label)
-        {
-            node.TreeView.LabelEdit = true;
-            node.BeginEdit();
-            Application.DoEvents();
-            ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(node.TreeView)).Text = label;
-            node.EndEdit(false);
-            Application.DoEvents();
         }
 
         private string[] Listed()
@@ -93,7 +74,7 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(library, "Wisp.alo")));
             Assert.Equal("Drift", (string)Particle(Path.Combine(library, "Drift.alo"), "Wisp").Element("Buffer").Attribute("Name"));
 
-            Drop(library_tree.Nodes[1], library_tree, new System.Drawing.Point(library_tree.Nodes[0].Bounds.X + 2, library_tree.Nodes[0].Bounds.Y + 2));
+            Drop(library_tree.Nodes[1], library_tree, Center(library_tree.Nodes[0]));
             Assert.Equal(new[] { "Drift.alo", "VeilTrail.alo" }, Listed());
 
             // Buffer > Add on a library buffer adds to its public group; File > Save Public Buffers writes it.
@@ -102,7 +83,7 @@ namespace Tests
             Click("AddParticleBufferMenuItem_Click");
             Click("SavePublicBuffersMenuItem_Click");
             // A library buffer dropped on another of its own file's stays where it is.
-            Assert.Equal(DragDropEffects.None, Drop(library_tree.Nodes[2], library_tree, new System.Drawing.Point(library_tree.Nodes[1].Bounds.X + 2, library_tree.Nodes[1].Bounds.Y + 2)));
+            Assert.Equal(DragDropEffects.None, Drop(library_tree.Nodes[2], library_tree, Center(library_tree.Nodes[1])));
             Assert.Equal(new[] { "VeilTrail", "Haze" }, Particle(Path.Combine(library, "VeilTrail.alo"), "VeilTrail").Elements("Buffer").Select(b => (string)b.Attribute("Name")));
 
             Select(library_tree, library_tree.Nodes[0]);
@@ -136,7 +117,7 @@ namespace Tests
             string xml = Path.Combine(library, "PublicParticleBuffers.xml");
             File.SetAttributes(xml, FileAttributes.ReadOnly);
             boxAnswer = 1;
-            Drop(library_tree.Nodes[1], library_tree, new System.Drawing.Point(library_tree.Nodes[0].Bounds.X + 2, library_tree.Nodes[0].Bounds.Y + 2));
+            Drop(library_tree.Nodes[1], library_tree, Center(library_tree.Nodes[0]));
             Assert.Equal(new[] { "VeilTrail.alo", "Wisp.alo" }, Listed());
 
             boxAnswer = 0;

@@ -21,17 +21,6 @@ namespace Tests
             typeof(TreeView).GetMethod(on, Any, null, new[] { e.GetType() }, null).Invoke(tree, new object[] { e });
         }
 
-        // Edits a node's label in the tree's edit box, as the Rename item starts it.
-        private static void Rename(TreeNode node, string label)
-        {
-            node.TreeView.LabelEdit = true;
-            node.BeginEdit();
-            Application.DoEvents();
-            ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(node.TreeView)).Text = label;
-            node.EndEdit(false);
-            Application.DoEvents();
-        }
-
         [Fact]
         public void RenamingGroupSpawnerAndBuffer_RenamesTheirObjects_TheSpawnerFollowsItsBuffer_EmitterNodeKeepsItsName()
         {
@@ -96,10 +85,7 @@ namespace Tests
         // Drops a node on another as the tree does at the end of a drag.
         private static DragDropEffects Drop(TreeNode dragged, TreeNode target)
         {
-            System.Drawing.Point point = target.TreeView.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
-            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
-            Raise(target.TreeView, "OnDragDrop", e);
-            return e.Effect;
+            return Drop(dragged, target.TreeView, Center(target));
         }
 
         [Fact]
@@ -271,18 +257,6 @@ namespace Tests
                 File.Delete(Path.Combine(library, "VeilTrail.alo"));
                 File.Delete(Path.Combine(library, "Wisp.alo"));
             }
-        }
-
-        private static System.Drawing.Point Center(TreeNode node)
-        {
-            return node.TreeView.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
-        }
-
-        private static DragDropEffects Drop(TreeNode dragged, TreeView tree, System.Drawing.Point point)
-        {
-            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
-            Raise(tree, "OnDragDrop", e);
-            return e.Effect;
         }
     }
 }

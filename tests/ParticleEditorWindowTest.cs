@@ -122,6 +122,31 @@ namespace Tests
             return string.Join(",", nodes.Cast<TreeNode>().Select(n => n.Text + (n.Nodes.Count > 0 ? "(" + Show(n.Nodes) + ")" : "")));
         }
 
+        // Edits a node's label in the tree's edit box, as the Rename item starts it.
+        protected static void Rename(TreeNode node, string label)
+        {
+            node.TreeView.LabelEdit = true;
+            node.BeginEdit();
+            Application.DoEvents();
+            ((TextBox)typeof(TreeView).GetField("edit_text_box", Any).GetValue(node.TreeView)).Text = label;
+            node.EndEdit(false);
+            Application.DoEvents();
+        }
+
+        // A node's point on the screen, as a drag ends over it.
+        protected static System.Drawing.Point Center(TreeNode node)
+        {
+            return node.TreeView.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+        }
+
+        // Drops a node on the tree at a point on the screen, as the tree does at the end of a drag.
+        protected static DragDropEffects Drop(TreeNode dragged, TreeView tree, System.Drawing.Point point)
+        {
+            DragEventArgs e = new DragEventArgs(new DataObject(dragged), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+            typeof(TreeView).GetMethod("OnDragDrop", Any).Invoke(tree, new object[] { e });
+            return e.Effect;
+        }
+
         // File > New Emitter, answering the emitter, group, spawner and buffer dialogs.
         protected PEEmitterWrapperClass NewEmitter(params string[] dialog_names)
         {

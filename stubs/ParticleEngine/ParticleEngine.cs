@@ -60,6 +60,10 @@ public unsafe struct RefCountClass
         {
             alPGParticleGroup.Destroy((alPGParticleGroup*)owner);
         }
+        else if (ref_count->Kind == alPGPModel.ModelKind)
+        {
+            alPGPModel.Destroy((alPGPModel*)owner);
+        }
         else
         {
             alPGParticle.Destroy((alPGParticle*)owner);
@@ -548,7 +552,6 @@ public unsafe partial struct alPGParticleGroup
         NativeHeap.Free(group->Spawners.Items);
         NativeHeap.Free(group->Buffers.Items);
         alPGPRenderable.Destroy_Plugins((alPGPRenderable*)group);
-        NativeHeap.Free(group->LightPlugins.Items);
         alPGParticle.Destroy(&group->Particle);
     }
 }

@@ -43,6 +43,7 @@ public unsafe partial struct alPGPRenderable
             alPGPPlugin.Destroy((alPGPPlugin*)renderable->LightPlugins.Items[i]);
         }
         NativeHeap.Free(renderable->Modifiers.Items);
+        NativeHeap.Free(renderable->LightPlugins.Items);
     }
 
     internal static void Save(XmlElement node, alPGPRenderable* renderable)
@@ -141,6 +142,20 @@ public unsafe partial struct alPGPModel
         alPGPRenderable.Initialize((alPGPRenderable*)model);
         model->attached_params = (alPGPAttachedModelParameters*)NativeHeap.Alloc(sizeof(alPGPAttachedModelParameters));
         return model;
+    }
+
+    // Frees the model with its plug-ins, its killer and the parameters of the model it shows (its
+    // strings' text, set empty, goes back to the heap).
+    internal static void Destroy(alPGPModel* model)
+    {
+        alPGPRenderable.Destroy_Plugins((alPGPRenderable*)model);
+        alPGPPlugin.Destroy(model->Killer);
+        alPGPAttachedModelParameters* attached = model->attached_params;
+        BasicString.Set(&attached->animation_str, "");
+        BasicString.Set(&attached->model_name, "");
+        ModelAsset.Free((ModelAsset*)attached->model);
+        NativeHeap.Free(attached);
+        alPGParticle.Destroy(&model->Particle);
     }
 
     internal static bool Is_Model(XmlElement node)
