@@ -64,7 +64,7 @@ namespace Tests
       </FileSet>
       <FileSet Name=""Text"">
         <Files Input=""Text\*.xls"">
-          <Output Spec=""$data$\Text\TEXT_$TEXTLANGUAGE$.BIN"" ProcessType=""Text"" CommandLine=""SPEECHEVENTFILE""/>
+          <Output Spec=""$data$\Text\Text_$TEXTLANGUAGE$.bin"" ProcessType=""Text"" CommandLine=""SPEECHEVENTFILE""/>
           <Output Spec=""$data$\Text\SPEECHEVENTS.XML"" ProcessType=""Dependency""/>
         </Files>
       </FileSet>
@@ -298,7 +298,8 @@ namespace Tests
             Assert.StartsWith("single ", Read("Models/m1.mdl"));
         }
 
-        // Job 5: Excel text sheets localised into per-language tables and the speech events.
+        // Job 5: Excel text sheets localised into per-language tables, named in the case of the
+        // spec, and the speech events; the tables are up to date and used afterwards.
         [Fact]
         public void ProcessLocalisesTextSheets()
         {
@@ -306,11 +307,16 @@ namespace Tests
             Choose("Text");
             Click("processButton");
             Assert.Contains("[Text] Processed 2 Text IDs", Log);
-            Assert.Equal(2, BitConverter.ToInt32(File.ReadAllBytes(Data("Text/TEXT_ENGLISH.BIN")), 0));
-            Assert.Contains("Grüß dich", Encoding.Unicode.GetString(File.ReadAllBytes(Data("Text/TEXT_GERMAN.BIN"))));
+            Assert.Equal(2, BitConverter.ToInt32(File.ReadAllBytes(Data("Text/Text_ENGLISH.bin")), 0));
+            Assert.Contains("Grüß dich", Encoding.Unicode.GetString(File.ReadAllBytes(Data("Text/Text_GERMAN.bin"))));
             var xml = new XmlDocument();
             xml.Load(Data("Text/SPEECHEVENTS.XML"));
             Assert.Equal("GREETING", xml.SelectSingleNode("/SpeechEvents/SpeechEvent/@Name").Value);
+            Click("processButton");
+            Choose("Art", "Models", "Sounds", "Levels", "Text");
+            Click("deleteUnusedButton");
+            Assert.Equal(Log.IndexOf("Text IDs"), Log.LastIndexOf("Text IDs"));
+            Assert.True(File.Exists(Data("Text/Text_GERMAN.bin")));
         }
 
         // Job 6: Deploy copies what the Deploy rules match to their outputs.

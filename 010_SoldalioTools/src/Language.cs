@@ -547,10 +547,13 @@ namespace Soldalio.Tools
             foreach (LanguageInfo lang in localize)
             {
 				var outFile = LocalizeFilename(outputFile, lang);
-				// LocalizeFilename upper-cases the folder too; on a case-sensitive file system the
-				// caller's folder is kept where only its case changed.
-				if (Path.GetDirectoryName(outFile) == Path.GetDirectoryName(outputFile).ToUpper())
-					outFile = Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileName(outFile));
+				// LocalizeFilename upper-cases the whole path; on a case-sensitive file system the
+				// caller's case is kept before and after the part that changed.
+				string upper = outputFile.ToUpper();
+				int head = 0, tail = 0;
+				while (head < Math.Min(outFile.Length, upper.Length) && outFile[head] == upper[head]) head++;
+				while (tail < Math.Min(outFile.Length, upper.Length) - head && outFile[outFile.Length - 1 - tail] == upper[upper.Length - 1 - tail]) tail++;
+				outFile = outputFile.Substring(0, head) + outFile.Substring(head, outFile.Length - head - tail) + outputFile.Substring(outputFile.Length - tail);
 				// Languages that are not in the registry produce no file.
 				int idx = Array.IndexOf(Languages, lang);
 
