@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -292,6 +293,16 @@ namespace Tests
             var picked = (ZenvoTia.RGBAWrapperClass)colour_keys[1].Tag;
             Assert.Equal(new[] { 0f, 1f, 0f, 1f }, new[] { picked.r, picked.g, picked.b, picked.a });
             Assert.True(colour.Modified);
+
+            // Ctrl+click on the strip, OK at once: the new key is the colour under the click.
+            Process.Start("xdotool", "windowfocus --sync " + host.Form.Handle.ToInt64()).WaitForExit();
+            Process.Start("xdotool", "keydown ctrl").WaitForExit();
+            for (int i = 0; i < 20 && Control.ModifierKeys != Keys.Control; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            using (AnswerDialog<RGBAColorPicker>(d => { }))
+                Call(panel, "RGBAGraphControl_MouseDownEvent", colour_graph, Mouse(Pixel(colour_graph, 1, 0)));
+            Process.Start("xdotool", "keyup ctrl").WaitForExit();
+            var added = (ZenvoTia.RGBAWrapperClass)colour_keys[1].Tag;
+            Assert.Equal(new[] { 0.5f, 0.5f, 0f, 1f }, new[] { added.r, added.g, added.b, added.a }.Select(c => (float)Math.Round(c, 1)));
 
             using (AnswerDialog<TextureUVPickerDialog>(d => d.Set_From_Floats(0.5f, 0f, -0.25f, 0.5f)))
                 Call(panel, "KeyFrameGraph_DoubleClickEvent", uv_graph, Mouse(Pixel(uv_graph, 1, 0)));

@@ -287,10 +287,12 @@ namespace Tests
                 }
             };
             timer.Start();
+            tree.Set_Level_Outline_Style(0, 2);
+            Assert.Equal(2, tree.Get_Level_Outline_Style(0));
             tree.Set_Level_Outline_Style(0, 7);
             timer.Stop();
             Assert.NotNull(shown);
-            Assert.Equal(0, tree.Get_Level_Outline_Style(0));
+            Assert.Equal(2, tree.Get_Level_Outline_Style(0));
         }
 
         [Fact]

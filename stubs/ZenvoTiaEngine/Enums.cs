@@ -65,6 +65,7 @@ public partial struct GUITreeClass
 	public enum OutlineGraphicsStyle
 	{
 		OUTLINE_NONE,
+		OUTLINE_TOWARDS_PARENT,
 		OUTLINE_BELOW_PARENT,
 	}
 }
