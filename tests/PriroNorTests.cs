@@ -294,15 +294,15 @@ namespace Tests
             Assert.Equal(new[] { 0f, 1f, 0f, 1f }, new[] { picked.r, picked.g, picked.b, picked.a });
             Assert.True(colour.Modified);
 
-            // Ctrl+click on the strip, OK at once: the new key is the colour under the click.
+            // Ctrl+click on the strip, the boxes set to (0, 127, 255): the new key has that colour.
             Process.Start("xdotool", "windowfocus --sync " + host.Form.Handle.ToInt64()).WaitForExit();
             Process.Start("xdotool", "keydown ctrl").WaitForExit();
             for (int i = 0; i < 20 && Control.ModifierKeys != Keys.Control; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-            using (AnswerDialog<RGBAColorPicker>(d => { }))
+            using (AnswerDialog<RGBAColorPicker>(d => { Field<NumericUpDown>(d, "RedUpDown").Value = 0; Field<NumericUpDown>(d, "GreenUpDown").Value = 127; Field<NumericUpDown>(d, "BlueUpDown").Value = 255; }))
                 Call(panel, "RGBAGraphControl_MouseDownEvent", colour_graph, Mouse(Pixel(colour_graph, 1, 0)));
             Process.Start("xdotool", "keyup ctrl").WaitForExit();
             var added = (ZenvoTia.RGBAWrapperClass)colour_keys[1].Tag;
-            Assert.Equal(new[] { 0.5f, 0.5f, 0f, 1f }, new[] { added.r, added.g, added.b, added.a }.Select(c => (float)Math.Round(c, 1)));
+            Assert.Equal(new[] { 0f, 0.5f, 1f, 1f }, new[] { added.r, added.g, added.b, added.a }.Select(c => (float)Math.Round(c, 1)));
 
             using (AnswerDialog<TextureUVPickerDialog>(d => d.Set_From_Floats(0.5f, 0f, -0.25f, 0.5f)))
                 Call(panel, "KeyFrameGraph_DoubleClickEvent", uv_graph, Mouse(Pixel(uv_graph, 1, 0)));

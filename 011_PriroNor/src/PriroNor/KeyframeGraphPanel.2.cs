@@ -71,25 +71,13 @@ namespace PriroNor
 		{
 			return Process_Strip_Mouse_Down(sender, e, delegate(KeyFrameData key_data)
 			{
-				// The picker starts at the colour under the click: the blend of the keys around it,
-				// or the nearest key's colour before the first key or after the last.
-				PointPairList keys = key_data.GraphPointList;
-				ZenvoTia.RGBAWrapperClass points_color = new ZenvoTia.RGBAWrapperClass(1.0f, 1.0f, 1.0f, 1.0f);
-				for (int i = 0; i < keys.Count; i += 1)
-				{
-					PointPair last = keys[Math.Max(i - 1, 0)];
-					if ((i == 0) || (last.X <= StartX))
-					{
-						float t = (keys[i].X > last.X) ? (float)(Math.Min((StartX - last.X) / (keys[i].X - last.X), 1.0)) : 1.0f;
-						points_color.Lerp((ZenvoTia.RGBAWrapperClass)(last.Tag), (ZenvoTia.RGBAWrapperClass)(keys[i].Tag), t);
-					}
-				}
 				RGBAColorPicker rgba_cp = new RGBAColorPicker(ColorSwatches);
 				rgba_cp.AlphaEnabled = ColorUsesAlpha;
-				rgba_cp.R = points_color.r;
-				rgba_cp.G = points_color.g;
-				rgba_cp.B = points_color.b;
-				rgba_cp.A = ColorUsesAlpha ? points_color.a : 1.0f;
+				// The boxes start at the white that the picker holds.
+				rgba_cp.R = 1.0f;
+				rgba_cp.G = 1.0f;
+				rgba_cp.B = 1.0f;
+				rgba_cp.A = 1.0f;
 				if (rgba_cp.ShowDialog(this) != DialogResult.OK)
 				{
 					return null;
