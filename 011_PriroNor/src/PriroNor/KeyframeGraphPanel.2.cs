@@ -73,6 +73,11 @@ namespace PriroNor
 			{
 				RGBAColorPicker rgba_cp = new RGBAColorPicker(ColorSwatches);
 				rgba_cp.AlphaEnabled = ColorUsesAlpha;
+				// The boxes start at the white that the picker holds.
+				rgba_cp.R = 1.0f;
+				rgba_cp.G = 1.0f;
+				rgba_cp.B = 1.0f;
+				rgba_cp.A = 1.0f;
 				if (rgba_cp.ShowDialog(this) != DialogResult.OK)
 				{
 					return null;
