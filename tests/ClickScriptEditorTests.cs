@@ -255,6 +255,19 @@ namespace Tests
             Assert.StartsWith("ClickScript Lamp events", Source());
         }
 
+        // Job 5: hiding the states section deletes its states (once the box has asked); Undo brings them back,
+        // each with its handlers.
+        [Fact]
+        public void Undo_Brings_Back_The_Deleted_States()
+        {
+            Open("ClickScript Door\r\nstates\r\n\tstate A\r\n\tevents\r\n\t\tonEnterState\r\n\t\tbegin\r\n\t\t\tlog 1 ;\r\n\t\tend\r\n\tend\r\nend\r\nend\r\n");
+            string before = Source();
+            Assert.Equal(new[] { "Delete all the states?" }, Closing_Message_Boxes(() => Toggle("states")));
+            Assert.Equal("ClickScript Door end", Source());
+            Call("Undo_Redo", true);
+            Assert.Equal(before, Source());
+        }
+
         // Job 6: undo and redo of an edit; find and find previous, with match case and whole word.
         [Fact]
         public void Undo_Redo_And_Find()
@@ -345,6 +358,16 @@ namespace Tests
             Assert.Equal(new[] { "Door1", "Gate2" }, csObjectNameFactory.the.Objects);
             Assert.Equal("Lamp", Field<TabControl>("ScriptTabs").SelectedTab.Text);
             Assert.Equal(Lamp_Source, Folded(File.ReadAllText(saved)));
+        }
+
+        // Job 1: a file opens while the focus is in a script's tab page (where an edit in place leaves it).
+        [Fact]
+        public void Open_With_The_Focus_In_A_Script_Tab()
+        {
+            Open(Lamp);
+            Assert.True(Context.RuleControl.Focus());
+            Open(Lamp + "ClickScript Empty\r\nend\r\n");
+            Assert.Equal(new[] { "Lamp", "Empty" }, Field<TabControl>("ScriptTabs").TabPages.Cast<TabPage>().Select(p => p.Text));
         }
 
         // The files' error paths: a script with errors isn't saved (the editor says so); a file that doesn't parse

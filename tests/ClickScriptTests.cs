@@ -341,9 +341,18 @@ end
 
         const string Checked = "ClickScript Checks\r\nevents\r\n\tonTimer 1\r\n\tbegin\r\n\t\t{0}\r\n\tend\r\nend\r\n{1}end\r\n";
 
+        // Job 4: wait pauses the script and goes on, so the commands after it are reachable.
+        [Fact]
+        public void Commands_After_Wait_Are_Reachable()
+        {
+            csScriptRuleClass script = Parse(string.Format(Checked, "wait 1.0 ; log 1 ;", ""))[0];
+            Show(script);
+            Assert.False(script.CheckForErrors());
+        }
+
         // Job 4: the editor's check after each change (RequestDisplayUpdate) flags these errors.
         [Theory]
-        [InlineData("wait 1.0 ; log 1 ;", "", "This code is unreachable and will not be executed.")]
+        [InlineData("destroySelf ; log 1 ;", "", "This code is unreachable and will not be executed.")]
         [InlineData("doForever log 1 ; end log 2 ;", "", "This code is unreachable and will not be executed.")]
         [InlineData("", "states\r\nstate A events end\r\nstate A events end\r\nend\r\n", "Two or more states have the same name: \"A\"")]
         [InlineData("", "states\r\nstate A events onEnterState begin end onEnterState begin end end\r\nend\r\n", "Each state can only have one onEnterState handler.")]

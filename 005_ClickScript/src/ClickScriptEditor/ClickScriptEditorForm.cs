@@ -199,6 +199,9 @@ namespace ClickScriptEditor
         {
             csEditContextClass.ForceEndEditing();
             FoundItem = null;
+            // a removed page must not hold the focus: Mono's TabControl would then enter itself
+            // with its old selected index and throw
+            ScriptTabs.Focus();
             while (ScriptTabs.TabPages.Count > 0)
             {
                 TabPage page = ScriptTabs.TabPages[0];

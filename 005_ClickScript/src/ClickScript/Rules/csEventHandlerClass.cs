@@ -459,6 +459,17 @@ namespace ClickScript.Rules
             base.UpdateDisplay(ref location, indent, ref line);
         }
 
+		/// <summary>
+		/// The items stay: they are built once, in Initialize, not by SetupDisplay.
+		/// </summary>
+		public override void TearDownDisplay()
+		{
+			foreach (csLanguageItem item in Items)
+			{
+				item.TearDownDisplay();
+			}
+		}
+
 		public override bool PopulateContextMenu(Point p, ContextMenuStrip menu)
 		{
 			if (! Bounds.Contains(p))
