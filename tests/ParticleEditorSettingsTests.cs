@@ -147,6 +147,24 @@ namespace Tests
         }
 
         [Fact]
+        public void DirectoriesDialog_ReturnStartsANewLine()
+        {
+            // The keys typed as a user types them; OK is pressed once they are in.
+            Answer(d =>
+            {
+                d.Controls.OfType<TextBox>().Single().Focus();
+                foreach (string keys in new[] { "windowfocus --sync " + d.Handle.ToInt64() + " type /a", "key Return", "type /b" })
+                {
+                    System.Diagnostics.Process.Start("xdotool", keys).WaitForExit();
+                }
+                Timer ok = new Timer { Interval = 500, Enabled = true };
+                ok.Tick += (s, e) => { ok.Dispose(); d.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(); };
+            });
+            Click("SetShaderDirectoriesMenuItem_Click");
+            Assert.Equal("/a,/b", string.Join(",", Field<ParticleEditorPreferencesClass>("Preferences").AdditionalShaderDirectories.Cast<string>()));
+        }
+
+        [Fact]
         public void SettingsDialogs_Cancelled_ChangeNothing()
         {
             ParticleEditorPreferencesClass preferences = Field<ParticleEditorPreferencesClass>("Preferences");

@@ -167,6 +167,17 @@ namespace Tests
             Control<TabControl>("ParentTypeTabControl").SelectedIndex = 1;
             Assert.Equal("SWAY", animations.SelectedItem);
             Assert.Equal("NONE", bones.SelectedItem);
+
+            // The next start loads the model again, with its lists and picks.
+            form.Close();
+            using (Form1 next = new Form1(new string[0]))
+            {
+                SimulationWindow window = (SimulationWindow)typeof(Form1).GetField("SimulationControlWindow", Any).GetValue(next);
+                ComboBox next_bones = (ComboBox)typeof(SimulationWindow).GetField("BoneCombo", Any).GetValue(window);
+                ComboBox next_animations = (ComboBox)typeof(SimulationWindow).GetField("AnimationCombo", Any).GetValue(window);
+                Assert.Equal("IDLE,SWAY:SWAY:NONE", string.Join(",", next_animations.Items.Cast<string>()) + ":" + next_animations.SelectedItem + ":" + next_bones.SelectedItem);
+                next.Close();
+            }
         }
 
         [Fact]

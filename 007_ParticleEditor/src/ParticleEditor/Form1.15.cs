@@ -77,7 +77,7 @@ namespace ParticleEditor
         private void Edit_Directories(string title, StringCollection directories)
         {
             Form dialog = new Form { Text = title, Name = "DirectoriesDialog", ClientSize = new System.Drawing.Size(400, 200), FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterParent };
-            TextBox list = new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, Bounds = new System.Drawing.Rectangle(8, 8, 384, 150) };
+            TextBox list = new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Bounds = new System.Drawing.Rectangle(8, 8, 384, 150) };
             string[] lines = new string[directories.Count];
             directories.CopyTo(lines, 0);
             list.Lines = lines;

@@ -1106,20 +1106,12 @@ namespace ParticleEditor
             // and passes it back to the shell.
             this.EmitterHeightUpDown.Value = num;
             int index = (int)this.PEPrefs.ParentType;
-            // Assigning a different SelectedIndex raises SelectedIndexChanged, and that handler
-            // calls Set_Parent_Object_Type. When the index already matches, no event fires, so the
-            // else branch makes the call directly. Either way it runs exactly once. The enum's
-            // numeric value is used as the tab index, so it must follow the page order of
-            // ParentTypeTabControl (None, then Hierarchical Model). A value outside 0..1 makes the
-            // assignment throw.
-            if (index != this.ParentTypeTabControl.SelectedIndex)
-            {
-                this.ParentTypeTabControl.SelectedIndex = index;
-            }
-            else
-            {
-                this.Set_Parent_Object_Type((ParentTypeEnum)index);
-            }
+            // The window has no handle yet, so assigning SelectedIndex raises no SelectedIndexChanged:
+            // Set_Parent_Object_Type is called here, once. The enum's numeric value is used as the
+            // tab index, so it must follow the page order of ParentTypeTabControl (None, then
+            // Hierarchical Model). A value outside 0..1 makes the assignment throw.
+            this.ParentTypeTabControl.SelectedIndex = index;
+            this.Set_Parent_Object_Type((ParentTypeEnum)index);
             // Only one ToolTip is kept. If one exists it is cleared, not replaced, so a second
             // instance never shows duplicate tips.
             ToolTip masterToolTip = this.MasterToolTip;
