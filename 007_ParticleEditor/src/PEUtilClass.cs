@@ -96,8 +96,7 @@ public static PEUtilClass GlobalUtil;
 	}
 
 
-	// Written with the emitter data and the simulation window ([pe-data], [pe-windows]): a buffer's
-	// heat shader.
+	// A buffer's heat shader; each save calls it with enable for every buffer of the emitter.
 	public unsafe void UpdateHeatShader( alPGParticleBuffer* buffer, bool enable) { }
 
 	/// Lists the model's animations in the combo box (none without a model) and selects the named

@@ -145,7 +145,6 @@ internal partial class Module1
 	internal unsafe static int cyo;
 	internal unsafe static int cys;
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal static extern void fvh();
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyParameterList(ParameterListClass* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void fwd(Standard.ObjectVector* p0, Standard.ObjectVector* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void eso(Standard.ListNodeBase* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void egv(uint p0);

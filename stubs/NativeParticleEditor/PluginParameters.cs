@@ -364,6 +364,17 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetParameterName(ParameterClass* parameter) => parameter->Description;
 
+	// Frees the list's parameters and their array; the list itself is its owner's to free.
+	internal unsafe static void DestroyParameterList(ParameterListClass* list)
+	{
+		for (int i = 0; i < list->Get_Count(); i++)
+		{
+			ParameterClass.Destroy(list->Get_Parameter(i));
+		}
+		NativeHeap.Free(list->Items);
+		list->Items = null;
+	}
+
 	internal unsafe static sbyte* GetParameterCategoryLabel(alPGPPlugin.ParameterCategory category)
 	{
 		if (!ParameterCategoryLabels.TryGetValue(category, out IntPtr label))

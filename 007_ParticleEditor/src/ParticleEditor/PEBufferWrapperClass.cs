@@ -38,9 +38,28 @@ namespace ParticleEditor
             if (buffer->TransformerPlugin != null) { Transformer = new PEPluginWrapperClass(buffer->TransformerPlugin, this); }
             if (buffer->StomperPlugin != null) { Stomper = new PEPluginWrapperClass(buffer->StomperPlugin, this); }
         }
-        // Written with the emitter data ([pe-data]): the parameters kept across plug-in changes, the release of the native buffer.
+        // The parameters kept across plug-in changes.
         public unsafe void StorePersistentParameters(ParameterListClass* definition, ParameterListClass* parameters, bool visualizer) { }
-        public void ReleaseBuffer() { }
+        /// <summary>
+        /// Frees the native data this wrapper owns, the renderer's and killer's parameters kept
+        /// across plug-in changes (the native buffer is its group's). Nulling the pointers makes a
+        /// repeat call do nothing.
+        /// </summary>
+        public unsafe void ReleaseBuffer()
+        {
+            if (PersistentVisualizerParameters != null)
+            {
+                Module1.DestroyParameterList(PersistentVisualizerParameters);
+                Module1.FreeObject(PersistentVisualizerParameters);
+                PersistentVisualizerParameters = null;
+            }
+            if (PersistentStomperParameters != null)
+            {
+                Module1.DestroyParameterList(PersistentStomperParameters);
+                Module1.FreeObject(PersistentStomperParameters);
+                PersistentStomperParameters = null;
+            }
+        }
 
         /// <summary>
         /// Marshalled as a one-byte value to match the native bool.

@@ -36,9 +36,22 @@ namespace ParticleEditor
             }
         }
 
-        // Written with the emitter data ([pe-data]): the parameters kept across plug-in changes, the release of the native spawner.
+        // The parameters kept across plug-in changes.
         public unsafe void StorePersistentParameters(ParameterListClass* definition, ParameterListClass* parameters, bool keep) { }
-        public void ReleaseNativeData() { }
+
+        /// <summary>
+        /// Frees the native data this wrapper owns, the parameters kept across plug-in changes (the
+        /// native spawner is its group's). Nulling the pointer makes a repeat call do nothing.
+        /// </summary>
+        public unsafe void ReleaseNativeData()
+        {
+            if (PersistentSpawnerParameters != null)
+            {
+                Module1.DestroyParameterList(PersistentSpawnerParameters);
+                Module1.FreeObject(PersistentSpawnerParameters);
+                PersistentSpawnerParameters = null;
+            }
+        }
 
         public unsafe alPGParticleSpawner* GetSpawner()
         {
