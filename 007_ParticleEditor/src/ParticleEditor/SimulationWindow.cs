@@ -1107,11 +1107,19 @@ namespace ParticleEditor
             this.EmitterHeightUpDown.Value = num;
             int index = (int)this.PEPrefs.ParentType;
             // The window has no handle yet, so assigning SelectedIndex raises no SelectedIndexChanged:
-            // Set_Parent_Object_Type is called here, once. The enum's numeric value is used as the
-            // tab index, so it must follow the page order of ParentTypeTabControl (None, then
-            // Hierarchical Model). A value outside 0..1 makes the assignment throw.
-            this.ParentTypeTabControl.SelectedIndex = index;
-            this.Set_Parent_Object_Type((ParentTypeEnum)index);
+            // both branches call Set_Parent_Object_Type, and it runs exactly once. The enum's
+            // numeric value is used as the tab index, so it must follow the page order of
+            // ParentTypeTabControl (None, then Hierarchical Model). A value outside 0..1 makes the
+            // assignment throw.
+            if (index != this.ParentTypeTabControl.SelectedIndex)
+            {
+                this.ParentTypeTabControl.SelectedIndex = index;
+                this.Set_Parent_Object_Type((ParentTypeEnum)index);
+            }
+            else
+            {
+                this.Set_Parent_Object_Type((ParentTypeEnum)index);
+            }
             // Only one ToolTip is kept. If one exists it is cleared, not replaced, so a second
             // instance never shows duplicate tips.
             ToolTip masterToolTip = this.MasterToolTip;
