@@ -148,6 +148,8 @@ namespace Tests
             Assert.Contains(asked, a => a.StartsWith("File " + one + " is Read Only, Open for Edit from Perforce?"));
             Assert.Contains("edit", File.ReadAllText(log));
             Assert.False((File.GetAttributes(one) & FileAttributes.ReadOnly) != 0);
+            // Each save refreshes the buffers' heat shaders, kept in the file.
+            Assert.Equal("true", (string)Particle(one, "G1").Element("Buffer").Attribute("HeatShader"));
 
             Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[1]);
             Click("CloseMenuItem_Click");

@@ -97,7 +97,10 @@ public static PEUtilClass GlobalUtil;
 
 
 	// A buffer's heat shader; each save calls it with enable for every buffer of the emitter.
-	public unsafe void UpdateHeatShader( alPGParticleBuffer* buffer, bool enable) { }
+	public unsafe void UpdateHeatShader( alPGParticleBuffer* buffer, bool enable)
+	{
+		Module1.SetBufferHeatShader(buffer, enable);
+	}
 
 	/// Lists the model's animations in the combo box (none without a model) and selects the named
 	/// one when it is there.

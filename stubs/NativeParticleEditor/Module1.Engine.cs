@@ -153,6 +153,9 @@ internal partial class Module1
 		}
 	}
 
+	// PEUtilClass.UpdateHeatShader: the buffer's heat shader, kept with it and saved in the .alo.
+	internal unsafe static void SetBufferHeatShader(alPGParticleBuffer* buffer, bool enable) => buffer->HeatShader = (byte)(enable ? 1 : 0);
+
 	// PEBufferWrapperClass.SwapModifiers.
 	internal unsafe static void SetBufferRange(alPGParticleBuffer* buffer, int index_1, int index_2) => buffer->Modifiers.Swap(index_1, index_2);
 }

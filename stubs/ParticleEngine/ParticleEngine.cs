@@ -14,7 +14,7 @@
 // HeatDistortionScale and SaturationScale.
 // Each particle is a particle group of the particle editor (007): the group's buffers and spawners
 // follow its <Spawner> and <Visualizer> (which hold its LOD settings and heat visualizer) as
-//       <Buffer Name="trail" />
+//       <Buffer Name="trail" HeatShader="true" />
 //       <ParticleSpawner Name="puff" Buffer="trail" PublicBuffer="false" Hidden="false" />
 // and their plug-ins, by registry number, as <Plugin Slot="Modifier" Type="12" /> children (slots
 // Creator of a spawner; BufferPlugin, Modifier, Renderer, Translator and Killer of a buffer);
@@ -298,6 +298,7 @@ public unsafe partial struct alPGParticleEmitter
                     buffer->VisualizerPlugin = alPGPPlugin.Load_One(buffer_node, "Renderer");
                     buffer->TransformerPlugin = alPGPPlugin.Load_One(buffer_node, "Translator");
                     buffer->StomperPlugin = alPGPPlugin.Load_One(buffer_node, "Killer");
+                    buffer->HeatShader = (byte)(buffer_node.GetAttribute("HeatShader") == "true" ? 1 : 0);
                 }
                 foreach (XmlElement emit_node in particle_node.SelectNodes("ParticleSpawner"))
                 {
@@ -397,6 +398,7 @@ public unsafe partial struct alPGParticleEmitter
                 XmlElement buffer_node = document.CreateElement("Buffer");
                 alPGParticleBuffer* buffer = (alPGParticleBuffer*)group->Buffers.Items[j];
                 buffer_node.SetAttribute("Name", NativeHeap.Get_String(buffer->Name));
+                buffer_node.SetAttribute("HeatShader", buffer->HeatShader != 0 ? "true" : "false");
                 alPGPPlugin.Save(buffer_node, "BufferPlugin", buffer->BufferPlugin);
                 for (int k = 0; k < buffer->Modifiers.Count; k++)
                 {
@@ -604,6 +606,7 @@ public unsafe partial struct alPGParticleBuffer
     [FieldOffset(48)] public alPGPPlugin* BufferPlugin;
     [FieldOffset(56)] public alPGPPlugin* TransformerPlugin;
     [FieldOffset(64)] public NativeList Modifiers;
+    [FieldOffset(80)] public byte HeatShader;
 
     public static alPGParticleBuffer* Create(string name)
     {
