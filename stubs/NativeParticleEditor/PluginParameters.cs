@@ -315,15 +315,7 @@ public unsafe partial struct alPGPPlugin
 		plugin->Parameters = items;
 	}
 
-	static partial void Destroy_Parameters(alPGPPlugin* plugin)
-	{
-		ParameterListClass* list = (ParameterListClass*)&plugin->Parameters;
-		for (int i = 0; i < list->Get_Count(); i++)
-		{
-			ParameterClass.Destroy(list->Get_Parameter(i));
-		}
-		NativeHeap.Free(plugin->Parameters);
-	}
+	static partial void Destroy_Parameters(alPGPPlugin* plugin) => Module1.DestroyParameterList((ParameterListClass*)&plugin->Parameters);
 
 	static partial void Save_Parameters(XmlElement plugin_node, alPGPPlugin* plugin)
 	{
