@@ -80,7 +80,7 @@ namespace Soldalio.AssetProcess
 			XmlTextReader commandReader = null;
 			try
 			{
-				commandReader = new XmlTextReader(file);
+				commandReader = new XmlTextReader(file, File.OpenRead(file));
 				commandReader.WhitespaceHandling = WhitespaceHandling.None;
                 var fileInfo = new FileInfo(file);
 				// The path is kept in lower case, so comparisons of the config file name ignore
@@ -146,7 +146,8 @@ namespace Soldalio.AssetProcess
             // The "*" platform holds the settings every platform shares. It is merged into each
             // other platform before the file system locks are set up, because those locks depend
             // on the merged result.
-            var globalPlatform = platformHandlers["*"];
+            PlatformFileHandler globalPlatform = null;
+            platformHandlers.TryGetValue("*", out globalPlatform);
             if(globalPlatform != null)
             {
                 //The list of all platforms names.
@@ -347,7 +348,8 @@ namespace Soldalio.AssetProcess
                         Logging.ReportError("Config", "Invalid tool, missing name");
                     }
                     AssetTool tool = new AssetTool(name, path, debugPath);
-                    while(reader.Read()
+                    bool emptyTool = reader.IsEmptyElement;
+                    while(!emptyTool && reader.Read()
                         && reader.Name != "Tool")
                     {
                         if(reader.NodeType == XmlNodeType.Element)
