@@ -544,6 +544,7 @@ namespace Soldalio.AssetProcess
             newR.IgnorePlatformFolder = IgnorePlatformFolder;
             newR.inputDirectory = inputDirectory;
             newR.inputFileSpec = inputFileSpec;
+            newR.inputSearchPattern = inputSearchPattern;
             newR.inputRegex = inputRegex;
             // Each clone gets its own output rules, since every platform expands their specs with
             // its own keywords.
@@ -847,7 +848,7 @@ namespace Soldalio.AssetProcess
                     inputListFiles.Clear();
                     try
                     {
-                        StreamReader sr = File.OpenText(inputFileList.FullName);
+                        using (StreamReader sr = File.OpenText(inputFileList.FullName))
                         while (!sr.EndOfStream)
                         {
                             string line = sr.ReadLine();
