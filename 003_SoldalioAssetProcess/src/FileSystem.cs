@@ -443,10 +443,10 @@ namespace Soldalio.AssetProcess
 
 				List<AssetProcessFile> process_files = new List<AssetProcessFile>();
 
-				if (recurse)
+				if (recurse && Directory.Exists(dir))
 				{
-					// Subdirectories are listed before the Exists check below, so a missing
-					// recursive directory throws DirectoryNotFoundException here.
+					// Subdirectories are listed only when the directory still exists, so a
+					// missing recursive directory is left with an empty file list.
 					string[] directories = Directory.GetDirectories(dir);
 					foreach (string directory in directories)
 					{
