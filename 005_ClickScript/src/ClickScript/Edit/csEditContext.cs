@@ -190,11 +190,9 @@ namespace ClickScript.Edit {
             List<csSourceTraverse> trail = new List<csSourceTraverse>();
             SearchCursor.GetParentPath(ref trail, false);
             // Don't find the item the cursor is already at
-            if (find_again) {
-                // With find_again the current item's own entry is popped, so the search continues
-                // from its parent's next child.
-                trail.RemoveAt(trail.Count - 1);
-            }
+            // With find_again the current item is not tested again, but the search still descends
+            // into its sub-items before moving on to its parent's next child.
+            bool skip_current = find_again;
 
             csSourceTraverse current;
             csLanguageItem item;
@@ -202,12 +200,13 @@ namespace ClickScript.Edit {
                 current = trail[trail.Count - 1];
                 item = current.Item;
 
-                if (current.ItemIndex == -1) {
+                if (current.ItemIndex == -1 && !skip_current) {
                     if (item.FindText(text, match_case, match_whole_word)) {
                         SearchCursor = item;
                         return item;
                     }
                 }
+                skip_current = false;
 
                 List<csLanguageItem> sub_items = item.GetSubItemList();
                 if (sub_items == null || sub_items.Count == 0) {
@@ -255,7 +254,9 @@ namespace ClickScript.Edit {
                 trail.RemoveAt(trail.Count - 1);
                 // The parent's index is moved back past the current item so the walk starts with
                 // the previous sibling.
-                trail[trail.Count - 1].ItemIndex--;
+                if (trail.Count > 0) {
+                    trail[trail.Count - 1].ItemIndex--;
+                }
             }
 
             csSourceTraverse current;
