@@ -258,6 +258,7 @@ namespace ClickScript.Rules
                 }
 
                 list.Add_Event_Handler(entry);
+                next = csTokenizer.the.Get();
             }
 
             if (!Skip_Token((int)csTokenizer.csTokensEnum.kEnd, "Looking for 'end' keyword at the end of the 'events' block."))
