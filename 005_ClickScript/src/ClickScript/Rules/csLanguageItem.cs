@@ -70,7 +70,7 @@ namespace ClickScript.Rules
                 ErrorCondition = value;
                 // Setting ErrorText to "" here re-enters the Error setter with false once more,
                 // which stops because ErrorText is then already empty.
-                if (value == false) { ErrorText = ""; }
+                if (value == false && ErrorTextInternal != "") { ErrorText = ""; }
             }
         }
 
