@@ -162,7 +162,7 @@ namespace ClickScript.Rules
 													ValueLabel.Width, ValueLabel.Height);
 
 			{
-				Rectangle client = EditContext.RuleControl.Bounds;
+				Rectangle client = EditContext.RuleControl.ClientRectangle;
 				// Only labels inside the visible area are kept in the rule control, so long
 				// scripts do not hold every label as a live control.
 				if (client.IntersectsWith(me) == true)
