@@ -68,7 +68,7 @@ namespace ClickScript.Rules
                                                        ToggleLabel.Width,
                                                        ToggleLabel.Height);
 
-            if (EditContext.RuleControl.Bounds.IntersectsWith(view_port_bounds))
+            if (EditContext.RuleControl.ClientRectangle.IntersectsWith(view_port_bounds))
             {
                 ToggleLabel.Location = view_port_bounds.Location;
 
@@ -310,7 +310,7 @@ namespace ClickScript.Rules
                                                        ValueLabel.Width,
                                                        ValueLabel.Height);
             
-            if (EditContext.RuleControl.Bounds.IntersectsWith(view_port_bounds))
+            if (EditContext.RuleControl.ClientRectangle.IntersectsWith(view_port_bounds))
             {
                 ValueLabel.Location = view_port_bounds.Location;
                 ValueLabel.Text = Value.ToString();

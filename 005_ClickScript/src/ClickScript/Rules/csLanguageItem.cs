@@ -310,7 +310,7 @@ namespace ClickScript.Rules
 
             if (EditContext.DrawLineNumbers == false) { return; }
 
-            if (EditContext.RuleControl.Bounds.Contains(p) == false) { return; }
+            if (EditContext.RuleControl.ClientRectangle.Contains(p) == false) { return; }
 
             Label line_number_label = null;
             line_number_label = new Label();

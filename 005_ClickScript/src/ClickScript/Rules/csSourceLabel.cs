@@ -206,7 +206,7 @@ namespace ClickScript.Rules
 
             // Labels outside the visible area are taken off the control unless ForceDraw is set,
             // which keeps the control count small.
-            if (ForceDraw || EditContext.RuleControl.Bounds.IntersectsWith(visible_bounds))
+            if (ForceDraw || EditContext.RuleControl.ClientRectangle.IntersectsWith(visible_bounds))
 			{
 				TextLabel.Location = visible_bounds.Location;
 
