@@ -67,9 +67,9 @@ namespace ClickScript.Rules
 			int state_index = 0;
 			for (int i = 0; i < StateList.Count; ++i)
 			{
-				// Whitespace entries are skipped so the index matches the state order in byte
-				// code. Comment entries are not skipped, and the cast would fail on one.
-				if ((StateList[i] is csWhitespaceRuleClass) == false)
+				// Only states are counted so the index matches the state order in byte
+				// code.
+				if (StateList[i] is csStateClass)
 				{
 					if (((csStateClass)StateList[i]).Name == state_name)
 					{
