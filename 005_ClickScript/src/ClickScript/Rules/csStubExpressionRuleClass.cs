@@ -240,7 +240,7 @@ namespace ClickScript.Rules
 
                 if (Rule == null)
                 {
-                    Stub.ErrorText = csError.the.ErrorList[0].Error;
+                    Stub.ErrorText = csError.the.NumErrors > 0 ? csError.the.ErrorList[0].Error : "Parse Error";
                 }
             }
             else
