@@ -257,6 +257,12 @@ namespace ClickScript.Rules
 
                     parameter_index += 1;
                 }
+                if (parameter_index < method.ParameterList.Count)
+                {
+                    error_text = String.Format("This method expects {0} parameters", method.ParameterList.Count);
+                    csError.the.ReportParseError(error_text, csTokenizer.the.Get());
+                    return null;
+                }
             }
             
             return expr_list_rule;
