@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 /// <summary>
@@ -54,6 +55,12 @@ public class csNumberToken : csToken
             ch = text_buffer.NextChar();
             if (ch == '.')
             {
+                if (this.mbFloat)
+                {
+                    csTokenizer.the.ReportError("The number token I was reading had more than one '.'!");
+                    base.TokenCode = 0;
+                    return;
+                }
                 this.mbFloat = true;
             }
             // The limit is checked after appending, so at most 16 characters are read before the
@@ -69,14 +76,18 @@ public class csNumberToken : csToken
         if (!this.mbFloat)
         {
             base.TokenCode = 3;
-            // Convert.ToInt32 throws OverflowException for digit strings beyond the int range,
-            // such as "99999999999".
-            this.mnValue = Convert.ToInt32(base.TokenString);
+            // Digit strings beyond the int range, such as "99999999999", are reported as errors.
+            if (!int.TryParse(base.TokenString, NumberStyles.Integer, CultureInfo.InvariantCulture, out this.mnValue))
+            {
+                csTokenizer.the.ReportError("The number token I was reading was out of range!");
+                base.TokenCode = 0;
+                return;
+            }
         }
         else
         {
             base.TokenCode = 4;
-            this.mfValue = (float)Convert.ToDouble(base.TokenString);
+            this.mfValue = (float)Convert.ToDouble(base.TokenString, CultureInfo.InvariantCulture);
         }
     }
 }
