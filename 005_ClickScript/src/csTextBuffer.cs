@@ -51,10 +51,10 @@ public class csTextBuffer
     {
         int next_char = Buffer.ReadByte();
 
-        Buffer.Seek(-1, System.IO.SeekOrigin.Current);
-
         if (next_char == -1)
             return '\0';
+
+        Buffer.Seek(-1, System.IO.SeekOrigin.Current);
 
         return (char)next_char;
     }
@@ -90,7 +90,7 @@ public class csTextBuffer
     public void GoToLineColumn(int nLine, int nColumn)
     {
         CurrentOffset = 0;
-        NextChar();
+        CurrentChar = Buffer.ReadByte();
         TextLine = 1;
         TextColumn = 1;
 
@@ -113,6 +113,7 @@ public class csTextBuffer
         int nCurrentOffset = (int)Buffer.Position;
         int nCurrentLine = TextLine;
         int nCurrentColumn = TextColumn;
+        int nCurrentChar = CurrentChar;
 
         GoToLineColumn(1, 1);
         while (Buffer.Position < nOffset && !Eof())
@@ -125,6 +126,7 @@ public class csTextBuffer
         Buffer.Position = nCurrentOffset;
         TextLine = nCurrentLine;
         TextColumn = nCurrentColumn;
+        CurrentChar = nCurrentChar;
     }
 
     public System.IO.Stream GetBuffer()
