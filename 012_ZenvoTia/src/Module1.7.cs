@@ -670,11 +670,12 @@ internal unsafe partial class Module1 {
         Process.StartInfo.FileName = command;
         Process.StartInfo.Arguments = arguments;
         // Both streams are read fully before WaitForExit. Waiting first can deadlock once the
-        // child fills a pipe buffer. Standard error is read only after standard output has ended,
-        // so a child that fills the error pipe first can still block.
+        // child fills a pipe buffer. Standard error is read in the background while standard
+        // output is read to its end.
         Process.Start();
+        var errorsTask = Process.StandardError.ReadToEndAsync();
         output = Process.StandardOutput.ReadToEnd();
-        errors = Process.StandardError.ReadToEnd();
+        errors = errorsTask.Result;
         Process.WaitForExit();
         Process.Close();
         // Any text on standard error counts as failure, even if the exit code is zero, and output

@@ -21,8 +21,8 @@ namespace ZenvoTia
 		public static bool Execute_P4_Command(string command,string arguments,string working_directory,
 											  bool showerrors, ref string output)
 		{
-			// Both streams are redirected; standard output is read to the end before standard
-			// error, so a child that fills the error pipe first can stall this call.
+			// Both streams are redirected; standard error is drained in the background while
+			// standard output is read to the end.
 			Process p=new Process();
 			p.StartInfo.UseShellExecute=false;
 			p.StartInfo.RedirectStandardOutput=true;
@@ -33,8 +33,9 @@ namespace ZenvoTia
 			p.StartInfo.Arguments=arguments;
 			p.Start();
 			
+			var error_task = p.StandardError.ReadToEndAsync();
 			output = p.StandardOutput.ReadToEnd();
-			string error=p.StandardError.ReadToEnd();
+			string error=error_task.Result;
 			
 			p.WaitForExit();
 			p.Close();
