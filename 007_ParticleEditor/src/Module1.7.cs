@@ -1085,11 +1085,13 @@ internal partial class Module1
 		proc.StartInfo.FileName = @command;
 		proc.StartInfo.Arguments = @arguments;
 		proc.Start();
-		// Standard output is read to its end before standard error is read, and both before
-		// WaitForExit. A caller that reorders these waits on a process that may still be writing.
+		// Standard error is read in the background while standard output is read to its end, and
+		// both finish before WaitForExit. A caller that reorders these waits on a process that may
+		// still be writing.
+		var errorTask = proc.StandardError.ReadToEndAsync();
 		output = proc.StandardOutput.ReadToEnd();
 		string error;
-		error = proc.StandardError.ReadToEnd();
+		error = errorTask.Result;
 		proc.WaitForExit();
 		proc.Close();
 		if (!String.IsNullOrEmpty(error))
@@ -1198,10 +1200,10 @@ internal partial class Module1
 		{
 			return null;
 		}
-		// The output is expected in the form "... depotFile //depot/x.txt". Splitting on spaces
-		// gives "...", "depotFile" and "//depot/x.txt", so the path is the third token, and Trim
-		// removes the line ending.
-		tokens = output.Split(' ');
+		// The output is expected in the form "... depotFile //depot/x.txt". Splitting at the first
+		// two spaces gives "...", "depotFile" and "//depot/x.txt", so the path is the third token,
+		// and Trim removes the line ending.
+		tokens = output.Split(new char[] { ' ' }, 3);
 		if (tokens.Length < 3)
 		{
 			return null;
