@@ -187,7 +187,7 @@ internal partial class Module1
 
 	internal static float SqrtSingleForwarded(float val)
 	{
-		return Module1.RoundFloat(val);
+		return (float)Math.Sqrt((double)val);
 	}
 
 	internal static float FloorSingle(float val)
