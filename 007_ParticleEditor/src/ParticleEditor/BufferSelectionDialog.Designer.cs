@@ -16,7 +16,7 @@ namespace ParticleEditor
         // This is a list of buffers that is used to populate the listbox.
         private List<string> bufferList;
         // This value will hold the index of the selected resource.
-        private int selectedIndex;
+        private int selectedIndex = -1;
         // This value will hold the selected resource entry.
         private string selectedBuffer;
         // This is the particle group containing all the buffers.
