@@ -76,10 +76,16 @@ namespace ParticleEditor
 
         /// <summary>
         /// Overwrites any existing entry for either key. A node previously mapped to this wrapper
-        /// keeps its own reverse entry.
+        /// loses its reverse entry.
         /// </summary>
         public void MapDataToUI(PEDataWrapperClass data, TreeNode node)
         {
+            TreeNode oldNode;
+            if (DataToTreeNode.TryGetValue(data, out oldNode) && oldNode != node)
+            {
+                TreeNodeToData.Remove(oldNode);
+            }
+
             DataToTreeNode[data] = node;
             TreeNodeToData[node] = data;
         }
