@@ -1155,9 +1155,9 @@ namespace ParticleEditor
                 // The decimal control values are converted through double to float, so precision
                 // beyond float is lost.
                 float start_delay_var = (float)Convert.ToDouble(GroupStartDelayVariationUpDown.Value);
-                // Convert.ToInt32 rounds a decimal to the nearest integer and throws
-                // OverflowException for values outside the Int32 range.
-                int random_seed = Convert.ToInt32(GroupRandomSeedUpDown.Value);
+                // Convert.ToInt32 rounds a decimal to the nearest integer; values outside the
+                // Int32 range are first clamped to it.
+                int random_seed = Convert.ToInt32(Math.Max(int.MinValue, Math.Min(int.MaxValue, GroupRandomSeedUpDown.Value)));
 
                 // set the renderable
                 renderable_wrapper.GetRenderable()->start_delay = start_delay;
