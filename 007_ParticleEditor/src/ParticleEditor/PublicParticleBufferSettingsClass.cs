@@ -269,14 +269,14 @@ namespace ParticleEditor
             }
 
             // Success is judged by the files on disk: the new file must exist and the old one must
-            // be gone before any in-memory state changes.
+            // be gone (unless only the letter case changed) before any in-memory state changes.
             if (File.Exists(new_filename) == false)
             {
                 MessageBox.Show("Perforce unable to rename " + emitter_wrapper.Filename + " to " + new_filename, "Unable to rename",
                                           MessageBoxButtons.OK);
                 return false;
             }
-            else if (File.Exists(emitter_wrapper.Filename) == true)
+            else if (File.Exists(emitter_wrapper.Filename) == true && String.Compare(emitter_wrapper.Filename, new_filename, StringComparison.OrdinalIgnoreCase) != 0)
             {
                 MessageBox.Show("For some reason we weren't able to remove the old " + emitter_wrapper.Filename + ", though it seems " + new_filename + " was successfully created.", "Weird Error", MessageBoxButtons.OK);
                 return false;
