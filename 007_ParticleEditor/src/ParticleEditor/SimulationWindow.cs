@@ -1574,11 +1574,11 @@ namespace ParticleEditor
             }
             set
             {
-                EventHandler valueChanged = new EventHandler(this.Dynamic_Settings_Changed);
+                EventHandler valueChanged = new EventHandler(this.Alternate_Index_Changed);
                 this.AlternateIndexUpDown.ValueChanged -= valueChanged;
                 decimal num = value;
                 this.AlternateIndexUpDown.Value = num;
-                EventHandler handler2 = new EventHandler(this.Dynamic_Settings_Changed);
+                EventHandler handler2 = new EventHandler(this.Alternate_Index_Changed);
                 this.AlternateIndexUpDown.ValueChanged += handler2;
             }
         }
