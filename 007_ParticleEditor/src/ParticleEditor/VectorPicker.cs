@@ -432,7 +432,7 @@ namespace ParticleEditor
         {
             if (!this.PreventRecursion)
             {
-                this.Altitude = (float)((int)this.AltitudeUpDown.Value) * 0.017453292f;
+                this.Altitude = (float)this.AltitudeUpDown.Value * 0.017453292f;
                 this.Update_UpDowns();
                 this.Update_Sliders();
                 this.VectorPanel.Invalidate();
@@ -443,7 +443,7 @@ namespace ParticleEditor
         {
             if (!this.PreventRecursion)
             {
-                this.Direction = (float)(((double)((float)this.DirectionUpDown.Value) + 0.5) * 0.01745329238474369);
+                this.Direction = (float)((double)((float)this.DirectionUpDown.Value) * 0.01745329238474369);
                 this.Update_UpDowns();
                 this.Update_Sliders();
                 this.VectorPanel.Invalidate();
