@@ -136,12 +136,12 @@ internal partial class Module1
         }
         int num = 0;
         Regex regex = null;
-        // Without match case, both pattern and each line are lowercased, so a regular expression
-        // is also matched against the lowercased text.
+        // Without match case, both pattern and each line are lowercased; a regular expression
+        // keeps its pattern as written and ignores case instead.
         string pattern = (!match_case) ? find_text.ToLower() : find_text;
         if (match_regular_expression)
         {
-            regex = new Regex(pattern);
+            regex = new Regex(find_text, match_case ? RegexOptions.None : RegexOptions.IgnoreCase);
         }
         for (string text = streamReader.ReadLine(); text != null; text = streamReader.ReadLine())
         {
@@ -157,19 +157,15 @@ internal partial class Module1
                 continue;
             }
             int num2 = text2.IndexOf(pattern);
-            if (num2 == -1)
-            {
-                continue;
-            }
             // A match at index 0 has no preceding character, so the word-start test is skipped
             // there.
-            if (num2 != 0 && (match_whole_word || match_word_start) && IsWordCharacter(text2[num2 - 1]))
-            {
-                continue;
-            }
             // A match ending exactly at the line end counts as a whole word, since no following
             // character exists.
-            if (match_whole_word && num2 + pattern.Length < text2.Length && IsWordCharacter(text2[num2 + pattern.Length]))
+            while (num2 != -1 && ((num2 != 0 && (match_whole_word || match_word_start) && IsWordCharacter(text2[num2 - 1])) || (match_whole_word && num2 + pattern.Length < text2.Length && IsWordCharacter(text2[num2 + pattern.Length]))))
+            {
+                num2 = (num2 < text2.Length) ? text2.IndexOf(pattern, num2 + 1) : -1;
+            }
+            if (num2 == -1)
             {
                 continue;
             }

@@ -994,11 +994,10 @@ internal unsafe partial class Module1 {
             else {
                 int index;
                 index = str.IndexOf(SearchStr);
-                if (-1 != index) {
+                while (-1 != index) {
                     bool skipMatch = false;
                     // Whole-word and word-start matches are rejected when a word character comes
-                    // just before the match. Only the first occurrence in a line is tested, so a
-                    // later valid match on the same line is missed.
+                    // just before the match; the next occurrence in the line is then tested.
                     if ((0 != index) && (match_whole_word || match_word_start) && IsWordChar(str[index - 1])) {
                         skipMatch = true;
                     }
@@ -1009,7 +1008,9 @@ internal unsafe partial class Module1 {
                     }
                     if (!skipMatch) {
                         result_list.Add(new ShellUtil.FindInFileEntry(filename, line, LineNumber));
+                        break;
                     }
+                    index = (index < str.Length) ? str.IndexOf(SearchStr, index + 1) : -1;
                 }
             }
             line = SR.ReadLine();
