@@ -388,7 +388,13 @@ namespace Soldalio.Tools.Controls
 
         public void Drag_Points(ref List<int> point_indices, double delta_x, double delta_y)
         {
-            foreach (int index in point_indices)
+            // Points leading in the direction of travel move first, so they vacate their X before
+            // the selected points behind them arrive there.
+            List<int> move_order = new List<int>(point_indices);
+            move_order.Sort(delegate(int a, int b) { return Points[a].X.CompareTo(Points[b].X); });
+            if (delta_x > 0) move_order.Reverse();
+
+            foreach (int index in move_order)
             {
                 Move_Point_X(index, delta_x, false);
                 Move_Point_Y(index, delta_y);

@@ -142,6 +142,10 @@ namespace Soldalio.Tools.Controls
         {
             if (m_selectedCurve == null || m_selectedPoints.Count == 0) return;
 
+            // Leading points first, as in Drag_Points, so the other curves' points vacate their X in time.
+            m_selectedPoints.Sort();
+            if (delta_x > 0) m_selectedPoints.Reverse();
+
             List<double> old_x = new List<double>();
             foreach (int index in m_selectedPoints) old_x.Add(m_selectedCurve.Points[index].X);
 
