@@ -106,8 +106,14 @@ namespace Soldalio.Tools
 		{
 			// Value2 gives a 1-based 2D array, so each upper bound equals the count. For example,
 			// A1:C2 has bounds 1..2 and 1..3, giving 2 rows and 3 cols. Empty cells stay null in
-			// the result.
-			System.Array data = (System.Array)range.Cells.Value2;
+			// the result. A single cell gives a scalar or null, which is wrapped as a 1x1 array.
+			object value = range.Cells.Value2;
+			System.Array data = value as System.Array;
+			if (data == null)
+			{
+				data = Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+				data.SetValue(value, 1, 1);
+			}
 			int rows = data.GetUpperBound(0);
 			int cols = data.GetUpperBound(1);
 
@@ -130,9 +136,9 @@ namespace Soldalio.Tools
 		private ExcelFont[,] GetRangeAsFonts(Excel.Range range)
 		{
 			// Value2 is read here only for the range dimensions.
-			System.Array data = (System.Array)range.Cells.Value2;
-			int rows = data.GetUpperBound(0);
-			int cols = data.GetUpperBound(1);
+			System.Array data = range.Cells.Value2 as System.Array;
+			int rows = data == null ? 1 : data.GetUpperBound(0);
+			int cols = data == null ? 1 : data.GetUpperBound(1);
 
 			ExcelFont[,] ret = new ExcelFont[rows, cols];
 

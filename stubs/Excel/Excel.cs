@@ -162,26 +162,33 @@ namespace Excel
 
         /// <summary>
         /// The values as a 1-based [rows, columns] array: numbers as double (dates as OLE
-        /// automation dates), text as string, empty cells null.
+        /// automation dates), text as string, empty cells null. A range of one cell gives its
+        /// value alone, as Excel does.
         /// </summary>
         public object Value2
         {
             get
             {
+                if (row1 == row2 && col1 == col2) return Cell_Value(row1, col1);
                 var values = (object[,])System.Array.CreateInstance(typeof(object),
                     new int[] { row2 - row1 + 1, col2 - col1 + 1 }, new int[] { 1, 1 });
                 for (int r = row1; r <= row2; ++r)
                 {
                     for (int c = col1; c <= col2; ++c)
                     {
-                        object value = sheet.Cell(r, c);
-                        if (value is DateTime) value = ((DateTime)value).ToOADate();
-                        else if (value is TimeSpan) value = ((TimeSpan)value).TotalDays;
-                        values[r - row1 + 1, c - col1 + 1] = value;
+                        values[r - row1 + 1, c - col1 + 1] = Cell_Value(r, c);
                     }
                 }
                 return values;
             }
+        }
+
+        private object Cell_Value(int r, int c)
+        {
+            object value = sheet.Cell(r, c);
+            if (value is DateTime) value = ((DateTime)value).ToOADate();
+            else if (value is TimeSpan) value = ((TimeSpan)value).TotalDays;
+            return value;
         }
 
         /// <summary>The format of the top left cell of the range.</summary>
