@@ -432,11 +432,17 @@ namespace Soldalio.Tools
 							}
 
 							if (volumeCol != -1) {
-								int.TryParse(sheetReader.GetValue(volumeCol).ToString(), out localizedTextID.VolumePercent);
+								int volume;
+								if (int.TryParse(sheetReader.GetValue(volumeCol).ToString(), out volume)) {
+									localizedTextID.VolumePercent = volume;
+								}
 							}
 
 							if (priorityCol != -1) {
-								int.TryParse(sheetReader.GetValue(priorityCol).ToString(), out localizedTextID.Priority);
+								int priority;
+								if (int.TryParse(sheetReader.GetValue(priorityCol).ToString(), out priority)) {
+									localizedTextID.Priority = priority;
+								}
 							}
 
 							if (preSFXCol != -1) {
