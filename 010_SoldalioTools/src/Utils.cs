@@ -171,6 +171,15 @@ namespace Soldalio.Tools
             return parsed_file;
         }
 
+        private static string Csv_Field(string value)
+        {
+            if (value != null && value.Contains(","))
+            {
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            }
+            return value;
+        }
+
         public static void Export_Data_Grid_View_To_CSV(DataGridView data_grid_view, string file_path)
         {
             // A null grid writes nothing and creates no file.
@@ -180,7 +189,7 @@ namespace Soldalio.Tools
                 
                 for (int index = 0; index < data_grid_view.Columns.Count; ++index)
                 {
-                    csv.Write(data_grid_view.Columns[index].HeaderText);
+                    csv.Write(Utils.Csv_Field(data_grid_view.Columns[index].HeaderText));
                     // Every field is followed by a comma, so each line ends with one and
                     // re-imports with an extra empty field.
                     csv.Write(",");
@@ -201,7 +210,7 @@ namespace Soldalio.Tools
                         // "\r\n" is removed before lone "\r" and "\n" so each row stays on one
                         // line.
                         cell_obj = cell_obj.Replace("\r\n", newline).Replace("\r", newline).Replace("\n", newline);
-                        csv.Write(cell_obj);
+                        csv.Write(Utils.Csv_Field(cell_obj));
                         csv.Write(",");
                     }
 
