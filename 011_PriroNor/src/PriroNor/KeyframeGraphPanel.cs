@@ -277,11 +277,10 @@ namespace PriroNor
 					// The scroll bar only takes whole numbers, so the time is truncated toward
 					// zero. For example, 2.7 becomes 2 and -0.5 becomes 0.
 					int val = (int)(Single)value;
-					int large_max = TimeScrollBar.Maximum-1;
 					// A WinForms scroll bar can only reach Maximum - LargeChange + 1 by dragging.
-					// Values past that slack are clamped to Maximum, and values below Minimum are
+					// Values above Maximum are clamped to Maximum, and values below Minimum are
 					// clamped to Minimum, so assigning Value never throws.
-					if (val > (TimeScrollBar.LargeChange + large_max))
+					if (val > TimeScrollBar.Maximum)
 					{
 						TimeScrollBar.Value = TimeScrollBar.Maximum;
 					}
