@@ -896,6 +896,7 @@ namespace PriroNor
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(num, clip_bottom - clip_top, num * 4, pixelFormat, ptr2);
             System.Drawing.Point point = new System.Drawing.Point(clip_left, clip_top);
             graphics.DrawImageUnscaled(bitmap, point);
+            bitmap.Dispose();
             // Saturation runs left to right and value bottom to top. On the 255-pixel panel, S=0.5
             // and V=1 put the marker at x=127, y=0.
             int num2 = (int)((float)this.SaturationBrightnessPanel.Width * this.Saturation);
@@ -904,11 +905,12 @@ namespace PriroNor
             System.Drawing.Color white = System.Drawing.Color.White;
             // White, black and white rings of radius 3, 4 and 5 keep the marker visible on both
             // light and dark areas.
-            graphics.DrawEllipse(new System.Drawing.Pen(white), num2 - 3, num4 - 3, 6, 6);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(white)) graphics.DrawEllipse(pen, num2 - 3, num4 - 3, 6, 6);
             System.Drawing.Color black = System.Drawing.Color.Black;
-            graphics.DrawEllipse(new System.Drawing.Pen(black), num2 - 4, num4 - 4, 8, 8);
+            using (System.Drawing.Pen pen2 = new System.Drawing.Pen(black)) graphics.DrawEllipse(pen2, num2 - 4, num4 - 4, 8, 8);
             System.Drawing.Color white2 = System.Drawing.Color.White;
-            graphics.DrawEllipse(new System.Drawing.Pen(white2), num2 - 5, num4 - 5, 10, 10);
+            using (System.Drawing.Pen pen3 = new System.Drawing.Pen(white2)) graphics.DrawEllipse(pen3, num2 - 5, num4 - 5, 10, 10);
+            graphics.Dispose();
             this.AlphaPanel_Do_Paint(0, this.AlphaPanel.Bottom, 0, this.AlphaPanel.Right);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr2);
         }
