@@ -141,7 +141,17 @@ internal partial class Module1
         string pattern = (!match_case) ? find_text.ToLower() : find_text;
         if (match_regular_expression)
         {
-            regex = new Regex(find_text, match_case ? RegexOptions.None : RegexOptions.IgnoreCase);
+            try
+            {
+                regex = new Regex(find_text, match_case ? RegexOptions.None : RegexOptions.IgnoreCase);
+            }
+            catch (ArgumentException ex)
+            {
+                streamReader.Close();
+                fileStream.Close();
+                MessageBox.Show(ex.ToString(), "Error...");
+                return;
+            }
         }
         for (string text = streamReader.ReadLine(); text != null; text = streamReader.ReadLine())
         {

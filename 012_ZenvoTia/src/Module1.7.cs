@@ -964,8 +964,8 @@ internal unsafe partial class Module1 {
         global::System.Text.RegularExpressions.Regex Reg;
         Reg = null;
         global::System.String SearchStr;
-        // For a case-insensitive search both the pattern and each line are lower-cased. In regex
-        // mode this also lower-cases escapes such as \D into \d, which changes their meaning.
+        // For a case-insensitive search each line is lower-cased. In plain mode the pattern is
+        // lower-cased too; in regex mode it keeps its case and the ignore-case option is used.
         if (!(match_case)) {
             SearchStr = find_text.ToLower();
         }
@@ -973,7 +973,14 @@ internal unsafe partial class Module1 {
             SearchStr = find_text;
         }
         if (match_regular_expression) {
-            Reg = new System.Text.RegularExpressions.Regex(SearchStr);
+            try {
+                Reg = new System.Text.RegularExpressions.Regex(find_text, match_case ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            } catch (global::System.ArgumentException except) {
+                SR.Close();
+                FS.Close();
+                global::System.Windows.Forms.MessageBox.Show(except.ToString(), "Error...");
+                return;
+            }
         }
         global::System.String line;
         line = SR.ReadLine();
