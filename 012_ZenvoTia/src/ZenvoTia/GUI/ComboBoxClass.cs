@@ -40,10 +40,9 @@ namespace ZenvoTia.GUI
         {
             get
             {
-                // Texture sets come from the list box at offset 572; that pointer goes through a
-                // ListBoxClass wrapper, whose constructor adds default rows and sets selection
-                // mode 1 on it.
-                return new ListBoxClass((GUIGenericComponentClass*)*(int*)((long)Get_Combo_Box_Ptr() + 572L)).AvailableTextureSets;
+                // Texture sets come from the list box at offset 572; that pointer goes through the
+                // wrapper that ManagedWrapperFactory gives for it, cast to ListBoxClass.
+                return ((ListBoxClass)ManagedWrapperFactory.Create_Component(*(int*)((long)Get_Combo_Box_Ptr() + 572L))).AvailableTextureSets;
             }
         }
 
