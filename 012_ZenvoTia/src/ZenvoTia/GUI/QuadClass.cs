@@ -25,9 +25,8 @@ namespace ZenvoTia.GUI
             bool success = false;
             try	 {
                 GUITextureDataClass* native = &(Get_Quad_Ptr ()->Renderable->TextureDataInfo);
-                // Init runs only in this constructor, which wraps an existing native component;
-                // the parameterless constructor wraps the texture data without calling it.
-                native->Init ();
+                // Init runs only in the parameterless constructor, which creates a new native component;
+                // this constructor wraps the existing texture data without calling it.
                 textureData = new TextureDataClass (native);
 
                 success = true;
@@ -49,7 +48,9 @@ namespace ZenvoTia.GUI
             try
             {
                 GUIRectangleRenderableClass* renderable = Get_Quad_Ptr ()->Renderable;
-                textureData = new TextureDataClass (&renderable->TextureDataInfo);
+                GUITextureDataClass* native = &renderable->TextureDataInfo;
+                native->Init ();
+                textureData = new TextureDataClass (native);
             
                 success = true;
             } finally {
