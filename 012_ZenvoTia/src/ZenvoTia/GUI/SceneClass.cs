@@ -158,7 +158,7 @@ namespace ZenvoTia.GUI
 
         public unsafe bool UseScript {
             [return: MarshalAs (UnmanagedType.U1)]
-            get { return (Get_Scene_Ptr ()->UseScriptInput == 0); }
+            get { return (Get_Scene_Ptr ()->UseScriptInput != 0); }
         }
 
         public unsafe bool IsUtility {
