@@ -28,6 +28,11 @@ namespace ZenvoTia.Math
 			return this.NativeBox;
 		}
 
+		~Box3DClass()
+		{
+			this.Dispose();
+		}
+
 		public void Dispose()
 		{
 			if (this.allocated && this.NativeBox != null)

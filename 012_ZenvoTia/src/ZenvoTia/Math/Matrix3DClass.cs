@@ -140,6 +140,11 @@ namespace ZenvoTia.Math
 			}
 		}
 
+		~Matrix3DClass()
+		{
+			this.Dispose(false);
+		}
+
 		public void Dispose()
 		{
 			this.Dispose(true);

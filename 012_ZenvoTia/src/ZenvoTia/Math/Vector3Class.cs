@@ -139,6 +139,11 @@ namespace ZenvoTia.Math
 			}
 		}
 
+		~Vector3Class()
+		{
+			this.Dispose(false);
+		}
+
 		public void Dispose()
 		{
 			this.Dispose(true);
