@@ -287,21 +287,22 @@ namespace SFXEventXMLEditor
         }
 
         /// <summary>
-        /// The hint about matching the sample count is added only for localized events. This method
-        /// reads LocalizedTextIDs.Count without a null check, so it expects a non-null list.
+        /// The hint about matching the sample count is added only for localized events. A null
+        /// list is reported as 0 Localized Text IDs.
         /// </summary>
         private void GUI_Refesh_LocalizedTextIDs_List_Label(SFXEventClass sfx_event)
         {
             string str1 = " Localized Text IDs";
             string str2 = " -- Must match Samples count if localized";
+            int count = (sfx_event.LocalizedTextIDs != null) ? sfx_event.LocalizedTextIDs.Count : 0;
 
             if (sfx_event.IsLocalized == true)
             {
-                this.LocalizedTextIDsLabel.Text = sfx_event.LocalizedTextIDs.Count + str1 + str2;
+                this.LocalizedTextIDsLabel.Text = count + str1 + str2;
             }
             else
             {
-                this.LocalizedTextIDsLabel.Text = sfx_event.LocalizedTextIDs.Count + str1;
+                this.LocalizedTextIDsLabel.Text = count + str1;
             }
         }
 
