@@ -234,9 +234,10 @@ namespace SFXEventXMLEditor
                 // Only the main sample list is compared with the text IDs. Pre and post sample
                 // lists are left out on purpose, and a mismatch only warns and does not stop the
                 // load.
-                if ((sfx_event_class.IsLocalized == true) && (sfx_event_class.LocalizedTextIDs != null) && (sfx_event_class != null) && (sfx_event_class.LocalizedTextIDs.Count != sfx_event_class.SampleNamesList.Count)){
+                int sample_count = (sfx_event_class.SampleNamesList == null) ? 0 : sfx_event_class.SampleNamesList.Count;
+                if ((sfx_event_class.IsLocalized == true) && (sfx_event_class.LocalizedTextIDs != null) && (sfx_event_class != null) && (sfx_event_class.LocalizedTextIDs.Count != sample_count)){
                     System.Media.SystemSounds.Beep.Play();
-                    string warning_msg = "Warning: SFXEvent '" + sfx_event_class.Name + "' has " + sfx_event_class.SampleNamesList.Count + " main Samples, but " + sfx_event_class.LocalizedTextIDs.Count + " Localized Text IDs.";
+                    string warning_msg = "Warning: SFXEvent '" + sfx_event_class.Name + "' has " + sample_count + " main Samples, but " + sfx_event_class.LocalizedTextIDs.Count + " Localized Text IDs.";
                     MessageBox.Show(warning_msg, "Loaded SFXEvents XML...", MessageBoxButtons.OK);
                     }
             }

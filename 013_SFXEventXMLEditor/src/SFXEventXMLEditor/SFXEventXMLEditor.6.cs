@@ -801,11 +801,12 @@ namespace SFXEventXMLEditor
                 if (SFXEventsList[i].IsLocalized == true)
                 {
                     // Only localized events with a text ID list are checked. Their text ID count
-                    // must match the main sample count, and SampleNamesList is assumed non-null
-                    // here.
+                    // must match the main sample count, and a null SampleNamesList counts as no
+                    // samples.
                     if (SFXEventsList[i].LocalizedTextIDs != null)
                     {
-                        if (SFXEventsList[i].LocalizedTextIDs.Count != SFXEventsList[i].SampleNamesList.Count)
+                        int sample_count = (SFXEventsList[i].SampleNamesList == null) ? 0 : SFXEventsList[i].SampleNamesList.Count;
+                        if (SFXEventsList[i].LocalizedTextIDs.Count != sample_count)
                         {
                             System.Media.SystemSounds.Beep.Play();
 
@@ -813,7 +814,7 @@ namespace SFXEventXMLEditor
                             // warning.
                             SFXEventsListBox.SetSelected(i, true);
 
-                            string warning_string = "Warning: SFXEvent '" + SFXEventsList[i].Name + "'" + " has " + SFXEventsList[i].SampleNamesList.Count + " main Samples, but " + SFXEventsList[i].LocalizedTextIDs.Count + " Localized Text IDs.\n" +
+                            string warning_string = "Warning: SFXEvent '" + SFXEventsList[i].Name + "'" + " has " + sample_count + " main Samples, but " + SFXEventsList[i].LocalizedTextIDs.Count + " Localized Text IDs.\n" +
                                                     "This may be the same case with other SFXEvents as well.\r" +
                                                     "Are you sure that you still want to save?";
                             DialogResult dlg_result = MessageBox.Show(warning_string, "Saving SFXEvents XML...", MessageBoxButtons.YesNo);
