@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
+using System.Globalization;
 
 public class XMLReadClass 
 {
@@ -362,6 +363,8 @@ public class XMLReadClass
 	private bool Parse_XML_Element_To_Bool(XmlReader xml_reader, string new_sfx_event_name, bool default_value)
 	{
 		bool current_value = default_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
@@ -397,6 +400,8 @@ public class XMLReadClass
 	private byte Parse_XML_Element_To_Unsigned_Char(XmlReader xml_reader, string new_sfx_event_name, byte default_value)
 	{
 		byte current_value = default_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
@@ -426,6 +431,8 @@ public class XMLReadClass
 	private sbyte Parse_XML_Element_To_Signed_Char(XmlReader xml_reader, string new_sfx_event_name, sbyte default_value)
 	{
 		sbyte current_value = default_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
@@ -454,6 +461,8 @@ public class XMLReadClass
 	private uint Parse_XML_Element_To_Unsigned_Int(XmlReader xml_reader, string new_sfx_event_name, uint default_value)
 	{
 		uint current_value = default_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
@@ -482,6 +491,8 @@ public class XMLReadClass
 	private int Parse_XML_Element_To_Signed_Int(XmlReader xml_reader, string new_sfx_event_name, int default_value)
 	{
 		int current_value = default_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
@@ -509,6 +520,8 @@ public class XMLReadClass
 	private float Parse_XML_Element_To_Float(XmlReader xml_reader, string new_sfx_event_name, float default_value)
 	{
 		float current_value = default_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
@@ -528,9 +541,9 @@ public class XMLReadClass
 		data = data.ToUpper();
 		data = data.Trim();
 		
-		// Single.Parse follows the current culture, so the decimal separator it accepts depends on
-		// the machine's regional settings.
-		current_value = Single.Parse(data);
+		// Parsed with the invariant culture, so a dot is the decimal separator whatever the
+		// machine's regional settings.
+		current_value = Single.Parse(data, CultureInfo.InvariantCulture);
 		xml_reader.Read();
 		return current_value;
 	}	//end of Parse_XML_Element_To_Float function
@@ -572,6 +585,8 @@ public class XMLReadClass
 		List<string> current_value = new List<string>();
 		if (xml_reader.NodeType != XmlNodeType.Element)
 			return current_value;
+		if (xml_reader.IsEmptyElement)
+			return current_value;
 		
 		xml_reader.Read();
 		if (xml_reader.NodeType == XmlNodeType.EndElement)		//sample list tag but no children
@@ -585,6 +600,13 @@ public class XMLReadClass
 			// reader.
 			if (xml_reader.NodeType != XmlNodeType.Element)
 				return current_value;
+			if (xml_reader.IsEmptyElement)
+			{
+				xml_reader.Read();
+				if (xml_reader.NodeType == XmlNodeType.EndElement)		//back on the end of that sample list tag
+					loop_more = false;
+				continue;
+			}
 			
 			xml_reader.Read();
 			// An empty item pair adds nothing. The second Read then lands on either the next item
