@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Principal;
+using System.Globalization;
 using System.Xml;
 
 /// <summary>
@@ -112,22 +113,22 @@ public class XMLWriteClass
         if (sfx_event.IsPreset ||
             sfx_event.DynamicPitchCloseDist != sfx_events_preset.DynamicPitchCloseDist)
         {
-            writer.WriteElementString("DynamicPitchCloseDist", sfx_event.DynamicPitchCloseDist.ToString());
+            writer.WriteElementString("DynamicPitchCloseDist", sfx_event.DynamicPitchCloseDist.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.DynamicPitchCloseValue != sfx_events_preset.DynamicPitchCloseValue)
         {
-            writer.WriteElementString("DynamicPitchCloseValue", sfx_event.DynamicPitchCloseValue.ToString());
+            writer.WriteElementString("DynamicPitchCloseValue", sfx_event.DynamicPitchCloseValue.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.DynamicPitchFarDist != sfx_events_preset.DynamicPitchFarDist)
         {
-            writer.WriteElementString("DynamicPitchFarDist", sfx_event.DynamicPitchFarDist.ToString());
+            writer.WriteElementString("DynamicPitchFarDist", sfx_event.DynamicPitchFarDist.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.DynamicPitchFarValue != sfx_events_preset.DynamicPitchFarValue)
         {
-            writer.WriteElementString("DynamicPitchFarValue", sfx_event.DynamicPitchFarValue.ToString());
+            writer.WriteElementString("DynamicPitchFarValue", sfx_event.DynamicPitchFarValue.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.Is2D != sfx_events_preset.Is2D)
@@ -195,34 +196,34 @@ public class XMLWriteClass
         if (sfx_event.IsPreset ||
             sfx_event.LoopFadeInSeconds != sfx_events_preset.LoopFadeInSeconds)
         {
-            // Float ToString() uses the current culture, so under a comma-decimal locale 0.5 is
-            // written as "0,5".
-            writer.WriteElementString("LoopFadeInSeconds", sfx_event.LoopFadeInSeconds.ToString());
+            // Float ToString() is given the invariant culture, so under a comma-decimal locale 0.5 is
+            // still written as "0.5".
+            writer.WriteElementString("LoopFadeInSeconds", sfx_event.LoopFadeInSeconds.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.LoopFadeOutSeconds != sfx_events_preset.LoopFadeOutSeconds)
         {
-            writer.WriteElementString("LoopFadeOutSeconds", sfx_event.LoopFadeOutSeconds.ToString());
+            writer.WriteElementString("LoopFadeOutSeconds", sfx_event.LoopFadeOutSeconds.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.NonLoopFadeInSeconds != sfx_events_preset.NonLoopFadeInSeconds)
         {
-            writer.WriteElementString("NonLoopFadeInSeconds", sfx_event.NonLoopFadeInSeconds.ToString());
+            writer.WriteElementString("NonLoopFadeInSeconds", sfx_event.NonLoopFadeInSeconds.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.NonLoopFadeOutSeconds != sfx_events_preset.NonLoopFadeOutSeconds)
         {
-            writer.WriteElementString("NonLoopFadeOutSeconds", sfx_event.NonLoopFadeOutSeconds.ToString());
+            writer.WriteElementString("NonLoopFadeOutSeconds", sfx_event.NonLoopFadeOutSeconds.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.LowPassFilterMaxDist != sfx_events_preset.LowPassFilterMaxDist)
         {
-            writer.WriteElementString("LowPassFilterMaxDist", sfx_event.LowPassFilterMaxDist.ToString());
+            writer.WriteElementString("LowPassFilterMaxDist", sfx_event.LowPassFilterMaxDist.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.LowPassFilterMinDist != sfx_events_preset.LowPassFilterMinDist)
         {
-            writer.WriteElementString("LowPassFilterMinDist", sfx_event.LowPassFilterMinDist.ToString());
+            writer.WriteElementString("LowPassFilterMinDist", sfx_event.LowPassFilterMinDist.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.Max2DInstances != sfx_events_preset.Max2DInstances)
@@ -244,62 +245,62 @@ public class XMLWriteClass
         if (sfx_event.IsPreset ||
             sfx_event.MaxFBPan2D != sfx_events_preset.MaxFBPan2D)
         {
-            writer.WriteElementString("MaxFBPan2D", sfx_event.MaxFBPan2D.ToString());
+            writer.WriteElementString("MaxFBPan2D", sfx_event.MaxFBPan2D.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MaxLRPan2D != sfx_events_preset.MaxLRPan2D)
         {
-            writer.WriteElementString("MaxLRPan2D", sfx_event.MaxLRPan2D.ToString());
+            writer.WriteElementString("MaxLRPan2D", sfx_event.MaxLRPan2D.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MaxPitch != sfx_events_preset.MaxPitch)
         {
-            writer.WriteElementString("MaxPitch", sfx_event.MaxPitch.ToString());
+            writer.WriteElementString("MaxPitch", sfx_event.MaxPitch.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MaxPostdelay != sfx_events_preset.MaxPostdelay)
         {
-            writer.WriteElementString("MaxPostdelay", sfx_event.MaxPostdelay.ToString());
+            writer.WriteElementString("MaxPostdelay", sfx_event.MaxPostdelay.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MaxPredelay != sfx_events_preset.MaxPredelay)
         {
-        	writer.WriteElementString("MaxPredelay", sfx_event.MaxPredelay.ToString());
+        	writer.WriteElementString("MaxPredelay", sfx_event.MaxPredelay.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
         	sfx_event.MaxVolume != sfx_events_preset.MaxVolume)
         {
-        	writer.WriteElementString("MaxVolume", sfx_event.MaxVolume.ToString());
+        	writer.WriteElementString("MaxVolume", sfx_event.MaxVolume.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MinFBPan2D != sfx_events_preset.MinFBPan2D)
         {
-            writer.WriteElementString("MinFBPan2D", sfx_event.MinFBPan2D.ToString());
+            writer.WriteElementString("MinFBPan2D", sfx_event.MinFBPan2D.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.MinLRPan2D != sfx_events_preset.MinLRPan2D)
         {
-            writer.WriteElementString("MinLRPan2D", sfx_event.MinLRPan2D.ToString());
+            writer.WriteElementString("MinLRPan2D", sfx_event.MinLRPan2D.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.MinPitch != sfx_events_preset.MinPitch)
         {
-            writer.WriteElementString("MinPitch", sfx_event.MinPitch.ToString());
+            writer.WriteElementString("MinPitch", sfx_event.MinPitch.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MinPostdelay != sfx_events_preset.MinPostdelay)
         {
-            writer.WriteElementString("MinPostdelay", sfx_event.MinPostdelay.ToString());
+            writer.WriteElementString("MinPostdelay", sfx_event.MinPostdelay.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.MinPredelay != sfx_events_preset.MinPredelay)
         {
-            writer.WriteElementString("MinPredelay", sfx_event.MinPredelay.ToString());
+            writer.WriteElementString("MinPredelay", sfx_event.MinPredelay.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset || 
             sfx_event.MinVolume != sfx_events_preset.MinVolume)
         {
-            writer.WriteElementString("MinVolume", sfx_event.MinVolume.ToString());
+            writer.WriteElementString("MinVolume", sfx_event.MinVolume.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.OverlapTestName != sfx_events_preset.OverlapTestName)
@@ -322,12 +323,12 @@ public class XMLWriteClass
         if (sfx_event.IsPreset ||
             sfx_event.PlayCountDurationSeconds != sfx_events_preset.PlayCountDurationSeconds)
         {
-            writer.WriteElementString("PlayCountDurationSeconds", sfx_event.PlayCountDurationSeconds.ToString());
+            writer.WriteElementString("PlayCountDurationSeconds", sfx_event.PlayCountDurationSeconds.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.CooldownReplaySeconds != sfx_events_preset.CooldownReplaySeconds)
         {
-            writer.WriteElementString("CooldownReplaySeconds", sfx_event.CooldownReplaySeconds.ToString());
+            writer.WriteElementString("CooldownReplaySeconds", sfx_event.CooldownReplaySeconds.ToString(CultureInfo.InvariantCulture));
         }
 
         if (sfx_event.IsPreset ||
@@ -343,19 +344,19 @@ public class XMLWriteClass
         if (sfx_event.IsPreset || 
             sfx_event.Probability != sfx_events_preset.Probability)
         {
-            writer.WriteElementString("Probability", sfx_event.Probability.ToString());
+            writer.WriteElementString("Probability", sfx_event.Probability.ToString(CultureInfo.InvariantCulture));
         }
 
 
         if (sfx_event.IsPreset || 
             sfx_event.VolumeFallOffDist != sfx_events_preset.VolumeFallOffDist)
         {
-            writer.WriteElementString("VolumeFallOffDist", sfx_event.VolumeFallOffDist.ToString());
+            writer.WriteElementString("VolumeFallOffDist", sfx_event.VolumeFallOffDist.ToString(CultureInfo.InvariantCulture));
         }
         if (sfx_event.IsPreset ||
             sfx_event.VolumeSaturationDist != sfx_events_preset.VolumeSaturationDist)
         {
-            writer.WriteElementString("VolumeSaturationDist", sfx_event.VolumeSaturationDist.ToString());
+            writer.WriteElementString("VolumeSaturationDist", sfx_event.VolumeSaturationDist.ToString(CultureInfo.InvariantCulture));
         }
 
 
