@@ -248,6 +248,10 @@ namespace Tests
             Click("processButton");
             Assert.Equal("changed", Read("Art/a.tga"));
             Assert.Equal("kept", Read("Art/sub/b.tga"));
+
+            Directory.Delete(Path.Combine(root, "Art"), true);
+            Click("processButton");
+            Assert.DoesNotContain("Asset Process failed", Log);
         }
 
         // Job 4: tools run per file, per batch and per folder with their keywords filled in; a new
@@ -255,6 +259,7 @@ namespace Tests
         [Fact]
         public void ProcessRunsToolsPerFileBatchAndFolder()
         {
+            Write("AssetProcess.xml", Config.Replace("<Tools>", "<Tools><Tool Name=\"spare\" Path=\"spare.sh\"/>"));
             Open();
             Choose("Models", "Sounds", "Levels");
             Click("processButton");
