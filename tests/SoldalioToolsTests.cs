@@ -206,7 +206,7 @@ namespace Tests
             string dir = NewDir();
             string xlsx = MakeXlsx(Path.Combine(dir, "dup.xlsx"),
                 Sheet("NoId", new object[] { "NAME", "ENGLISH" }, new object[] { "TEXT_A", "a" }),
-                Sheet("Ids", new object[] { "TEXT ID", "LINE", "ENGLISH" },
+                Sheet("Ids", new object[] { "TEXT ID", "LINE", "ENGLISH", "VOLUME", "PRIORITY" },
                     new object[] { "TEXT_A", 7, "first" }, new object[] { "TEXT_B", null, "b" }, new object[] { "TEXT_A", 9, "second" }));
             File.WriteAllText(Path.Combine(dir, "broken.xlsx"), "not a workbook");
             var errors = new StringBuilder();
@@ -216,6 +216,7 @@ namespace Tests
 
             Assert.Equal(new[] { "TEXT_A", "TEXT_B" }, ids.Select(i => i.TextID));
             Assert.Equal(7, ids[0].LineNumber);
+            Assert.Equal(new[] { 100, 1 }, new[] { ids[0].VolumePercent, ids[0].Priority });
             Assert.Equal("first", ids[0].LocalizedText[Language.Index(Language.LanguageFromAbbrev("en-US"))]);
             string text = errors.ToString();
             Assert.Contains("dup.xlsx:NoId$ Has no TEXT ID field", text);
@@ -302,6 +303,9 @@ namespace Tests
                 Assert.Equal(StringAlignment.Center, styled.Format.Alignment);
                 Assert.Equal(StringAlignment.Center, styled.Format.LineAlignment);
 
+                Assert.Equal("a", parser.GetAllUsedCells("First")[0, 0]);
+                Assert.Equal(11f, parser.GetAllUsedCellFonts("First")[0, 0].Font.Size);
+
                 Exception e = Assert.ThrowsAny<Exception>(() => parser.GetAllUsedCells("Missing"));
                 Assert.Equal("Could not find sheet Missing", e.Message);
             }
@@ -337,7 +341,10 @@ namespace Tests
                 grid.Rows.Add("A1", "two\r\nlines");
                 grid.Rows.Add("B2", null);
                 Utils.Export_Data_Grid_View_To_CSV(grid, csv);
+                grid.Rows.Add("C3", "x,y");
+                Utils.Export_Data_Grid_View_To_CSV(grid, csv + "2");
             }
+            Assert.EndsWith("C3,\"x,y\",\r\n", File.ReadAllText(csv + "2"));
             List<string[]> rows = Utils.Parse_CSV(csv);
             Assert.Equal(3, rows.Count);
             Assert.Equal(new[] { "ID", "Text", "" }, rows[0]);
@@ -476,6 +483,15 @@ namespace Tests
                 Assert.Equal(new[] { 0.0, 10.0 }, alpha.Points.Select(p => p.X));
                 Assert.Equal(new[] { 0.0, 10.0 }, graph.Curves[1].Points.Select(p => p.X));
                 Assert.Equal(new uint[] { 0, 10 }, owner.Frames.Keys);
+
+                // Two neighbours dragged one frame forward move together on every curve.
+                graph.Add_Point(at);
+                graph.Add_Point(graph.Pane.GeneralTransform(5.8, 0, CoordType.AxisXYScale));
+                graph.SelectedPoints.AddRange(new[] { 1, 2 });
+                graph.Drag_Selected_Points(1.0, 0);
+                Assert.Equal(new[] { 0.0, 6.0, 7.0, 10.0 }, alpha.Points.Select(p => p.X));
+                Assert.Equal(new[] { 0.0, 6.0, 7.0, 10.0 }, graph.Curves[1].Points.Select(p => p.X));
+                Assert.Equal(new uint[] { 0, 6, 7, 10 }, owner.Frames.Keys);
             }
         }
 
