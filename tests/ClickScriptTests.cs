@@ -320,6 +320,8 @@ end
         [InlineData("playSound \"a\" on LOUD ;", "Looking for one of the names of parameter 'channel' in command 'playSound'.")]
         [InlineData("setTimer 1 to \"x\" ;", "Incompatible type for parameter 'seconds' of command 'setTimer', looking for a float, but got string instead.")]
         [InlineData("variable integer v = \"x\" ;", "Variable and expression types are incompatible: integer != string")]
+        [InlineData("log 1.2.3 ;", "The number token I was reading had more than one '.'!")]
+        [InlineData("log 99999999999 ;", "The number token I was reading was out of range!")]
         public void Parse_Errors_Are_Reported(string commands, string error)
         {
             Assert.True(Started.Value);
@@ -328,6 +330,30 @@ end
             csTokenizer.the.Next();
             Assert.Null(csScriptRuleClass.Parse_Source_Code(false));
             Assert.Equal(error, csError.the.ErrorList[0].Error);
+        }
+
+        // Job 3: a method call whose last argument is left out after the comma is reported.
+        [Fact]
+        public void A_Call_Missing_An_Argument_Is_Reported()
+        {
+            Parse(Door.Replace("openDoor( 5, 1.0 )", "openDoor( 5, )"));
+            Assert.Equal("This method expects 2 parameters", csError.the.ErrorList[0].Error);
+        }
+
+        // Job 3: a float literal reads the same where the decimal separator is a comma.
+        [Fact]
+        public void Float_Literals_Do_Not_Depend_On_The_Culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Each_Construct_Writes_Its_Byte_Code("log 2.5 ;", new[] { 2, BitConverter.ToInt32(BitConverter.GetBytes(2.5f), 0), 1, 1, 13, 0 });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         static IEnumerable<string> Error_Texts(csLanguageItem item)
