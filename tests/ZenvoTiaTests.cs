@@ -159,6 +159,9 @@ namespace Tests
             Assert.Contains("no such file", shown);
             Assert.Equal("", output);
             Assert.Equal(new[] { "edit " + missing }, P4_Calls());
+
+            // More error text than the pipe holds does not stall the command.
+            Assert.True(System.Threading.Tasks.Task.Run(() => SourceControlClass.Execute_P4_Command("sh", "-c \"yes error | head -c 200000 >&2\"", dir, false, ref output)).Wait(10000));
         }
 
         // Job 3: a string is copied into native wide and narrow strings; a file name is read from a
