@@ -331,6 +331,9 @@ namespace Tests
             panel.CurrentTime = 1.5f;
             panel.MaxTime = 1f;
             Assert.Equal(1f, panel.CurrentTime);
+            // A time a little past the scroll bar's end (here 4) puts the bar at its end.
+            panel.CurrentTime = 6f;
+            Assert.Equal(6f, panel.CurrentTime);
             panel.Clear_Controls(true);
             panel.Frame_All();
             Assert.Equal(new[] { 0f, 1f }, new[] { panel.MinTime, panel.MaxTime });
