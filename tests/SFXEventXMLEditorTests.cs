@@ -161,6 +161,33 @@ namespace Tests
         }
 
         [Fact]
+        public void Open_SelfClosingElements_LoseNoEventOrEntry()
+        {
+            File.WriteAllText(xml, "<SFXEvents><SFXEvent Name=\"P\"><IsPreset>True</IsPreset><SampleNamesList/><LocalizedTextIDs><entry/><entry>T1</entry>" +
+                "<entry>T2</entry></LocalizedTextIDs><Is3D/></SFXEvent><SFXEvent Name=\"A\" Preset=\"P\"><Priority>5</Priority></SFXEvent></SFXEvents>");
+            Open();
+            Assert.Empty(Event("P").SampleNamesList);
+            Assert.Equal(new[] { "T1", "T2" }, Event("P").LocalizedTextIDs);
+            Assert.Equal(5, Event("A").Priority);
+        }
+
+        [Fact]
+        public void OpenAndSave_UnderCommaDecimalCulture_KeepDotDecimals()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                File.WriteAllText(xml, "<SFXEvents><SFXEvent Name=\"P\"><IsPreset>True</IsPreset><Probability>0.5</Probability></SFXEvent></SFXEvents>");
+                Open();
+                Assert.Equal(0.5f, Event("P").Probability);
+                Click("SaveSFXEventsToolStripMenuItem_Click", xml);
+                Assert.Contains("<Probability>0.5</Probability>", File.ReadAllText(xml));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
         public void Save_WritesFileAndBackupCopy_AndReloads()
         {
             Open();
