@@ -188,6 +188,10 @@ namespace Tests
             Call("Open_File", file);
             Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0].Nodes[0]);
             Assert.Equal("0,0,0,360,-360,10,0.01,60,0,0,0", Shown(Panel()));
+            // A seed above Int32's range, which the control takes, is kept at Int32's end.
+            Set(Panel(), "GroupRandomSeedUpDown", 3000000000m);
+            Select("SpawnerTreeView", Tree("SpawnerTreeView").Nodes[0].Nodes[0]);
+            Assert.Equal((decimal)int.MaxValue, Value(Panel(), "GroupRandomSeedUpDown"));
         }
     }
 }
