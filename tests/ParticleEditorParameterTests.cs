@@ -210,6 +210,19 @@ namespace Tests
             }
         }
 
+        // Angles typed into the vector picker are kept as typed, fractions included.
+        [Fact]
+        public void VectorPicker_KeepsTheTypedAngles()
+        {
+            using (VectorPicker picker = new VectorPicker())
+            {
+                Private<NumericUpDown>(picker, "AltitudeUpDown").Value = 45.5m;
+                Private<NumericUpDown>(picker, "DirectionUpDown").Value = 90m;
+                Assert.Equal(45.5m, Math.Round(Private<NumericUpDown>(picker, "AltitudeUpDown").Value, 2));
+                Assert.Equal(90m, Math.Round(Private<NumericUpDown>(picker, "DirectionUpDown").Value, 2));
+            }
+        }
+
         // A float read from the file outside its extents is shown, and kept, at the nearest one; a
         // value that isn't a number keeps the file from opening.
         [Fact]
