@@ -127,6 +127,19 @@ namespace Tests
             Assert.Equal(new[] { "Wisp.alo", "VeilTrail.alo" }, Listed());
         }
 
+        // A command (such as p4) that writes more to standard error than a pipe holds still ends,
+        // failing with its error text.
+        [Fact]
+        public void Command_WritingMuchToStandardError_EndsWithItsErrorText()
+        {
+            System.Reflection.MethodInfo run = typeof(Form1).Assembly.GetType("Module1").GetMethod("RunProcessCommandWithOutput", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object[] args = { "sh", "-c \"head -c 100000 /dev/zero >&2\"", null, false, null };
+            System.Threading.Tasks.Task<object> task = System.Threading.Tasks.Task.Run(() => run.Invoke(null, args));
+            Assert.True(task.Wait(30000));
+            Assert.False((bool)task.Result);
+            Assert.Equal(100000, ((string)args[4]).Length);
+        }
+
         [Fact]
         public void ListedFileThatCantBeLoaded_IsLeftOutOfTheLibrary()
         {
