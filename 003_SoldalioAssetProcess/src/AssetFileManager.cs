@@ -1150,12 +1150,12 @@ namespace Soldalio.AssetProcess
                         fileset.Key,
                         fileset.Value.Count);
                     Logging.ReportError("DoAssetProcess", error_clob);
-                    var madpt = "Clobbering files: ";
+                    var clobbering_files = "Clobbering files: ";
                     foreach(var file in fileset.Value)
                     {
-                        madpt += file + " ";
+                        clobbering_files += file + " ";
                     }
-                    Logging.ReportError("DoAssetProcess", madpt);
+                    Logging.ReportError("DoAssetProcess", clobbering_files);
                     Logging.ReportError("DoAssetProcess", "=======================================");
                 }
             }

@@ -659,9 +659,9 @@ namespace Soldalio.AssetProcess
                             }
                             if (localizedFiles != null)
                             {
-                                foreach (string lZfileName in localizedFiles)
+                                foreach (string localizedFileName in localizedFiles)
                                 {
-                                    FileInfo output = new FileInfo(lZfileName);
+                                    FileInfo output = new FileInfo(localizedFileName);
                                     output_file_list.Add(output);
                                 }
                             }
