@@ -149,7 +149,7 @@ public class csStringToken : csToken
                 if (text_buffer.Eof())
                 {
                     csTokenizer.the.ReportError("String constant went past the end of the file, ended in right after an escape sequence character");
-                    TokenCode = 0;
+                    TokenCode = csTokenCodeEnum.tcError;
                     return;
                 }
 
@@ -175,7 +175,7 @@ public class csStringToken : csToken
                         break;
                     default:
                         csTokenizer.the.ReportError("Unknown escape character in string constant");
-                        TokenCode = 0;
+                        TokenCode = csTokenCodeEnum.tcError;
                         return;
                 }
             }
@@ -188,25 +188,25 @@ public class csStringToken : csToken
             if (text_buffer.Eof())
             {
                 csTokenizer.the.ReportError("String constant went past the end of the file, missing a closing quote mark");
-                TokenCode = 0;
+                TokenCode = csTokenCodeEnum.tcError;
                 return;
             }
             if (i >= kMaxTokenLength)
             {
                 string error_string = string.Format("The string token I was reading was too long ({0} characters). Missing a closing quote mark?", kMaxTokenLength);
                 csTokenizer.the.ReportError(error_string);
-                TokenCode = 0;
+                TokenCode = csTokenCodeEnum.tcError;
                 return;
             }
             if (c == '\n')
             {
                 csTokenizer.the.ReportError("String constant went past end of the line, missing a closing quote mark");
-                TokenCode = 0;
+                TokenCode = csTokenCodeEnum.tcError;
                 return;
             }
         }
         c = text_buffer.NextChar();  // consume terminating quote
         TokenLength = i + 2; // + 2 for begin and ending quote char.
-        TokenCode = 5;
+        TokenCode = csTokenCodeEnum.tcStringConstant;
     }
 };

@@ -58,35 +58,35 @@ public class csNumberToken : csToken
                 if (this.mbFloat)
                 {
                     csTokenizer.the.ReportError("The number token I was reading had more than one '.'!");
-                    base.TokenCode = 0;
+                    base.TokenCode = csTokenCodeEnum.tcError;
                     return;
                 }
                 this.mbFloat = true;
             }
             // The limit is checked after appending, so at most 16 characters are read before the
             // error; the token code is set to 0 on that path.
-            if (num >= 0x10)
+            if (num >= kMaxNumberTokenLength)
             {
                 csTokenizer.the.ReportError("The number token I was reading was too long!");
-                base.TokenCode = 0;
+                base.TokenCode = csTokenCodeEnum.tcError;
                 return;
             }
         }
         while ((csToken.CharacterCodeMap[ch] == csToken.csCC.Digit) || (ch == '.'));
         if (!this.mbFloat)
         {
-            base.TokenCode = 3;
+            base.TokenCode = csTokenCodeEnum.tcIntegerConstant;
             // Digit strings beyond the int range, such as "99999999999", are reported as errors.
             if (!int.TryParse(base.TokenString, NumberStyles.Integer, CultureInfo.InvariantCulture, out this.mnValue))
             {
                 csTokenizer.the.ReportError("The number token I was reading was out of range!");
-                base.TokenCode = 0;
+                base.TokenCode = csTokenCodeEnum.tcError;
                 return;
             }
         }
         else
         {
-            base.TokenCode = 4;
+            base.TokenCode = csTokenCodeEnum.tcFloatConstant;
             this.mfValue = (float)Convert.ToDouble(base.TokenString, CultureInfo.InvariantCulture);
         }
     }

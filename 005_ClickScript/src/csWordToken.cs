@@ -41,7 +41,7 @@ public class csWordToken : csToken
         // code 2.
         if (base.TokenString == "true" || base.TokenString == "false")
         {
-            base.TokenCode = 2;
+            base.TokenCode = csTokenCodeEnum.tcBooleanConstant;
             return;
         }
         base.TokenCode = csTokenCodeEnum.Get_Token_Code(base.TokenString);
@@ -49,7 +49,7 @@ public class csWordToken : csToken
         // as a name.
         if (base.TokenCode == -1)
         {
-            base.TokenCode = 6;
+            base.TokenCode = csTokenCodeEnum.tcIdentifier;
         }
     }
 }

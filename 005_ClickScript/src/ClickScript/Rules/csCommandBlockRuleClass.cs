@@ -146,7 +146,7 @@ namespace ClickScript.Rules
 			//
 			//Consume the 'end' token.
 			//
-			if (!csRuleClass.Skip_Token(36, "Looking for \"end\" keyword at the end of the list of commands"))
+			if (!csRuleClass.Skip_Token(csTokenCodeEnum.tcEnd, "Looking for \"end\" keyword at the end of the list of commands"))
 			{
 				return null;
 			}

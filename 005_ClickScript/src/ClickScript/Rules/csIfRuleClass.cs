@@ -159,7 +159,7 @@ end
 			rule.Expression = expression;
 
 			// now look for our 'then' clause and the command_list
-			if (!Skip_Token(54, "Expecting keyword \"then\" after expression in 'if' command."))
+			if (!Skip_Token(csTokenCodeEnum.tcThen, "Expecting keyword \"then\" after expression in 'if' command."))
 				return null;
 
 			// stop at 'end' or 'else'
@@ -174,7 +174,7 @@ end
 			csRuleClass else_cmds = null;
 
 			// Code 35 is the token that opens the else clause checked for here.
-			if (tok.Code == 35)
+			if (tok.Code == csTokenCodeEnum.tcElse)
 			{
 				csTokenizer.the.Next();
 				else_cmds = csCommandBlockRuleClass.Parse_Command_List(rule, allow_semantic_errors);
@@ -190,7 +190,7 @@ end
 				rule.ElseCommand = else_cmds;
 			}
 
-			if (!Skip_Token(36, "Expecting keyword \"end\" at the end of the else command block"))
+			if (!Skip_Token(csTokenCodeEnum.tcEnd, "Expecting keyword \"end\" at the end of the else command block"))
 				return null;
 
 			return rule;

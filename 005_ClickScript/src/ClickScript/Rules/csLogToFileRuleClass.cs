@@ -57,13 +57,13 @@ namespace ClickScript.Rules
                 if (new_rule.FileName == null) { return (null); }
 
                 // skip 'print'
-                if (Skip_Token(57, "Expected 'print' after the filename in the logToFile command.") == false) return (null);
+                if (Skip_Token(csTokenCodeEnum.tcPrint, "Expected 'print' after the filename in the logToFile command.") == false) return (null);
 
                 new_rule.ExpressionList = csExpressionListClass.Parse_Source_Code(new_rule, allow_semantic_errors);
                 if (new_rule.ExpressionList == null) { return (null); }
 
                 // skip semicolon
-                if (Skip_Token(19, "Expected ';' at the end of the command") == false) return (null);
+                if (Skip_Token(csTokenCodeEnum.tcSemicolon, "Expected ';' at the end of the command") == false) return (null);
 
                 return (new_rule);
             }

@@ -132,7 +132,7 @@ namespace ClickScript.Rules
 			csToken tok = csTokenizer.the.Get();
 
 			// identifier token
-			if (tok.Code == 6)
+			if (tok.Code == csTokenCodeEnum.tcIdentifier)
 			{
 				rule.Name = tok.GetString();
 				csTokenizer.the.Next();

@@ -219,13 +219,13 @@ namespace ClickScript.Rules
             csScriptRuleClass ScriptRule = new csScriptRuleClass();
 
             ScriptRule.Line = 1;
-            if (!Skip_Token(26, "\"ClickScript\" keyword missing at the beginning of the script."))
+            if (!Skip_Token(csTokenCodeEnum.tcClickScript, "\"ClickScript\" keyword missing at the beginning of the script."))
                 return null;
 
             csToken Token = csTokenizer.the.Get();
             // Code 6 is the name token code that the word token gives to words that are not
             // keywords.
-            if (Token.Code != 6)
+            if (Token.Code != csTokenCodeEnum.tcIdentifier)
             {
                 csError.the.ReportParseError("Expecting a script name after ClickScript keyword.", Token);
                 return null;
@@ -235,27 +235,27 @@ namespace ClickScript.Rules
             // Next moves past the name; the later checks use Get because each section parser has
             // already moved the tokenizer forward.
             Token = csTokenizer.the.Next();
-            if (Token.Code == 46)
+            if (Token.Code == csTokenCodeEnum.tcMethods)
             {
                 ScriptRule.Methods = csMethodListClass.Parse_Source_Code(ScriptRule, allow_semantic_errors);
                 if (ScriptRule.Methods == null) return null;
             }
 
             Token = csTokenizer.the.Get();
-            if (Token.Code == 37)
+            if (Token.Code == csTokenCodeEnum.tcEvents)
             {
                 ScriptRule.EventHandlers = csEventHandlerListClass.Parse_Source_Code(ScriptRule, allow_semantic_errors);
                 if (ScriptRule.EventHandlers == null) return null;
             }
 
             Token = csTokenizer.the.Get();
-            if (Token.Code == 53)
+            if (Token.Code == csTokenCodeEnum.tcStates)
             {
                 ScriptRule.States = csStateListClass.Parse_Source_Code(ScriptRule, allow_semantic_errors);
                 if (ScriptRule.States == null) return null;
             }
 
-            if (!Skip_Token(36, "Expecting \"end\" keyword at the end of the script.")) return null;
+            if (!Skip_Token(csTokenCodeEnum.tcEnd, "Expecting \"end\" keyword at the end of the script.")) return null;
 
             return ScriptRule;
         }
