@@ -4,7 +4,7 @@ internal class csEOFToken : csToken
     {
         // The end-of-input token takes no text, so it has length 0 and its offset is where the
         // buffer ends.
-        TokenCode = (int)csToken.Tokens.kEOF;
+        TokenCode = csToken.Tokens.kEOF;
     }
 
     public override void Get(csTextBuffer text_buffer)

@@ -2,7 +2,7 @@ internal class csErrorToken : csToken
 {
     public csErrorToken()
     {
-        TokenCode = (int)csToken.Tokens.kError;
+        TokenCode = csToken.Tokens.kError;
     }
 
     public override void Get(csTextBuffer text_buffer)

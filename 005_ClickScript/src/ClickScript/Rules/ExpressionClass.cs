@@ -54,7 +54,7 @@ namespace ClickScript.Rules {
         expression_list.Add_Expression(expression);
 
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kComma)
+        if (token.Code != csTokenCode.kComma)
           break;
 
         // Skip the comma and read the next expression.
@@ -80,7 +80,7 @@ namespace ClickScript.Rules {
       // ((a or b) or c).
       for (;;) {
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kKeywordOr)
+        if (token.Code != csTokenCode.kKeywordOr)
           break;  // Don't recognize this token, so leave.
 
         // This token is an operator, it's something we can use
@@ -141,7 +141,7 @@ namespace ClickScript.Rules {
 
       for (;;) {
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kKeywordAnd)
+        if (token.Code != csTokenCode.kKeywordAnd)
           break;  // Don't recognize this token, so leave.
 
         // This token is an operator, it's something we can use
@@ -198,7 +198,7 @@ namespace ClickScript.Rules {
 
       for (;;) {
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kEqualEqual && token.Code != (int)csTokenCode.kNotEqual)
+        if (token.Code != csTokenCode.kEqualEqual && token.Code != csTokenCode.kNotEqual)
           break;  // Don't recognize this token, so leave.
 
         // The node is created before Next so the operator can be read from the current token. Line
@@ -206,7 +206,7 @@ namespace ClickScript.Rules {
         csBinaryExpressionClass be = new csBinaryExpressionClass(parent_rule);
         be.Line = csTokenizer.the.Get().Line;
         // This token is an operator, it's something we can use
-        be.Operator = (token.Code == (int)csTokenCode.kEqualEqual
+        be.Operator = (token.Code == csTokenCode.kEqualEqual
           ? csOperatorType.kEqualEqual
           : csOperatorType.kNotEqual);
         csTokenizer.the.Next();
@@ -266,10 +266,10 @@ namespace ClickScript.Rules {
 
       for (;;) {
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kGreater
-          && token.Code != (int)csTokenCode.kGreaterOrEqual
-          && token.Code != (int)csTokenCode.kLess
-          && token.Code != (int)csTokenCode.kLessOrEqual) {
+        if (token.Code != csTokenCode.kGreater
+          && token.Code != csTokenCode.kGreaterOrEqual
+          && token.Code != csTokenCode.kLess
+          && token.Code != csTokenCode.kLessOrEqual) {
           break;  // Don't recognize this token, so leave.
         }
 
@@ -278,16 +278,16 @@ namespace ClickScript.Rules {
         // Only these four codes reach the switch, because the test above has already filtered out
         // every other code.
         switch (token.Code) {
-          case (int)csTokenCode.kGreater:
+          case csTokenCode.kGreater:
             be.Operator = csOperatorType.kGreater;
             break;
-          case (int)csTokenCode.kGreaterOrEqual:
+          case csTokenCode.kGreaterOrEqual:
             be.Operator = csOperatorType.kGreaterOrEqual;
             break;
-          case (int)csTokenCode.kLess:
+          case csTokenCode.kLess:
             be.Operator = csOperatorType.kLess;
             break;
-          case (int)csTokenCode.kLessOrEqual:
+          case csTokenCode.kLessOrEqual:
             be.Operator = csOperatorType.kLessOrEqual;
             break;
         }
@@ -349,13 +349,13 @@ namespace ClickScript.Rules {
 
       for (;;) {
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kPlus && token.Code != (int)csTokenCode.kMinus)
+        if (token.Code != csTokenCode.kPlus && token.Code != csTokenCode.kMinus)
           break;  // Don't recognize this token, so leave.
 
         csBinaryExpressionClass be = new csBinaryExpressionClass(parent_rule);
         be.Line = csTokenizer.the.Get().Line;
         // This token is an operator, it's something we can use
-        be.Operator = (token.Code == (int)csTokenCode.kPlus
+        be.Operator = (token.Code == csTokenCode.kPlus
           ? csOperatorType.kPlus
           : csOperatorType.kMinus);
         csTokenizer.the.Next();
@@ -414,13 +414,13 @@ namespace ClickScript.Rules {
 
       for (;;) {
         csToken token = csTokenizer.the.Get();
-        if (token.Code != (int)csTokenCode.kStar && token.Code != (int)csTokenCode.kSlash)
+        if (token.Code != csTokenCode.kStar && token.Code != csTokenCode.kSlash)
           break;  // Don't recognize this token, so leave.
 
         csBinaryExpressionClass be = new csBinaryExpressionClass(parent_rule);
         be.Line = csTokenizer.the.Get().Line;
         // This token is an operator, it's something we can use
-        be.Operator = (token.Code == (int)csTokenCode.kStar
+        be.Operator = (token.Code == csTokenCode.kStar
           ? csOperatorType.kStar
           : csOperatorType.kSlash);
         csTokenizer.the.Next();
@@ -463,7 +463,7 @@ namespace ClickScript.Rules {
     static csRuleClass Parse_Unary_Expression(csRuleClass parent_rule, bool allow_semantic_errors) {
       csToken token = csTokenizer.the.Get();
       switch (token.Code) {
-        case (int)csTokenCode.kMinus: {
+        case csTokenCode.kMinus: {
             csTokenizer.the.Next();
 
             // Line is taken after Next, so it is the line of the operand token.
@@ -487,7 +487,7 @@ namespace ClickScript.Rules {
             return ue;
           }
 
-        case (int)csTokenCode.kKeywordNot: {
+        case csTokenCode.kKeywordNot: {
             csTokenizer.the.Next();
 
             csUnaryExpressionClass ue = new csUnaryExpressionClass(parent_rule);
@@ -521,7 +521,7 @@ namespace ClickScript.Rules {
     static csRuleClass Parse_Single_Value(csRuleClass parent_rule, bool allow_semantic_errors) {
       csToken token = csTokenizer.the.Get();
       switch (token.Code) {
-        case (int)csTokenCode.kInteger:
+        case csTokenCode.kInteger:
           // Return Integer Constant
           csRuleClass ic = new csIntegerConstantRuleClass(parent_rule);
           ic.Line = csTokenizer.the.Get().Line;
@@ -529,7 +529,7 @@ namespace ClickScript.Rules {
           csTokenizer.the.Next();
           return ic;
 
-        case (int)csTokenCode.kFloat:
+        case csTokenCode.kFloat:
           // Return Float Constant
           csRuleClass fc = new csFloatConstantRuleClass(parent_rule);
           fc.Line = csTokenizer.the.Get().Line;
@@ -537,7 +537,7 @@ namespace ClickScript.Rules {
           csTokenizer.the.Next();
           return fc;
 
-        case (int)csTokenCode.kKeywordBoolean:
+        case csTokenCode.kKeywordBoolean:
           // Return Boolean Constant
           csRuleClass bc = new csBooleanConstantRuleClass(parent_rule);
           bc.Line = csTokenizer.the.Get().Line;
@@ -545,7 +545,7 @@ namespace ClickScript.Rules {
           csTokenizer.the.Next();
           return bc;
 
-        case (int)csTokenCode.kString:
+        case csTokenCode.kString:
           // Return String Constant
           csRuleClass sc = new csStringConstantRuleClass(parent_rule);
           sc.Line = csTokenizer.the.Get().Line;
@@ -553,18 +553,18 @@ namespace ClickScript.Rules {
           csTokenizer.the.Next();
           return sc;
 
-        case (int)csTokenCode.kIdentifier:
+        case csTokenCode.kIdentifier:
           // Return a variable or a function
           {
             string token_string = token.GetString();
             // One token of lookahead after the identifier decides between a function call, an
             // indexed list, and a plain variable.
             token = csTokenizer.the.Next();
-            if (token.Code == (int)csTokenCode.kOpenParentheses) {
+            if (token.Code == csTokenCode.kOpenParentheses) {
               // Should return a function
               return csFunctionRuleFactory.the.Parse_Source_Code(parent_rule, token_string,
                 allow_semantic_errors);
-            } else if (token.Code == (int)csTokenCode.kOpenBracket) {
+            } else if (token.Code == csTokenCode.kOpenBracket) {
               // Should return a list variable
               if (!allow_semantic_errors
                 && !parent_rule.Valid_Variable_Name(token_string, csValueType.kList)) {
@@ -582,7 +582,7 @@ namespace ClickScript.Rules {
               if (index_expression == null)
                 return null;
 
-              if (!csRuleClass.Skip_Token((int)csTokenCode.kCloseBracket, "Looking for a right bracket ] at the end of the variable index."))
+              if (!csRuleClass.Skip_Token(csTokenCode.kCloseBracket, "Looking for a right bracket ] at the end of the variable index."))
                 return null;
               ive.IndexExpression = index_expression;
               // Line is taken after the closing bracket has been skipped.
@@ -607,7 +607,7 @@ namespace ClickScript.Rules {
             }
           }
 
-        case (int)csTokenCode.kOpenParentheses:
+        case csTokenCode.kOpenParentheses:
           // Expression, find next expression in list
           csTokenizer.the.Next();
           {
@@ -617,7 +617,7 @@ namespace ClickScript.Rules {
             if (expression == null)
               return null;
             token = csTokenizer.the.Get();
-            if (token.Code != (int)csTokenCode.kCloseParentheses) {
+            if (token.Code != csTokenCode.kCloseParentheses) {
               csError.the.ReportParseError("Expression was missing a right paren \")\"", token);
               return null;
             }
@@ -626,7 +626,7 @@ namespace ClickScript.Rules {
           }
 
         // Reaching end of input here reports a generic error with no token position.
-        case (int)csTokenCode.kEOF:
+        case csTokenCode.kEOF:
           csError.the.ReportGenericError("Expression ended unexpectedly.");
           return null;
 
@@ -1027,7 +1027,7 @@ namespace ClickScript.Rules {
     public static csRuleClass Parse_Source_Code(csRuleClass parent_rule, bool allow_semantic_errors, csValueType var_type) {
       csToken token = csTokenizer.the.Get();
       // Error
-      if (token.Code != (int)csTokenCode.kIdentifier) {
+      if (token.Code != csTokenCode.kIdentifier) {
         csError.the.ReportParseError("Expecting a variable name (variable reference).", token);
         return null;
       }

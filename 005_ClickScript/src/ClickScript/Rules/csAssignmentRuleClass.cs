@@ -48,7 +48,7 @@ namespace ClickScript.Rules
 
         public static int IdentifyingToken
         {
-            get { return (int)csToken.Tokens.kAssignmentToken; }
+            get { return csToken.Tokens.kAssignmentToken; }
         }
 
         public static string DisplayName

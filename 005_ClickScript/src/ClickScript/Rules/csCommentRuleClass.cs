@@ -34,7 +34,7 @@ namespace ClickScript.Rules
         #region Properties
         public static int IdentifyingToken
         {
-            get { return (int)csToken.Tokens.kCommentColon; }
+            get { return csToken.Tokens.kCommentColon; }
         }
 
         public static string DisplayName

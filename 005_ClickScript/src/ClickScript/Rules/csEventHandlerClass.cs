@@ -223,8 +223,8 @@ namespace ClickScript.Rules
 					switch ((int)parameter_desc.VarType)
 					{
                         case (int)csValueType.kString:
-                            if (token.Code != (int)TokenCodeEnum.kQuotedString
-								&& token.Code != (int)TokenCodeEnum.kIdentifier)
+                            if (token.Code != TokenCodeEnum.kQuotedString
+								&& token.Code != TokenCodeEnum.kIdentifier)
 							{
 								csError.the.ReportParseError("Looking for an identifier or a quoted string and found something else.", token);
 								return null;
@@ -232,7 +232,7 @@ namespace ClickScript.Rules
 
                             // Quoted strings keep their quotes in the edit value; the quotes are
                             // stripped again when bytecode is written.
-                            if (token.Code == (int)TokenCodeEnum.kQuotedString)
+                            if (token.Code == TokenCodeEnum.kQuotedString)
                             {
                                 ((csEditableValue<string>)(event_handler_rule.Items[j])).Value = "\"" + token.GetString() + "\"";
                             }
@@ -247,7 +247,7 @@ namespace ClickScript.Rules
                         case (int)csValueType.kInteger:
 							if (parameter_desc.IsEnum)
 							{
-								if (token.Code != (int)TokenCodeEnum.kIdentifier)
+								if (token.Code != TokenCodeEnum.kIdentifier)
 								{
 									csError.the.ReportParseError("Looking for a name (enumerated value name) and found something else.", token);
 									return null;
@@ -257,7 +257,7 @@ namespace ClickScript.Rules
 							}
 							else
 							{
-								if (token.Code != (int)TokenCodeEnum.kInteger)
+								if (token.Code != TokenCodeEnum.kInteger)
 								{
 									csError.the.ReportParseError("Looking for an integer number (constant) and found something else.", token);
 									return null;

@@ -165,7 +165,7 @@ namespace ClickScript.Rules
             new_rule.FunctionReturnType = description.ReturnType;
 
             // Make sure we're looking at a left paren
-            if (!csRuleClass.Skip_Token((int)TokenCodeEnum.kOpenParen, "Expecting '(' after the function name."))
+            if (!csRuleClass.Skip_Token(TokenCodeEnum.kOpenParen, "Expecting '(' after the function name."))
             {
                 return null;
             }
@@ -210,7 +210,7 @@ namespace ClickScript.Rules
                 // For all but the last parameter, make sure there is a common following the expression.
                 if (i < description.ParameterList.Count - 1)
                 {
-                    if (!csRuleClass.Skip_Token((int)TokenCodeEnum.kComma, "Expecting a comma. Not enough parameters to function?"))
+                    if (!csRuleClass.Skip_Token(TokenCodeEnum.kComma, "Expecting a comma. Not enough parameters to function?"))
                     {
                         return null;
                     }
@@ -218,7 +218,7 @@ namespace ClickScript.Rules
             }
 
             // Make sure we're looking at a right paren
-            if (!csRuleClass.Skip_Token((int)TokenCodeEnum.kCloseParen, "Expecting ')' at the end of the parameter list."))
+            if (!csRuleClass.Skip_Token(TokenCodeEnum.kCloseParen, "Expecting ')' at the end of the parameter list."))
             {
                 return null;
             }
