@@ -75,7 +75,7 @@ public class csTextBuffer
     {
         get
         {
-            return (int)TextLine;
+            return TextLine;
         }
     }
 
@@ -83,7 +83,7 @@ public class csTextBuffer
     {
         get
         {
-            return (int)TextColumn;
+            return TextColumn;
         }
     }
 

@@ -266,7 +266,7 @@ namespace ClickScript.Rules
             buffer.Write(csXMLEnumerations.OpCodes.Get("VMFloatConstant"));
 
             // The value is written as a 4-byte float after the opcode.
-            buffer.Write((float)Value);
+            buffer.Write(Value);
         }
 
         //*********************************************************

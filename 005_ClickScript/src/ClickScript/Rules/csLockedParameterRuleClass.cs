@@ -89,7 +89,7 @@ namespace ClickScript.Rules
             switch (next.Code)
             {
                 case (int)csTokenizer.csTokensEnum.kInKeyword:
-                    parameter.ParameterPassingMethod = (int)csInOutEnumClass.InOrOutEnum.kIn;
+                    parameter.ParameterPassingMethod = csInOutEnumClass.InOrOutEnum.kIn;
                     break;
                 default:
                     csError.the.ReportParseError("Expecting \"in\" or \"out\" after the word \"parameter\".", next);

@@ -233,9 +233,9 @@ namespace ClickScript.Rules
 			// and body size. They are patched once the body has been written.
 			int method_pos = (int)buffer.Seek(0, System.IO.SeekOrigin.Current);
 			int temp_write_value = -1;
-			buffer.Write((Int32)temp_write_value);	// symbol count
-			buffer.Write((Int32)temp_write_value);	// parameter count
-			buffer.Write((Int32)temp_write_value);	// method size
+			buffer.Write(temp_write_value);	// symbol count
+			buffer.Write(temp_write_value);	// parameter count
+			buffer.Write(temp_write_value);	// method size
 			int method_base_address = (int)buffer.Seek(0, System.IO.SeekOrigin.Current);
 
 			// open a new symbol table for this guy
@@ -267,10 +267,10 @@ namespace ClickScript.Rules
 
 			// table.Count is read after Exit_Scope, so it reflects whatever that table reports at
 			// that point.
-			buffer.Write((Int32)table.Count);	// basic parameter size
+			buffer.Write(table.Count);	// basic parameter size
 
 			// and write this guy's size
-			buffer.Write((Int32)ParameterList.Count);	// parameter size
+			buffer.Write(ParameterList.Count);	// parameter size
 
 			// The size is in 4-byte words and covers the body plus VMDone, not the 12-byte header.
 			// A 40-byte body plus a 4-byte VMDone gives 44 / 4 = 11.

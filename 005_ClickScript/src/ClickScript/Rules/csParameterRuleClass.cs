@@ -104,7 +104,7 @@ namespace ClickScript.Rules
                 // Only "in" is accepted here; an "out" token falls to the default case and fails
                 // the parse even though the message mentions it.
                 case (int)csTokenizer.csTokensEnum.kInKeyword:
-                    parameter.ParameterPassingMethod = (int)csInOutEnumClass.InOrOutEnum.kIn;
+                    parameter.ParameterPassingMethod = csInOutEnumClass.InOrOutEnum.kIn;
                     break;
                 default:
                     csError.the.ReportParseError("Expecting \"in\" or \"out\" after the word \"parameter\".", next);
