@@ -35,7 +35,7 @@ namespace ParticleEditor
 
             InitializeComponent();
             Menu = PEMainMenu;
-            // Form1.3.cs's light handlers have no item in the designer's Settings menu.
+            // Form1.SettingsTreesAndSimulation.cs's light handlers have no item in the designer's Settings menu.
             SettingsMenu.MenuItems.Add("Ambient Light Color...", LightDirectionMenuItem_Click);
             SettingsMenu.MenuItems.Add("Directional Light Intensity...", DirectionalLightIntensityMenuItem_Click);
             Load_Public_Buffers(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PublicParticleBuffers.xml"));
