@@ -1,6 +1,6 @@
 // Stand-in for the particle engine's keyed float parameter (timeValueClass): a float that changes
 // over a particle's life, held as keys of time and value. Laid out as the decompiled engine reads
-// it (007_ParticleEditor/src/Module1.6.cs, GetJvKeyStride): the keys from a pointer at byte 28,
+// it (007_ParticleEditor/src/Module1.ParticleFile.cs, GetJvKeyStride): the keys from a pointer at byte 28,
 // each key its time and then its value; at byte 36 the floats in a key's value, so that a key takes
 // that count times 8 bytes; at byte 40 the number of keys. Which parameters are keyed, and how the
 // keys are written in the emitter file, is in PluginParameters.cs.
