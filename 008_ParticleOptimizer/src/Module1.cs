@@ -42,16 +42,16 @@ internal partial class Module1
         // One extra byte holds the terminating zero; an empty string yields a one-byte buffer
         // holding just the terminator.
         sbyte* ptr = (sbyte*)NativeAlloc((uint)(str.Length + 1));
-        int num = 0;
+        int index = 0;
         if (0 < str.Length)
         {
             do
             {
                 // Each char is narrowed to its low 8 bits, so characters above 0xFF lose their
                 // high byte; the result is not an ANSI code-page conversion.
-                ptr[num] = (sbyte)str[num];
-                num++;
-            } while (num < str.Length);
+                ptr[index] = (sbyte)str[index];
+                index++;
+            } while (index < str.Length);
         }
         ptr[str.Length] = 0;
         return ptr;
@@ -66,7 +66,7 @@ internal partial class Module1
         {
             return false;
         }
-        return bnr(string.Format("p4 edit \"{0}\"", file_name), null);
+        return ExecuteCommand(string.Format("p4 edit \"{0}\"", file_name), null);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -76,7 +76,7 @@ internal partial class Module1
         {
             return false;
         }
-        return bnr(string.Format("p4 revert \"{0}\"", file_name), null);
+        return ExecuteCommand(string.Format("p4 revert \"{0}\"", file_name), null);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -134,7 +134,7 @@ internal partial class Module1
             MessageBox.Show(ex.ToString(), "Error...");
             return;
         }
-        int num = 0;
+        int line_number = 0;
         Regex regex = null;
         // Without match case, both pattern and each line are lowercased; a regular expression
         // keeps its pattern as written and ignores case instead.
@@ -153,33 +153,33 @@ internal partial class Module1
                 return;
             }
         }
-        for (string text = streamReader.ReadLine(); text != null; text = streamReader.ReadLine())
+        for (string line = streamReader.ReadLine(); line != null; line = streamReader.ReadLine())
         {
             // Line numbers are 1-based.
-            num++;
-            string text2 = (!match_case) ? text.ToLower() : text;
+            line_number++;
+            string compare_line = (!match_case) ? line.ToLower() : line;
             if (match_regular_expression)
             {
-                if (regex.IsMatch(text2))
+                if (regex.IsMatch(compare_line))
                 {
-                    result_list.Add(new ShellUtil.FindInFileEntry(filename, text, num));
+                    result_list.Add(new ShellUtil.FindInFileEntry(filename, line, line_number));
                 }
                 continue;
             }
-            int num2 = text2.IndexOf(pattern);
+            int index = compare_line.IndexOf(pattern);
             // A match at index 0 has no preceding character, so the word-start test is skipped
             // there.
             // A match ending exactly at the line end counts as a whole word, since no following
             // character exists.
-            while (num2 != -1 && ((num2 != 0 && (match_whole_word || match_word_start) && IsWordCharacter(text2[num2 - 1])) || (match_whole_word && num2 + pattern.Length < text2.Length && IsWordCharacter(text2[num2 + pattern.Length]))))
+            while (index != -1 && ((index != 0 && (match_whole_word || match_word_start) && IsWordCharacter(compare_line[index - 1])) || (match_whole_word && index + pattern.Length < compare_line.Length && IsWordCharacter(compare_line[index + pattern.Length]))))
             {
-                num2 = (num2 < text2.Length) ? text2.IndexOf(pattern, num2 + 1) : -1;
+                index = (index < compare_line.Length) ? compare_line.IndexOf(pattern, index + 1) : -1;
             }
-            if (num2 == -1)
+            if (index == -1)
             {
                 continue;
             }
-            result_list.Add(new ShellUtil.FindInFileEntry(filename, text, num));
+            result_list.Add(new ShellUtil.FindInFileEntry(filename, line, line_number));
         }
         streamReader.Close();
         fileStream.Close();
@@ -207,33 +207,33 @@ internal partial class Module1
 
     internal static string GetFileName(string file_name, [MarshalAs(UnmanagedType.U1)] bool strip_extension)
     {
-        int num = file_name.Length - 1;
-        string text = file_name;
+        int index = file_name.Length - 1;
+        string name = file_name;
         // The loop stops above index 0, so a separator at position 0 is never stripped; for
         // "a/b.txt" the result is "b.txt".
-        while (num > 0)
+        while (index > 0)
         {
-            if (file_name[num] == '/' || file_name[num] == '\\')
+            if (file_name[index] == '/' || file_name[index] == '\\')
             {
-                text = file_name.Remove(0, num + 1);
+                name = file_name.Remove(0, index + 1);
                 break;
             }
-            num--;
+            index--;
         }
         if (strip_extension)
         {
-            int num2 = text.Length - 1;
+            int dot_index = name.Length - 1;
             // A leading dot is kept, so ".cfg" stays intact, while "x.tar.gz" loses only ".gz".
-            while (num2 > 0)
+            while (dot_index > 0)
             {
-                if (text[num2] == '.')
+                if (name[dot_index] == '.')
                 {
-                    text = text.Remove(num2, text.Length - num2);
+                    name = name.Remove(dot_index, name.Length - dot_index);
                     break;
                 }
-                num2--;
+                dot_index--;
             }
         }
-        return text;
+        return name;
     }
 }
