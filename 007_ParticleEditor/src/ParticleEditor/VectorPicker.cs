@@ -319,61 +319,46 @@ namespace ParticleEditor
         private unsafe Point Project(Vector3* v)
         {
             Point point;
-            float num = (float)this.VectorPanel.Width * 0.5f;
-            float height = (float)this.VectorPanel.Height * 0.5f;
-            double num1 = (double)num;
-            float single = *(float*)v;
+            float half_width = (float)this.VectorPanel.Width * 0.5f;
+            float half_height = (float)this.VectorPanel.Height * 0.5f;
+            float x = *(float*)v;
             // Maps the vector to panel pixels at 100 pixels per unit, measured from the panel
             // centre. Z is negated because screen Y grows downward, and half of Y is added as
             // oblique depth. For example, on a 275-wide panel, (1,0,0) lands at x = 137.5 + 100 =
             // 237.
-            point = new Point((int)(num1 + (double)single * 100), (int)(height + (-*((float*)v + 8 / 4) - *((float*)v + 4 / 4) * 0.5) * 100));
+            point = new Point((int)((double)half_width + (double)x * 100), (int)(half_height + (-*((float*)v + 8 / 4) - *((float*)v + 4 / 4) * 0.5) * 100));
             return point;
         }
 
         private unsafe float Calc_Direction(Vector3* v)
         {
-            float num;
-            float single = *((float*)v + 4 / 4);
-            num = *(float*)v;
+            float y = *((float*)v + 4 / 4);
+            float x = *(float*)v;
             // Direction is the compass angle atan2(Y, X) in radians, in (-π, π].
-            return (float)Math.Atan2((double)single, (double)num);
+            return (float)Math.Atan2((double)y, (double)x);
         }
 
         private unsafe float Calc_Altitude(Vector3* v)
         {
-            float single;
-            float single1;
-            float single2;
-            float single3;
-            double num;
-            double single4;
-            float single5;
-            single5 = *(float*)v;
-            single = *((float*)v + 4 / 4);
-            single4 = single;
-            num = single5;
-            single3 = (float)(num * num + single4 * single4 + 0 * 0);
-            single2 = single3;
-            single = (float)Math.Sqrt((double)single2);
-            single1 = *((float*)v + 8 / 4);
+            double x = *(float*)v;
+            double y = *((float*)v + 4 / 4);
+            float length_squared = (float)(x * x + y * y + 0 * 0);
+            float length = (float)Math.Sqrt((double)length_squared);
+            float z = *((float*)v + 8 / 4);
             // Altitude is atan2 of Z over the length in the XY plane, so it lies in [-π/2, π/2].
             // For example, (0,0,-1) gives -π/2 (-90°).
-            return (float)Math.Atan2((double)single1, (double)single);
+            return (float)Math.Atan2((double)z, (double)length);
         }
 
         private unsafe Vector3* Calc_Vector(Vector3* a, float direction, float altitude)
         {
-            float single;
-            float single1;
-            float single2;
-            float single3 = Module1.NormalizeFloat(altitude);
-            single2 = Module1.NormalizeFloat(direction);
-            single1 = Module1.RoundFloat(altitude);
-            single = Module1.RoundFloat(direction);
-            *(float*)a = (float)((double)Module1.RoundFloat(altitude) * (double)single);
-            *((float*)a + 4 / 4) = (float)((double)single1 * (double)single2);
-            *((float*)a + 8 / 4) = single3;
+            float sin_altitude = Module1.NormalizeFloat(altitude);
+            float sin_direction = Module1.NormalizeFloat(direction);
+            float cos_altitude = Module1.RoundFloat(altitude);
+            float cos_direction = Module1.RoundFloat(direction);
+            *(float*)a = (float)((double)Module1.RoundFloat(altitude) * (double)cos_direction);
+            *((float*)a + 4 / 4) = (float)((double)cos_altitude * (double)sin_direction);
+            *((float*)a + 8 / 4) = sin_altitude;
             return a;
         }
 
