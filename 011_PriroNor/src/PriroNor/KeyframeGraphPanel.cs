@@ -276,7 +276,7 @@ namespace PriroNor
 					CurrentTimeUpDown.Value = dec;
 					// The scroll bar only takes whole numbers, so the time is truncated toward
 					// zero. For example, 2.7 becomes 2 and -0.5 becomes 0.
-					int val = (int)(Single)value;
+					int val = (int)value;
 					// A WinForms scroll bar can only reach Maximum - LargeChange + 1 by dragging.
 					// Values above Maximum are clamped to Maximum, and values below Minimum are
 					// clamped to Minimum, so assigning Value never throws.
@@ -319,7 +319,7 @@ namespace PriroNor
 					MinTimeUpDown.Value = dec;
 					// The scroll bar minimum truncates the float time. The current time is then
 					// pulled up so it never sits below MinTime.
-					TimeScrollBar.Minimum = (int)(Single)value;
+					TimeScrollBar.Minimum = (int)value;
 					CurrentTime = Math.Max(CurrentTime, MinTime);
 
 					PreventRecursion = old_prevent;
@@ -1456,7 +1456,7 @@ namespace PriroNor
 		/// </summary>
 		public void Frame_X_Range()
 		{
-			float x_buffer = (Single)(Math.Abs((float)(MaxTime - MinTime)) * 0.1f);
+			float x_buffer = Math.Abs(MaxTime - MinTime) * 0.1f;
 			Set_X_Axis_Range_On_All((float)(MinTime - x_buffer), (float)(MaxTime + x_buffer));
 			Process_Draw_Extras();
 			Update_Scroll_Ranges();
@@ -1475,8 +1475,8 @@ namespace PriroNor
 				CurveItem curve = (CurveItem)(curves[0]);
 				double xmin = 0.0, xmax = 0.0, ymin = 0.0, ymax = 0.0;
 				Get_Key_Extents(graph, curves, ref xmin, ref xmax, ref ymin, ref ymax);
-				float x_buffer = (Single)(Math.Abs((float)(MaxTime - MinTime)) * 0.1f);
-				float y_buffer = (Single)((float)Math.Abs(ymax - ymin) * 0.1f);
+				float x_buffer = Math.Abs(MaxTime - MinTime) * 0.1f;
+				float y_buffer = (float)Math.Abs(ymax - ymin) * 0.1f;
 				Set_X_Axis_Range(graph, (float)(MinTime - x_buffer), (float)(MaxTime + x_buffer));
 				Set_Y_Axis_Range(graph, (float)(ymin - y_buffer), (float)(y_buffer + ymax));
 				Update_Scroll_Ranges();
@@ -1505,7 +1505,7 @@ namespace PriroNor
 			// CurrentTimeChanged.
 			MinTime = (float)xmin;
 			MaxTime = (float)xmax;
-			float x_buffer = (Single)(Math.Abs((float)(MaxTime - MinTime)) * 0.1f);
+			float x_buffer = Math.Abs(MaxTime - MinTime) * 0.1f;
 			float y_buffer = (Single)(Math.Abs(ymax - ymin) * 0.1f);
 			Set_Y_Axis_Range(KeyFrameGraph, (float)(ymin - y_buffer), (float)(y_buffer + ymax));
 			foreach (object graph_iterator in AllGraphs.Keys)
@@ -3191,8 +3191,8 @@ namespace PriroNor
 			{
 				selection_rect.Y = (int)(mouse_pt.Y);
 			}
-			selection_rect.Width = (int)(Math.Abs((Single)(mouse_pt.X - DragSelectStart.X)));
-			selection_rect.Height = (int)(Math.Abs((Single)(mouse_pt.Y - DragSelectStart.Y)));
+			selection_rect.Width = (int)(Math.Abs(mouse_pt.X - DragSelectStart.X));
+			selection_rect.Height = (int)(Math.Abs(mouse_pt.Y - DragSelectStart.Y));
 			Pen blue_pen = new Pen(Color.Gray);
 			blue_pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 			graphics.DrawRectangle(blue_pen, selection_rect);
@@ -4242,9 +4242,8 @@ namespace PriroNor
 			if (!(PreventRecursion))
 			{
 				decimal dec = CurrentTimeUpDown.Value;
-				// The decimal is turned into a float through Single, so the time keeps float
-				// precision.
-				CurrentTime = (float)(System.Convert.ToDouble((Single)(dec)));
+				// The decimal is turned into a float, so the time keeps float precision.
+				CurrentTime = (float)dec;
 				Process_Draw_Extras();
 			}
 		}
@@ -4253,7 +4252,7 @@ namespace PriroNor
 		{
 			if (!(PreventRecursion))
 			{
-				CurrentTime = (float)(System.Convert.ToDouble((Single)(TimeScrollBar.Value)));
+				CurrentTime = (float)TimeScrollBar.Value;
 				Process_Draw_Extras();
 			}
 		}
@@ -4293,8 +4292,8 @@ namespace PriroNor
 				Get_Key_Extents(KeyFrameGraph, curve_list, ref xmin, ref xmax, ref ymin, ref ymax);
 				MinTime = (float)(xmin);
 				MaxTime = (float)(xmax);
-				float x_buffer = (Single)(Math.Abs((float)(xmax - xmin)) * 0.1f);
-				float y_buffer = (Single)(Math.Abs((float)(ymax - ymin)) * 0.1f);
+				float x_buffer = Math.Abs((float)(xmax - xmin)) * 0.1f;
+				float y_buffer = Math.Abs((float)(ymax - ymin)) * 0.1f;
 				Set_Y_Axis_Range(KeyFrameGraph, (float)(ymin - y_buffer), (float)(y_buffer + ymax));
 				Set_X_Axis_Range_On_All((float)(MinTime - x_buffer), (float)(MaxTime + x_buffer));
 				Update_Scroll_Ranges();
