@@ -714,61 +714,61 @@ namespace PriroNor
 
         private unsafe void RGBtoHSV(float r, float g, float b, float* h, float* s, float* v)
         {
-            float num = r;
+            float min = r;
             if (g < r)
             {
-                num = g;
+                min = g;
             }
-            if (b < num)
+            if (b < min)
             {
-                num = b;
+                min = b;
             }
-            float num2 = r;
+            float max = r;
             if (g > r)
             {
-                num2 = g;
+                max = g;
             }
-            if (b > num2)
+            if (b > max)
             {
-                num2 = b;
+                max = b;
             }
-            *v = num2;
-            float num3 = (float)((double)num2 - (double)num);
+            *v = max;
+            float delta = (float)((double)max - (double)min);
             // A colour whose max and min differ by less than 0.0001 counts as grey: saturation 0
             // and hue -1. HSVtoRGB never reads that hue, because with s at 0 it returns v for all
             // three channels.
-            if (num3 < 0.0001f)
+            if (delta < 0.0001f)
             {
                 *s = 0f;
                 *h = -1f;
             }
             else
             {
-                *s = (float)((double)num3 / (double)num2);
-                if (r == num2)
+                *s = (float)((double)delta / (double)max);
+                if (r == max)
                 {
-                    *h = (float)(((double)g - (double)b) / (double)num3);
+                    *h = (float)(((double)g - (double)b) / (double)delta);
                 }
                 else
                 {
-                    if (g == num2)
+                    if (g == max)
                     {
-                        *h = (float)(((double)b - (double)r) / (double)num3 + 2.0);
+                        *h = (float)(((double)b - (double)r) / (double)delta + 2.0);
                     }
                     else
                     {
-                        *h = (float)(((double)r - (double)g) / (double)num3 + 4.0);
+                        *h = (float)(((double)r - (double)g) / (double)delta + 4.0);
                     }
                 }
                 // Offsets 0, 2 and 4 place the hue in the sector where red, green or blue is
                 // largest. Times 60 this gives degrees, and a negative result from the red sector
                 // wraps into 0..360. Example: r=1, g=0.5, b=0 gives (0.5-0)/1 = 0.5, so 30
                 // degrees.
-                float num4 = (float)((double)*h * 60.0);
-                *h = num4;
-                if (num4 < 0f)
+                float degrees = (float)((double)*h * 60.0);
+                *h = degrees;
+                if (degrees < 0f)
                 {
-                    *h = num4 + (float)360.0;
+                    *h = degrees + (float)360.0;
                 }
             }
         }
@@ -890,26 +890,26 @@ namespace PriroNor
             // at the end.
             uint* ptr = this.Make_HSV_Bitmap(this.Hue, clip_top, clip_left, clip_right, clip_bottom, this.SaturationBrightnessPanel.Width, this.SaturationBrightnessPanel.Height);
             // Clip bounds are edges, not sizes: width = right - left and height = bottom - top.
-            int num = clip_right - clip_left;
+            int width = clip_right - clip_left;
             System.Drawing.Imaging.PixelFormat pixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppRgb;
             System.IntPtr ptr2 = (System.IntPtr)ptr;
-            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(num, clip_bottom - clip_top, num * 4, pixelFormat, ptr2);
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, clip_bottom - clip_top, width * 4, pixelFormat, ptr2);
             System.Drawing.Point point = new System.Drawing.Point(clip_left, clip_top);
             graphics.DrawImageUnscaled(bitmap, point);
             bitmap.Dispose();
             // Saturation runs left to right and value bottom to top. On the 255-pixel panel, S=0.5
             // and V=1 put the marker at x=127, y=0.
-            int num2 = (int)((float)this.SaturationBrightnessPanel.Width * this.Saturation);
-            int num3 = (int)((float)this.SaturationBrightnessPanel.Height * this.Value);
-            int num4 = this.SaturationBrightnessPanel.Height - num3;
+            int marker_x = (int)((float)this.SaturationBrightnessPanel.Width * this.Saturation);
+            int value_height = (int)((float)this.SaturationBrightnessPanel.Height * this.Value);
+            int marker_y = this.SaturationBrightnessPanel.Height - value_height;
             System.Drawing.Color white = System.Drawing.Color.White;
             // White, black and white rings of radius 3, 4 and 5 keep the marker visible on both
             // light and dark areas.
-            using (System.Drawing.Pen pen = new System.Drawing.Pen(white)) graphics.DrawEllipse(pen, num2 - 3, num4 - 3, 6, 6);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(white)) graphics.DrawEllipse(pen, marker_x - 3, marker_y - 3, 6, 6);
             System.Drawing.Color black = System.Drawing.Color.Black;
-            using (System.Drawing.Pen pen2 = new System.Drawing.Pen(black)) graphics.DrawEllipse(pen2, num2 - 4, num4 - 4, 8, 8);
+            using (System.Drawing.Pen pen2 = new System.Drawing.Pen(black)) graphics.DrawEllipse(pen2, marker_x - 4, marker_y - 4, 8, 8);
             System.Drawing.Color white2 = System.Drawing.Color.White;
-            using (System.Drawing.Pen pen3 = new System.Drawing.Pen(white2)) graphics.DrawEllipse(pen3, num2 - 5, num4 - 5, 10, 10);
+            using (System.Drawing.Pen pen3 = new System.Drawing.Pen(white2)) graphics.DrawEllipse(pen3, marker_x - 5, marker_y - 5, 10, 10);
             graphics.Dispose();
             this.AlphaPanel_Do_Paint(0, this.AlphaPanel.Bottom, 0, this.AlphaPanel.Right);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr2);
