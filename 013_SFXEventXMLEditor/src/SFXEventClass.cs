@@ -120,7 +120,7 @@ public class SFXEventClass
 
         // Every default here is also the comparison value for events without a preset, so these
         // defaults effectively define what the writer treats as "unchanged".
-        Priority = (byte)3;
+        Priority = 3;
         Probability = 1f;
         PlayCount = 1;
         PlayCountDurationSeconds = 0f;
