@@ -126,7 +126,6 @@ public class XMLReadClass
 				preset_index = this.Find_Preset_SFXEvent_By_Name(new_sfx_event.PresetName, existing_presets_list);
 				if (preset_index >= 0)
 				{
-					preset_sfx_event = new SFXEventClass("Temporary");
 					preset_sfx_event = existing_presets_list[preset_index];
 					// The preset values are copied before any child element is read. Each parser
 					// below receives the current field as its default, so the event's own XML

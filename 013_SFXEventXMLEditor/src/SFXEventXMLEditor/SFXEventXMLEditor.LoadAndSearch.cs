@@ -130,11 +130,8 @@ namespace SFXEventXMLEditor
             SFXEventsList.Clear();
             List<SFXEventClass> preset_sfx_events_list = new List<SFXEventClass>();
 
-            List<string> target_xml_filenames = new List<string>();
-            target_xml_filenames = input_xml_filenames;
-
             // Read the Preset SFXEvents first
-            foreach (string XML_Filename in target_xml_filenames)
+            foreach (string XML_Filename in input_xml_filenames)
             {
                 FileInfo info = new FileInfo(XML_Filename);
                 // A read-only file still loads. The warning is shown because later saves to it
@@ -181,7 +178,7 @@ namespace SFXEventXMLEditor
 
             // Non-presets are read in a second pass over every file, after all presets from all
             // files are known. This way an event can use a preset defined in a later file.
-            foreach (string XML_Filename in target_xml_filenames)
+            foreach (string XML_Filename in input_xml_filenames)
             {
                 using (XmlTextReader xmlreader1 = new XmlTextReader(XML_Filename))
                 {
