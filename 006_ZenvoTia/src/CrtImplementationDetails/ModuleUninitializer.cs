@@ -6,7 +6,7 @@ using System.Threading;
 using System.Security.Permissions;
 using System.Security;
 
-namespace b
+namespace CrtImplementationDetails
 {
    /// <summary>
    /// Holds handlers run on domain unload or process exit; being a stack, they run newest first.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
    [Serializable]
    internal class OpenMPWithMultipleAppdomainsException : Exception
