@@ -456,13 +456,13 @@ internal static unsafe void AssignIteratorNoOp(Standard.ge* _Left, Standard.ge* 
 
 /// <summary>
 /// Blends first and second over the span from start to end. position is mapped to (position -
-/// start) / (end - start) and scaled by π before RoundFloat. The result gives first the weight (1 -
+/// start) / (end - start) and scaled by π before CosFloat. The result gives first the weight (1 -
 /// delta) and second the weight delta. A zero-length span returns first, which also avoids dividing
 /// by zero.
 /// </summary>
 internal static unsafe float CosineInterpolate(NativeBuffer* _This, float first, float second, float position, float start, float end) {
 	if (end != start) {
-		float delta = (float)((1.0 - RoundFloat((float)((position - (double)start) / (end - (double)start) * (float)System.Math.PI))) * 0.5);
+		float delta = (float)((1.0 - CosFloat((float)((position - (double)start) / (end - (double)start) * (float)System.Math.PI))) * 0.5);
 
 		return (float)((1.0 - delta) * first + (double)delta * second);
 	} else {

@@ -885,7 +885,7 @@ internal partial class Module1
 
     internal static float ComputeFloatValue(float val)
     {
-        return NormalizeFloat(val);
+        return SinFloat(val);
     }
 
     internal static float Atan2Float(float y, float x)

@@ -142,10 +142,10 @@ internal partial class Module1
 	}
 
 	// PEBufferWrapperClass.AddModifier: the modifier runs after the buffer's others.
-	internal unsafe static void RemoveBufferModifier(alPGParticleBuffer* buffer, alPGPModifier* modifier) => buffer->Modifiers.Add(modifier);
+	internal unsafe static void AddBufferModifier(alPGParticleBuffer* buffer, alPGPModifier* modifier) => buffer->Modifiers.Add(modifier);
 
 	// PEBufferWrapperClass.RemoveModifier: the modifier leaves the buffer and is freed.
-	internal unsafe static void ApplyBufferModifier(alPGParticleBuffer* buffer, alPGPModifier* modifier)
+	internal unsafe static void RemoveBufferModifier(alPGParticleBuffer* buffer, alPGPModifier* modifier)
 	{
 		if (buffer->Modifiers.Remove(modifier))
 		{

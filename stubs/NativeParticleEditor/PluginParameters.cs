@@ -352,9 +352,9 @@ internal partial class Module1
 	private static readonly Dictionary<alPGPPlugin.ParameterCategory, IntPtr> ParameterCategoryLabels = new Dictionary<alPGPPlugin.ParameterCategory, IntPtr>();
 
 	// The parameter's name (the editor's label) and its description (the editor's tooltip).
-	internal unsafe static sbyte* GetParameterValue(ParameterClass* parameter) => parameter->Name;
+	internal unsafe static sbyte* GetParameterName(ParameterClass* parameter) => parameter->Name;
 
-	internal unsafe static sbyte* GetParameterName(ParameterClass* parameter) => parameter->Description;
+	internal unsafe static sbyte* GetParameterDescription(ParameterClass* parameter) => parameter->Description;
 
 	// Frees the list's parameters and their array; the list itself is its owner's to free.
 	internal unsafe static void DestroyParameterList(ParameterListClass* list)
@@ -413,10 +413,10 @@ internal partial class Module1
 		FreeObject(characters);
 	}
 
-	// The vector picker's angles: RoundFloat is the cosine, NormalizeFloat the sine.
-	internal static float RoundFloat(float angle) => (float)Math.Cos(angle);
+	// The vector picker's angles: their cosine and their sine.
+	internal static float CosFloat(float angle) => (float)Math.Cos(angle);
 
-	internal static float NormalizeFloat(float angle) => (float)Math.Sin(angle);
+	internal static float SinFloat(float angle) => (float)Math.Sin(angle);
 
 	// Normalises the vector (a shape's direction); a zero vector stays.
 	internal unsafe static void egm(Vector3* vector)

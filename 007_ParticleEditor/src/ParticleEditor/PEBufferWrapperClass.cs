@@ -72,7 +72,7 @@ namespace ParticleEditor
         {
             PEPluginWrapperClass plugin = new PEPluginWrapperClass((alPGPPlugin*)modifier, this);
             Modifiers.Add(plugin);
-            Module1.RemoveBufferModifier(ParticleBuffer, modifier);
+            Module1.AddBufferModifier(ParticleBuffer, modifier);
             return plugin;
         }
         /// <summary>
@@ -120,7 +120,7 @@ namespace ParticleEditor
         public unsafe void RemoveModifier(PEPluginWrapperClass plugin)
         {
             Modifiers.Remove(plugin);
-            Module1.ApplyBufferModifier(ParticleBuffer, (alPGPModifier*)plugin.GetPlugin());
+            Module1.RemoveBufferModifier(ParticleBuffer, (alPGPModifier*)plugin.GetPlugin());
         }
         /// <summary>
         /// Both indices must be in range, or the list indexer throws before the native call runs.

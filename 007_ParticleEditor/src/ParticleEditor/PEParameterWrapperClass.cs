@@ -108,12 +108,12 @@ namespace ParticleEditor
 
         public override unsafe string? GetName()
         {
-            return new string(Module1.GetParameterValue(Parameter));
+            return new string(Module1.GetParameterName(Parameter));
         }
 
         public override unsafe string GetDescription()
         {
-            return new string(Module1.GetParameterName(Parameter));
+            return new string(Module1.GetParameterDescription(Parameter));
         }
     }
 }

@@ -137,17 +137,17 @@ namespace ParticleEditor
             new_panel.Location = new System.Drawing.Point(0, *y_position);
             new_panel.AutoSize = true;
             new_panel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            tool_tip.SetToolTip(new_panel, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(new_panel, new string(Module1.GetParameterDescription((ParameterClass*)param)));
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, 0);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION
             new_panel.Controls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // TRACKBAR
             System.Windows.Forms.TrackBar track = new System.Windows.Forms.TrackBar();
@@ -166,7 +166,7 @@ namespace ParticleEditor
             // move x over to place the next control with padding
             *x_position += track.Width + 6; // ADVANCE POSITION
             new_panel.Controls.Add(track);
-            tool_tip.SetToolTip(track, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(track, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // UPDOWN
             PriroNor.AutoSelectingNumericUpDown update = new PriroNor.AutoSelectingNumericUpDown();
@@ -178,7 +178,7 @@ namespace ParticleEditor
             update.DecimalPlaces = 0;
             update.ValueChanged += new System.EventHandler(parameter_panel.Int_UpDown_ValueChanged);
             new_panel.Controls.Add(update);
-            tool_tip.SetToolTip(update, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(update, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, update);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, track);
@@ -207,17 +207,17 @@ namespace ParticleEditor
             new_panel.Location = new System.Drawing.Point(0, *y_position);
             new_panel.AutoSize = true;
             new_panel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            tool_tip.SetToolTip(new_panel, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(new_panel, new string(Module1.GetParameterDescription((ParameterClass*)param)));
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, 0);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION
             new_panel.Controls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // TRACKBAR
             System.Windows.Forms.TrackBar track = new System.Windows.Forms.TrackBar();
@@ -250,7 +250,7 @@ namespace ParticleEditor
             // move x over to place the next control with padding
             *x_position += track.Width + 6; // ADVANCE POSITION
             new_panel.Controls.Add(track);
-            tool_tip.SetToolTip(track, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(track, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // UPDOWN
             PriroNor.AutoSelectingNumericUpDown update = new PriroNor.AutoSelectingNumericUpDown();
@@ -281,7 +281,7 @@ namespace ParticleEditor
             update.DecimalPlaces = 4;
             update.ValueChanged += new System.EventHandler(parameter_panel.Float_UpDown_ValueChanged);
             new_panel.Controls.Add(update);
-            tool_tip.SetToolTip(update, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(update, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, track);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, update);
@@ -307,14 +307,14 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION, but not Y, on Y we advance the height of the obj below.
             parameter_panel.ParameterControls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             TextBox text_box = new TextBox();
             text_box.Location = new System.Drawing.Point(*x_position, *y_position);
@@ -322,7 +322,7 @@ namespace ParticleEditor
             text_box.Text = new string(Module1.GetStringData((Standard.BasicString*)&param->_value));
             text_box.TextChanged += new System.EventHandler(parameter_panel.String_TextBox_TextChanged);
             parameter_panel.ParameterControls.Add(text_box);
-            tool_tip.SetToolTip(text_box, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(text_box, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, text_box);
 
@@ -339,14 +339,14 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION, but not Y, on Y we advance the height of the obj below.
             parameter_panel.ParameterControls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             TextBox text_box = new TextBox();
             text_box.Location = new System.Drawing.Point(*x_position, *y_position);
@@ -356,7 +356,7 @@ namespace ParticleEditor
             // move x over to place the next control with padding
             *x_position += text_box.Width + 6; // ADVANCE POSITION
             parameter_panel.ParameterControls.Add(text_box);
-            tool_tip.SetToolTip(text_box, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(text_box, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             Button button = new Button();
             button.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -367,7 +367,7 @@ namespace ParticleEditor
             button.Click += new System.EventHandler(parameter_panel.TextureName_Button_Click);
             parameter_panel.ParameterControls.Add(button);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, button);
-            tool_tip.SetToolTip(button, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(button, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, text_box);
 
@@ -384,21 +384,21 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION, but not Y, on Y we advance the height of the obj below.
             parameter_panel.ParameterControls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             GroupBox group_box = new GroupBox();
             group_box.Location = new System.Drawing.Point(*x_position, *y_position - 4);
             group_box.Width = 120;
             group_box.Height= 32;
             parameter_panel.ParameterControls.Add(group_box);
-            tool_tip.SetToolTip(group_box, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(group_box, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             RadioButton on_radio = new RadioButton();
             on_radio.Location = new System.Drawing.Point(12,10);
@@ -411,7 +411,7 @@ namespace ParticleEditor
             on_radio.CheckedChanged += new System.EventHandler(parameter_panel.Bool_RadioButton_CheckedChanged);
             group_box.Controls.Add(on_radio);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, on_radio);
-            tool_tip.SetToolTip(on_radio, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(on_radio, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             RadioButton off_radio = new RadioButton();
             off_radio.Location = new System.Drawing.Point(70,10);
@@ -423,7 +423,7 @@ namespace ParticleEditor
             byte off_check_val = (param->_value == 0) ? ((byte)1) : ((byte)0);
             off_radio.Checked = (off_check_val != 0);
             group_box.Controls.Add(off_radio);
-            tool_tip.SetToolTip(off_radio, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(off_radio, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // Advance Y
             *y_position += group_box.Height; // ADVANCE POSITION
@@ -437,7 +437,7 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
@@ -455,8 +455,8 @@ namespace ParticleEditor
             // Add the editor to the panel.
             parameter_panel.ParameterControls.Add(editor);
 
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
-            tool_tip.SetToolTip(editor, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
+            tool_tip.SetToolTip(editor, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             editor.Parameter_Updated();
 
@@ -472,14 +472,14 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION, but not Y, on Y we advance the height of the obj below.
             parameter_panel.ParameterControls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             Label new_label = new Label();
             new_label.AutoSize = true;
@@ -489,7 +489,7 @@ namespace ParticleEditor
 
             // move x over to place the next control with padding
             *x_position += new_label.Width + 6; // ADVANCE POSITION
-            tool_tip.SetToolTip(new_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(new_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             Button button = new Button();
             button.Location = new System.Drawing.Point(*x_position, *y_position);
@@ -499,7 +499,7 @@ namespace ParticleEditor
             button.Click += new System.EventHandler(parameter_panel.UVDUV_List_Button_Clicked);
             parameter_panel.ParameterControls.Add(button);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, button);
-            tool_tip.SetToolTip(button, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(button, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // Advance Y
             *y_position += name_label.Height; // ADVANCE POSITION
@@ -514,14 +514,14 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // Add the label to the panel and advance Y.
             parameter_panel.ParameterControls.Add(name_label);
             *y_position += name_label.Height; // INDENT AND ADVANCE POSITION for the next control
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             const uint num_of_slots = 10;
             System.Collections.ArrayList check_list = new System.Collections.ArrayList();
@@ -550,7 +550,7 @@ namespace ParticleEditor
                 // Add the check box to the panel.
                 parameter_panel.ParameterControls.Add(check_box);
                 check_list.Add(check_box);
-                tool_tip.SetToolTip(check_box, new string(Module1.GetParameterName((ParameterClass*)param)));
+                tool_tip.SetToolTip(check_box, new string(Module1.GetParameterDescription((ParameterClass*)param)));
             }
             // Mapped from bit 0 up: the changed handler takes a box's place in the mapped list as
             // its bit.
@@ -570,14 +570,14 @@ namespace ParticleEditor
 
             // NAME
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue((ParameterClass*)param));
+            name_label.Text = new string(Module1.GetParameterName((ParameterClass*)param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // move x over to place the next control with padding
             *x_position += name_label.Width + 6; // ADVANCE POSITION, but not Y, on Y we advance the height of the obj below.
             parameter_panel.ParameterControls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // The Buffer Name
             TextBox name_box = new TextBox();
@@ -599,7 +599,7 @@ namespace ParticleEditor
             // Move x over to place the next control with padding
             *x_position += name_box.Width + 6; // ADVANCE POSITION
             parameter_panel.ParameterControls.Add(name_box);
-            tool_tip.SetToolTip(name_box, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(name_box, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             // The BUTTON
             Button button = new Button();
@@ -611,7 +611,7 @@ namespace ParticleEditor
             button.Click += new System.EventHandler(parameter_panel.Buffer_Reference_Button_Click);
             parameter_panel.ParameterControls.Add(button);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, button);
-            tool_tip.SetToolTip(button, new string(Module1.GetParameterName((ParameterClass*)param)));
+            tool_tip.SetToolTip(button, new string(Module1.GetParameterDescription((ParameterClass*)param)));
 
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, name_box);
 
@@ -649,13 +649,13 @@ namespace ParticleEditor
         {
             ParameterClass* param = param_wrapper.GetParameter();
             Label name_label = new Label();
-            name_label.Text = new string(Module1.GetParameterValue(param));
+            name_label.Text = new string(Module1.GetParameterName(param));
             name_label.Location = new System.Drawing.Point(*x_position, *y_position);
             name_label.Width = 70;
             name_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             *x_position += name_label.Width + 6; // ADVANCE POSITION
             parameter_panel.ParameterControls.Add(name_label);
-            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterName(param)));
+            tool_tip.SetToolTip(name_label, new string(Module1.GetParameterDescription(param)));
 
             Button button = new Button();
             button.Location = new System.Drawing.Point(*x_position, *y_position);
@@ -663,7 +663,7 @@ namespace ParticleEditor
             button.Click += click;
             parameter_panel.ParameterControls.Add(button);
             PEDataUIMapper.Get().MapDataToUI(param_wrapper, button);
-            tool_tip.SetToolTip(button, new string(Module1.GetParameterName(param)));
+            tool_tip.SetToolTip(button, new string(Module1.GetParameterDescription(param)));
             if (param->Type == ParameterClass.ParameterType.Vector3)
             {
                 TextBox value_box = new TextBox();

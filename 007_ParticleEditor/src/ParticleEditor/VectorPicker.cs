@@ -352,11 +352,11 @@ namespace ParticleEditor
 
         private unsafe Vector3* Calc_Vector(Vector3* a, float direction, float altitude)
         {
-            float sin_altitude = Module1.NormalizeFloat(altitude);
-            float sin_direction = Module1.NormalizeFloat(direction);
-            float cos_altitude = Module1.RoundFloat(altitude);
-            float cos_direction = Module1.RoundFloat(direction);
-            *(float*)a = (float)((double)Module1.RoundFloat(altitude) * (double)cos_direction);
+            float sin_altitude = Module1.SinFloat(altitude);
+            float sin_direction = Module1.SinFloat(direction);
+            float cos_altitude = Module1.CosFloat(altitude);
+            float cos_direction = Module1.CosFloat(direction);
+            *(float*)a = (float)((double)Module1.CosFloat(altitude) * (double)cos_direction);
             *((float*)a + 4 / 4) = (float)((double)cos_altitude * (double)sin_direction);
             *((float*)a + 8 / 4) = sin_altitude;
             return a;
