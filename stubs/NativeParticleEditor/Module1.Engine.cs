@@ -20,8 +20,6 @@ internal partial class Module1
 
 	internal unsafe static bool Successful(void* result) => result != null;
 
-	internal unsafe static void ReleaseRef(RefCountClass* ref_count) => RefCountClass.Release_Ref(ref_count);
-
 	// A file that does not exist is not read-only.
 	internal static bool IsReadOnly(string file_name)
 	{

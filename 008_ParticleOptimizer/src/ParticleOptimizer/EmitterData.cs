@@ -83,7 +83,7 @@ namespace ParticleOptimizer
 			// The pointer is nulled after the call, so a second Dispose or release skips it.
 			if (emitter != null)
 			{
-				Module1.bsh(&emitter->RefCountClass);
+				Module1.ReleaseRef(&emitter->RefCountClass);
 				emitter = null;
 			}
 		}
@@ -94,7 +94,7 @@ namespace ParticleOptimizer
 
 			if (emitter != null)
 			{
-				Module1.bsh(&emitter->RefCountClass);
+				Module1.ReleaseRef(&emitter->RefCountClass);
 				emitter = null;
 			}
 		}
@@ -114,7 +114,7 @@ namespace ParticleOptimizer
 				if (emitter != null)
 				{
 
-					Module1.bsh(&emitter->RefCountClass);
+					Module1.ReleaseRef(&emitter->RefCountClass);
 					emitter = null;
 				}
 				

@@ -44,8 +44,8 @@ namespace ParticleOptimizer
 			particle = particle_pointer;
 			particleList = particle_list;
 			particleName = new string(particle->Name);
-			supportsHeat = Module1.bum(particle) != null;
-			if (alPGPHeatAndSaturationVisualizer.Cast(Module1.bum(particle)) != null)
+			supportsHeat = Module1.GetParticleVisualizer(particle) != null;
+			if (alPGPHeatAndSaturationVisualizer.Cast(Module1.GetParticleVisualizer(particle)) != null)
 			{
 				Converted_To_Heat();
 			}
@@ -56,7 +56,7 @@ namespace ParticleOptimizer
 			emitterData = null;
 			if (particle != null)
 			{
-				Module1.bsh(&particle->RefCountClass);
+				Module1.ReleaseRef(&particle->RefCountClass);
 				particle = null;
 			}
 		}
@@ -66,7 +66,7 @@ namespace ParticleOptimizer
 			emitterData = null;
 			if (particle != null)
 			{
-				Module1.bsh(&particle->RefCountClass);
+				Module1.ReleaseRef(&particle->RefCountClass);
 				particle = null;
 			}
 		}
@@ -116,10 +116,10 @@ namespace ParticleOptimizer
 				// this row, but the siblings are still updated.
 				int LodLevel = 3; // default in the event of an error
 
-				alPGPSpawner *spawner = Module1.bul(particle);
+				alPGPSpawner *spawner = Module1.GetParticleSpawner(particle);
 				if (spawner != null)
 				{
-					LodLevel = Module1.btw(spawner);
+					LodLevel = Module1.GetSpawnerGlobalLOD(spawner);
 				}
 				GlobalLevelOfDetail lodEnum = (GlobalLevelOfDetail)LodLevel;
 				return lodEnum;
@@ -127,10 +127,10 @@ namespace ParticleOptimizer
 
 
 			set {
-				alPGPSpawner *spawner = Module1.bul(particle);
+				alPGPSpawner *spawner = Module1.GetParticleSpawner(particle);
 				if (spawner != null)
 				{
-					Module1.btx(spawner, (int)value);
+					Module1.SetSpawnerGlobalLOD(spawner, (int)value);
 					Modified = true;
 				}
 
@@ -158,10 +158,10 @@ namespace ParticleOptimizer
 
 		unsafe public virtual float MinimumDynamicLOD {
 			get {
-				return Module1.bty(Module1.bul(particle));
+				return Module1.GetSpawnerMinimumDynamicLOD(Module1.GetParticleSpawner(particle));
 			}
 			set {
-				Module1.btz(Module1.bul(particle), value);
+				Module1.SetSpawnerMinimumDynamicLOD(Module1.GetParticleSpawner(particle), value);
 				Modified = true;
 				if (replicate_to_siblings)
 				{
@@ -186,10 +186,10 @@ namespace ParticleOptimizer
 		/// </summary>
 		unsafe public virtual int MinimumDynamicLODPerThousandth {
 			get {
-				return (int)(Module1.bty(Module1.bul(particle))*1000.0);
+				return (int)(Module1.GetSpawnerMinimumDynamicLOD(Module1.GetParticleSpawner(particle))*1000.0);
 			}
 			set {
-				Module1.btz(Module1.bul(particle), (float)((float)value / 1000.0));
+				Module1.SetSpawnerMinimumDynamicLOD(Module1.GetParticleSpawner(particle), (float)((float)value / 1000.0));
 				Modified = true;
 				if (replicate_to_siblings)
 				{
@@ -212,10 +212,10 @@ namespace ParticleOptimizer
 
 		unsafe public virtual float DynamicLODNearDistance {
 			get {
-				return Module1.bua(Module1.bul(particle));
+				return Module1.GetSpawnerDynamicLODNearDistance(Module1.GetParticleSpawner(particle));
 			}
 			set {
-				Module1.bub(Module1.bul(particle), value);
+				Module1.SetSpawnerDynamicLODNearDistance(Module1.GetParticleSpawner(particle), value);
 				Modified = true;
 				if (replicate_to_siblings)
 				{
@@ -240,10 +240,10 @@ namespace ParticleOptimizer
 		/// </summary>
 		unsafe public virtual int DynamicLODNearDistancePerThousandth {
 			get {
-				return (int)(Module1.bua(Module1.bul(particle)) / 10.0);
+				return (int)(Module1.GetSpawnerDynamicLODNearDistance(Module1.GetParticleSpawner(particle)) / 10.0);
 			}
 			set {
-				Module1.bub(Module1.bul(particle), value * 10);
+				Module1.SetSpawnerDynamicLODNearDistance(Module1.GetParticleSpawner(particle), value * 10);
 				Modified = true;
 				if (replicate_to_siblings)
 				{
@@ -266,10 +266,10 @@ namespace ParticleOptimizer
 
 		unsafe public virtual float DynamicLODFarDistance {
 			get {
-				return Module1.buc(Module1.bul(particle));
+				return Module1.GetSpawnerDynamicLODFarDistance(Module1.GetParticleSpawner(particle));
 			}
 			set {
-				Module1.bud(Module1.bul(particle), value);
+				Module1.SetSpawnerDynamicLODFarDistance(Module1.GetParticleSpawner(particle), value);
 				Modified = true;
 				if (replicate_to_siblings)
 				{
@@ -293,10 +293,10 @@ namespace ParticleOptimizer
 		/// </summary>
 		unsafe public virtual int DynamicLODFarDistancePerThousandth {
 			get {
-				return (int)(Module1.buc(Module1.bul(particle))/10.0);
+				return (int)(Module1.GetSpawnerDynamicLODFarDistance(Module1.GetParticleSpawner(particle))/10.0);
 			}
 			set {
-				Module1.bud(Module1.bul(particle), value * 10);
+				Module1.SetSpawnerDynamicLODFarDistance(Module1.GetParticleSpawner(particle), value * 10);
 				Modified = true;
 				if (replicate_to_siblings)
 				{
@@ -353,7 +353,7 @@ namespace ParticleOptimizer
 					// usesHeatVisualizer is true, which Converted_To_Heat sets together with the
 					// pointer.
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					return Module1.bue(heatVisualizer);
+					return Module1.GetHeatDistanceCutoff(heatVisualizer);
 				}
 				return 0.01f;
 			}
@@ -361,7 +361,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					Module1.buf(heatVisualizer, value);
+					Module1.SetHeatDistanceCutoff(heatVisualizer, value);
 					Modified = true;
 					if (replicate_to_siblings)
 					{
@@ -392,7 +392,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					return (int)((((double)Module1.bue(heatVisualizer) - 0.01f) / (10000 - 0.01f)) * 1000.0);
+					return (int)((((double)Module1.GetHeatDistanceCutoff(heatVisualizer) - 0.01f) / (10000 - 0.01f)) * 1000.0);
 				}
 				return 0;
 			}
@@ -400,7 +400,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					Module1.buf(heatVisualizer, (float)(((float)value / 1000.0 * (10000 - 0.01f)) + 0.01f));
+					Module1.SetHeatDistanceCutoff(heatVisualizer, (float)(((float)value / 1000.0 * (10000 - 0.01f)) + 0.01f));
 					Modified = true;
 					if (replicate_to_siblings)
 					{
@@ -426,7 +426,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					return Module1.bug(heatVisualizer);
+					return Module1.GetHeatDistortionScale(heatVisualizer);
 				}
 				return 0.0f;
 			}
@@ -434,7 +434,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					Module1.buh(heatVisualizer, value);
+					Module1.SetHeatDistortionScale(heatVisualizer, value);
 					Modified = true;
 					if (replicate_to_siblings)
 					{
@@ -465,7 +465,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					return (int)(Module1.bug(heatVisualizer) * 500.0);
+					return (int)(Module1.GetHeatDistortionScale(heatVisualizer) * 500.0);
 				}
 				return 0;
 			}
@@ -473,7 +473,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					Module1.buh(heatVisualizer, value * 0.002f);
+					Module1.SetHeatDistortionScale(heatVisualizer, value * 0.002f);
 					Modified = true;
 					if (replicate_to_siblings)
 					{
@@ -499,7 +499,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					return Module1.bui(heatVisualizer);
+					return Module1.GetSaturationScale(heatVisualizer);
 				}
 				return 0.0f;
 			}
@@ -507,7 +507,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					Module1.buj(heatVisualizer, value);
+					Module1.SetSaturationScale(heatVisualizer, value);
 					Modified = true;
 					if (replicate_to_siblings)
 					{
@@ -537,7 +537,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					return (int)(((Module1.bui(heatVisualizer)) + 2.0) * 250);
+					return (int)(((Module1.GetSaturationScale(heatVisualizer)) + 2.0) * 250);
 				}
 				return 0;
 			}
@@ -545,7 +545,7 @@ namespace ParticleOptimizer
 				if (usesHeatVisualizer)
 				{
 					alPGPHeatAndSaturationVisualizer *heatVisualizer = (alPGPHeatAndSaturationVisualizer *)visualizer;
-					Module1.buj(heatVisualizer, (float)(((double)value * 0.004f) - 2.0));
+					Module1.SetSaturationScale(heatVisualizer, (float)(((double)value * 0.004f) - 2.0));
 					Modified = true;
 					if (replicate_to_siblings)
 					{
@@ -605,7 +605,7 @@ namespace ParticleOptimizer
 
 			supportsHeat = true;
 			usesHeatVisualizer = true;
-			visualizer = Module1.bum(particle);
+			visualizer = Module1.GetParticleVisualizer(particle);
 
 		}
 		#region IDisposable Support
@@ -622,7 +622,7 @@ namespace ParticleOptimizer
 				// The pointer is nulled after the call, so a repeated Dispose skips it.
 				if (particle != null)
 				{
-					Module1.bsh(&particle->RefCountClass);
+					Module1.ReleaseRef(&particle->RefCountClass);
 					particle = null;
 				}
 				
