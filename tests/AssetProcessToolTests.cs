@@ -392,6 +392,15 @@ namespace Tests
             Assert.False(form.Asset_Process_In_Progress());
             Assert.Contains("[PC] Asset Process aborted", Log);
             Pump(() => !File.Exists(Data("Models/m1.mdl")) && !File.Exists(Data("Models/m2.mdl")));
+
+            // A task seen finished by a query is still finished for a later wait.
+            var manager = new Soldalio.AssetProcess.TaskManager();
+            var task = new Soldalio.AssetProcess.TaskManager.Task(data => { }, null);
+            manager.AddTask(task);
+            Pump(() => manager.QueryIsFinishedOne(task));
+            var wait = new Thread(() => manager.BlockUntilFinishedOne(task));
+            wait.Start();
+            Assert.True(wait.Join(5000));
         }
 
         // Error paths: a tool that fails is reported with its stderr and exit code; a config that

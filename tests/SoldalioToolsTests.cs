@@ -411,6 +411,12 @@ namespace Tests
                     Click(tree, c, Keys.None);
                     Assert.Equal(new[] { c }, tree.SelectedNodes);
                     Assert.NotEqual(SystemColors.Highlight, d.BackColor);
+
+                    // A node taken out with Ctrl is the anchor of the next Shift range.
+                    Click(tree, a, Keys.Control);
+                    Click(tree, c, Keys.Control);
+                    Click(tree, d, Keys.Shift);
+                    Assert.Equal(new[] { c, d }, tree.SelectedNodes);
                 }
                 finally
                 {

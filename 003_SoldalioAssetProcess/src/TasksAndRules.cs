@@ -20,7 +20,7 @@ namespace Soldalio.AssetProcess
         {
             internal WaitCallback callback;
             internal object data;
-            internal AutoResetEvent autoResetEvent;
+            internal ManualResetEvent autoResetEvent;
             internal TaskManager parentTaskManager;
             internal ExecutionContext executionContext;//For lack of a better terme...
 
@@ -51,7 +51,7 @@ namespace Soldalio.AssetProcess
             // The execution context is captured on the queuing thread so that HandleItem can run
             // the callback under that context on the new worker thread.
             task.executionContext = ExecutionContext.Capture();
-            task.autoResetEvent = new AutoResetEvent(false);
+            task.autoResetEvent = new ManualResetEvent(false);
             // The manager instance is the lock for both task collections. Every caller of
             // ScheduleTasks holds it, and HandleItem takes it to remove a finished task.
             lock (parentManager)
@@ -87,9 +87,8 @@ namespace Soldalio.AssetProcess
                     task.parentTaskManager.ScheduleTasks();
                 }
                 // The event is set only after the task has left the running set, so a released
-                // waiter never sees the finished task as still running. Because it is an
-                // AutoResetEvent, a successful wait or query resets it, and only the first
-                // observer sees the completion.
+                // waiter never sees the finished task as still running. It stays set, so every
+                // later query or wait sees the completion.
                 task.autoResetEvent.Set();
             }
         }
@@ -198,8 +197,7 @@ namespace Soldalio.AssetProcess
         /// <param name="task">The task to wait for</param>
         public bool QueryIsFinishedOne(Task task)
         {
-            // A null task, or one that was never queued (no event yet), counts as finished. A true
-            // result consumes the event's signal.
+            // A null task, or one that was never queued (no event yet), counts as finished.
             if ((task == null) || (task.autoResetEvent == null))
                 return true;
             return task.autoResetEvent.WaitOne(0, false);

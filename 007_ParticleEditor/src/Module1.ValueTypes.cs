@@ -571,8 +571,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Clears the int at +76 before storing the field of view and aspect, then calls ReleaseCamera
-    /// and DestroyCamera on this same camera.
+    /// Clears the int at +76 before storing the field of view and aspect, then refreshes the
+    /// camera's projection and state from them.
     /// </summary>
     internal static void SetFovAndAspect(alCamera* camera, float hfov, float aspect)
     {
@@ -580,8 +580,8 @@ internal unsafe partial class Module1
         *(int*)(bytes + 76) = 0;
         *(float*)(bytes + 80) = hfov;
         *(float*)(bytes + 84) = aspect;
-        ReleaseCamera(camera);
-        DestroyCamera(camera);
+        RefreshCameraProjection(camera);
+        RefreshCameraState(camera);
     }
 
     /// <summary>

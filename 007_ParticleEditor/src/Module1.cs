@@ -117,7 +117,7 @@ internal partial class Module1
 	{
 		int num = *(int*)_Right;
 		*(int*)self = num;
-		Module1.ReleaseLocaleFacet(num);
+		Module1.AddLocaleFacetRef(num);
 		return self;
 	}
 

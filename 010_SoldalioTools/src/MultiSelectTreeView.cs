@@ -738,8 +738,8 @@ namespace Soldalio.Tools
                    ( this.RemoveSelected == false ) &&
                    ( this.Highlighted( e.Node ) == true ) ) )
          {
-            PrevClickedNode = e.Node;
             this.SelectedNodesList.Remove( e.Node );
+            PrevClickedNode = e.Node;
             e.Cancel = true;
          }
          else

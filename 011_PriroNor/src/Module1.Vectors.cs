@@ -813,10 +813,13 @@ internal partial class Module1
 
 		/// <summary>
 		/// The copy argument is the source and a is the destination. MemoryBlob_CopyTo takes them
-		/// in the opposite order.
+		/// in the opposite order. a starts empty, so the copy allocates its own block.
 		/// </summary>
 		internal unsafe static alMemoryBlob* MemoryBlob_Construct(alMemoryBlob* a, alMemoryBlob* other)
 		{
+			*(int*)a = 0;
+			*(int*)((IntPtr)a + 4) = 0;
+			*(int*)((IntPtr)a + 8) = 0;
 			Module1.MemoryBlob_CopyTo(other, a);
 			return a;
 		}

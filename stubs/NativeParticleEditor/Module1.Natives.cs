@@ -119,7 +119,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void __ExceptionPtrDestroy(void* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void __ExceptionPtrCopy(void* p0, void* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyException(Standard.exception* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseLocaleFacet(int p0);
+	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AddLocaleFacetRef(int p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern int InterlockedIncrement(int* p0);
@@ -134,8 +134,8 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void CopyMemoryBlock(byte* p0, void* p1, uint p2);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void FreeObject(byte* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignQueueIterator2(tbb.@internal.concurrent_queue_iterator_base_v3* p0, tbb.@internal.concurrent_queue_iterator_base_v3* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ReleaseCamera(alCamera* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void DestroyCamera(alCamera* p0);
+	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RefreshCameraProjection(alCamera* p0);
+	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void RefreshCameraState(alCamera* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern sbyte* GetModelString(alHModel* p0, int p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void AssignNameTableRef(NameTable_V2.NameTableRef* p0, NameTable_V2.NameTableRef* p1);
 	[MethodImpl(MethodImplOptions.Unmanaged)] internal unsafe static extern void ClearBlobList(rf* p0);

@@ -39,7 +39,7 @@ internal partial class Module1
 	internal unsafe static void AddRenderableModifier(alPGPRenderable* renderable, alPGPRenderableModifier* modifier) => ((alPGParticleGroup*)renderable)->Modifiers.Add(modifier);
 
 	// PERenderableWrapperClass.RemoveModifier: the modifier leaves the group and is freed.
-	internal unsafe static void HasRenderableModifier(alPGPRenderable* renderable, alPGPRenderableModifier* modifier)
+	internal unsafe static void RemoveRenderableModifier(alPGPRenderable* renderable, alPGPRenderableModifier* modifier)
 	{
 		if (((alPGParticleGroup*)renderable)->Modifiers.Remove(modifier))
 		{

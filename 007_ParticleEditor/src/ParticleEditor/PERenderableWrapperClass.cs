@@ -51,7 +51,7 @@ namespace ParticleEditor
         public unsafe void RemoveModifier(PEPluginWrapperClass plugin)
         {
             Modifiers.Remove(plugin);
-            Module1.HasRenderableModifier(Renderable, (alPGPRenderableModifier*)plugin.GetPlugin());
+            Module1.RemoveRenderableModifier(Renderable, (alPGPRenderableModifier*)plugin.GetPlugin());
         }
         public PEPluginWrapperClass GetPhysics() { return Physics; }
         /// <summary>

@@ -28,14 +28,7 @@ namespace ParticleEditor
             }
             else
             {
-                try
-                {
-                    DisposeControls();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
+                base.Dispose(false);
             }
         }
 

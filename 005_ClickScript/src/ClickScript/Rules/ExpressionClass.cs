@@ -498,7 +498,7 @@ namespace ClickScript.Rules {
               return null;
 
             if (!allow_semantic_errors) {
-              // 'not' requires a numeric operand, not a boolean.
+              // 'not' requires a numeric operand; a boolean counts as numeric.
               if (csValueType.NumericType(ue.Expression.ReturnType) == false) {
                 csError.the.ReportParseError(String.Format("Incompatible type for right side of not operator."),
                   csTokenizer.the.Get());

@@ -959,6 +959,7 @@ namespace ClickScript.Rules
 			// Repairs every child's parent link after undo/redo.
 			foreach (csRuleClass rule in RuleList)
 			{
+				rule.Parent = this;
 				rule.CheckParentLinks();
 			}
 		}
