@@ -675,15 +675,16 @@ partial class Module1
     }
     [SpecialName]
     internal static unsafe Mat2Class* AssignMat2(Mat2Class* self, Mat2Class* that) {
-        // Zeroes all four entries and then copies, both only when self and that are different
-        // pointers.
+        // Zeroes all four entries first, unless self and that are the same matrix. The copy runs
+        // only when self and that are different pointers.
+        if (self == that) return self;
         float* m = (float*)self;
         float* other = (float*)that;
+        m[0] = 0f;
+        m[1] = 0f;
+        m[2] = 0f;
+        m[3] = 0f;
         if (self != that) {
-            m[0] = 0f;
-            m[1] = 0f;
-            m[2] = 0f;
-            m[3] = 0f;
             m[0] = other[0];
             m[1] = other[1];
             m[2] = other[2];
